@@ -1,0 +1,9 @@
+namespace MDNSServices
+{
+	enum ServiceRefType
+	{
+		Browser,
+		Resolver,
+		Query
+	}
+}

@@ -1,0 +1,11 @@
+using System.Xml.Serialization;
+using System.Drawing.Imaging;
+
+namespace ObsaVex
+{
+    public enum SerializedFormat
+    {
+        Binary,
+        Document
+    }
+}

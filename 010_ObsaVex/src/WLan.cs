@@ -1,0 +1,391 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace ObsaVex
+{
+    public class WLan
+    {
+        public struct WLAN_INTERFACE_INFO_LIST
+        {
+            public int dwNumberOfItems;
+
+            public int dwIndex;
+
+            public WLAN_INTERFACE_INFO[] InterfaceInfo;
+
+            public WLAN_INTERFACE_INFO_LIST(IntPtr pList)
+            {
+                dwNumberOfItems = Marshal.ReadInt32(pList, 0);
+                dwIndex = Marshal.ReadInt32(pList, 4);
+                InterfaceInfo = new WLAN_INTERFACE_INFO[dwNumberOfItems];
+                for (int i = 0; i < dwNumberOfItems; i++)
+                {
+                    IntPtr intPtr = new IntPtr(pList.ToInt32() + i * 284);
+                    WLAN_INTERFACE_INFO wLAN_INTERFACE_INFO = default(WLAN_INTERFACE_INFO);
+                    byte[] array = new byte[16];
+                    for (int j = 0; j < 16; j++)
+                    {
+                        array[j] = Marshal.ReadByte(intPtr, 8 + j);
+                    }
+                    wLAN_INTERFACE_INFO.InterfaceGuid = new Guid(array);
+                    wLAN_INTERFACE_INFO.InterfacePtr = new IntPtr(intPtr.ToInt32() + 8);
+                    wLAN_INTERFACE_INFO.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(intPtr.ToInt32() + 8 + 16), 256).Replace("\0", "");
+                    InterfaceInfo[i] = wLAN_INTERFACE_INFO;
+                }
+            }
+        }
+
+        public struct WLAN_INTERFACE_INFO
+        {
+            public Guid InterfaceGuid;
+
+            public IntPtr InterfacePtr;
+
+            public string strInterfaceDescription;
+
+            public WLAN_INTERFACE_STATE isState;
+        }
+
+        public struct WLAN_INTERFACE_STATE
+        {
+            public const int wlan_interface_state_not_ready = 0;
+
+            public const int wlan_interface_state_connected = 1;
+
+            public const int wlan_interface_state_ad_hoc_network_formed = 2;
+
+            public const int wlan_interface_state_disconnecting = 3;
+
+            public const int wlan_interface_state_disconnected = 4;
+
+            public const int wlan_interface_state_associating = 5;
+
+            public const int wlan_interface_state_discovering = 6;
+
+            public const int wlan_interface_state_authenticating = 6;
+        }
+
+        public enum WLAN_INTF_OPCODE
+        {
+            wlan_intf_opcode_autoconf_start = 0,
+
+            wlan_intf_opcode_autoconf_enabled = 1,
+
+            wlan_intf_opcode_background_scan_enabled = 2,
+
+            wlan_intf_opcode_media_streaming_mode = 3,
+
+            wlan_intf_opcode_radio_state = 4,
+
+            wlan_intf_opcode_bss_type = 5,
+
+            wlan_intf_opcode_interface_state = 6,
+
+            wlan_intf_opcode_current_connection = 7,
+
+            wlan_intf_opcode_channel_number = 8,
+
+            wlan_intf_opcode_supported_infrastructure_auth_cipher_pairs = 9,
+
+            wlan_intf_opcode_supported_adhoc_auth_cipher_pairs = 10,
+
+            wlan_intf_opcode_supported_country_or_region_string_list = 11,
+
+            wlan_intf_opcode_current_operation_mode = 12,
+
+            wlan_intf_opcode_autoconf_end = 268435455,
+
+            wlan_intf_opcode_msm_start = 268435712,
+
+            wlan_intf_opcode_statistics = 268435713,
+
+            wlan_intf_opcode_rssi = 268435714,
+
+            wlan_intf_opcode_msm_end = 536870911,
+
+            wlan_intf_opcode_security_start = 536936448,
+
+            wlan_intf_opcode_security_end = 805306367,
+
+            wlan_intf_opcode_ihv_start = 805306368,
+
+            wlan_intf_opcode_ihv_end = 1073741823
+        }
+
+        public enum WLAN_OPCODE_VALUE_TYPE
+        {
+            wlan_opcode_value_type_query_only,
+
+            wlan_opcode_value_type_set_by_group_policy,
+
+            wlan_opcode_value_type_set_by_user,
+
+            wlan_opcode_value_type_invalid
+        }
+
+        private IntPtr clientHandle = IntPtr.Zero;
+
+        [System.Runtime.InteropServices.DllImport("wlanapi.dll", SetLastError = true)]
+        private static extern int WlanOpenHandle([System.Runtime.InteropServices.In]  uint dwClientVersion,   [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Out]  System.IntPtr pReserved, out uint pdwNegotiatedVersion, out System.IntPtr phClientHandle);
+
+        [System.Runtime.InteropServices.DllImport("wlanapi.dll", SetLastError = false)]
+        public static extern int WlanCloseHandle([System.Runtime.InteropServices.In]  System.IntPtr clientHandle, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Out]  System.IntPtr pReserved);
+
+        [System.Runtime.InteropServices.DllImport("wlanapi.dll", SetLastError = true)]
+        private static extern int WlanEnumInterfaces([System.Runtime.InteropServices.In]  System.IntPtr hClientHandle, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Out]  System.IntPtr pReserved, out System.IntPtr ppInterfaceList);
+
+        [System.Runtime.InteropServices.DllImport("wlanapi.dll", SetLastError = true)]
+        private static extern int WlanQueryInterface([System.Runtime.InteropServices.In]  System.IntPtr hClientHandle, [System.Runtime.InteropServices.In] ref System.Guid pInterfaceGuid, [System.Runtime.InteropServices.In]  WLan.WLAN_INTF_OPCODE opCode, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Out]  System.IntPtr pReserved, out uint pdwDataSize, out System.IntPtr ppData, out WLan.WLAN_OPCODE_VALUE_TYPE pWlanOpcodeValueType);
+
+        [System.Runtime.InteropServices.DllImport("wlanapi.dll", SetLastError = true)]
+        public static extern int WlanSetInterface([System.Runtime.InteropServices.In]  System.IntPtr clientHandle, [System.Runtime.InteropServices.In] ref System.Guid pInterfaceGuid, [System.Runtime.InteropServices.In]  WLan.WLAN_INTF_OPCODE opCode, [System.Runtime.InteropServices.In]  uint dataSize, [System.Runtime.InteropServices.In]  System.IntPtr pData, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.Out]  System.IntPtr pReserved);
+
+        [System.Runtime.InteropServices.DllImport("wlanapi.dll", SetLastError = false)]
+        public static extern void WlanFreeMemory(System.IntPtr pMemory);
+
+        public WLan()
+        {
+        }
+
+        public static void configureWLAN()
+        {
+            WLan wLan = new WLan();
+            if (wLan.initWLan() == 1)
+            {
+                string setting = System.Configuration.ConfigurationManager.AppSettings["WLAN_DisableBackgroundScan"];
+                if (setting != null)
+                {
+                    if (Boolean.Parse(setting))
+                    {
+                        wLan.setBackgroundScanEnabled(false);
+                    }
+                }
+                string setting2 = System.Configuration.ConfigurationManager.AppSettings["WLAN_EnableMultimediaStreaming"];
+                if (setting2 != null)
+                {
+                    if (Boolean.Parse(setting2))
+                    {
+                        wLan.setStreamingMediaModeEnabled(true);
+                    }
+                }
+                if (wLan.GetBackgroundScanEnabled() == 1)
+                {
+                    NetDataLib.ClientWarningManager.get().addDataToLocalLog("WLan.configureWLAN(): GetBackgroundScanEnabled returned true");//track the unlikely issue
+                }
+                if (wLan.GetStreamingModeEnabled() == 0)
+                {
+                    NetDataLib.ClientWarningManager.get().addDataToLocalLog("WLan.configureWLAN(): GetStreamingModeEnabled returned false");//track the unlikely issue
+                }
+                wLan.closeWLan();
+            }
+            else
+            {
+                NetDataLib.ClientWarningManager.get().addDataToLocalLog("WLan.configureWLAN(): Could not initialize WLanApi");//track this unlikely issue
+            }
+        }
+
+        public int initWLan()
+        {
+
+            uint dwClientVersion = 1u;
+            uint num = 0u;
+            try
+            {
+                WlanOpenHandle(dwClientVersion, IntPtr.Zero, out num, out this.clientHandle);
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+            return 1;
+        }
+
+        public void closeWLan()
+        {
+            WlanCloseHandle(this.clientHandle, IntPtr.Zero);
+        }
+
+        public int setBackgroundScanEnabled(bool scanEnabled)
+        {
+            IntPtr intPtr = IntPtr.Zero;
+            Guid pInterfaceGuid;
+            IntPtr pData = default(IntPtr);
+            try
+            {
+                IntPtr pList;
+                int num = WlanEnumInterfaces(this.clientHandle, (IntPtr)0, out pList);
+                intPtr = IntPtr.Zero;
+                if (num != 0)
+                {
+                    return -1;
+                }
+
+                WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
+                {
+                    return -1;
+                }
+
+                pInterfaceGuid = wLAN_INTERFACE_INFO_LIST.InterfaceInfo[0].InterfaceGuid;
+                int num2 = 0;
+                if (scanEnabled)
+                {
+                    num2 = 1;
+                }
+                int num3 = 1;
+                try
+                {
+                    pData = Marshal.AllocHGlobal(4);
+                    Marshal.WriteInt32(pData, num2);
+                    num3 = WlanSetInterface(this.clientHandle, ref pInterfaceGuid, WLAN_INTF_OPCODE.wlan_intf_opcode_background_scan_enabled, 4u, pData, IntPtr.Zero);
+                }
+                finally
+                {
+                    WlanFreeMemory(pData);
+                }
+                if (num3 == 0)
+                {
+                    return 1;
+                }
+                return 0;
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+        }
+
+        public int setStreamingMediaModeEnabled(bool scanEnabled)
+        {
+            IntPtr intPtr = IntPtr.Zero;
+            Guid pInterfaceGuid;
+            IntPtr intPtr2 = IntPtr.Zero;
+            try
+            {
+                IntPtr pList;
+                int num = WlanEnumInterfaces(this.clientHandle, (IntPtr)0, out pList);
+                intPtr = IntPtr.Zero;
+                if (num != 0)
+                {
+                    return -1;
+                }
+                WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
+                {
+                    return -1;
+                }
+                pInterfaceGuid = wLAN_INTERFACE_INFO_LIST.InterfaceInfo[0].InterfaceGuid;
+                int num2 = 0;
+                if (scanEnabled)
+                {
+                    num2 = 1;
+                }
+                int num3 = 1;
+                try
+                {
+                    intPtr2 = Marshal.AllocHGlobal(4);
+                    Marshal.WriteInt32(intPtr2, num2);
+                    num3 = WlanSetInterface(this.clientHandle, ref pInterfaceGuid, WLan.WLAN_INTF_OPCODE.wlan_intf_opcode_media_streaming_mode, 4u, intPtr2, IntPtr.Zero);
+                }
+                finally
+                {
+                    WlanFreeMemory(intPtr2);
+                }
+                if (num3 == 0)
+                {
+                    return 1;
+                }
+                return 0;
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+        }
+
+        public int GetBackgroundScanEnabled()
+        {
+            IntPtr pData = IntPtr.Zero;
+            IntPtr intPtr = IntPtr.Zero;
+            try
+            {
+                IntPtr pList;
+                int num = WlanEnumInterfaces(this.clientHandle, (IntPtr)0, out pList);
+                intPtr = IntPtr.Zero;
+                if (num != 0)
+                {
+                    return -1;
+                }
+
+
+                WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
+                {
+                    return -1;
+                }
+                Guid pInterfaceGuid = wLAN_INTERFACE_INFO_LIST.InterfaceInfo[0].InterfaceGuid;
+                uint num2;
+                WLan.WLAN_OPCODE_VALUE_TYPE pWlanOpcodeValueType;
+                int num3 = WlanQueryInterface(this.clientHandle, ref pInterfaceGuid, WLAN_INTF_OPCODE.wlan_intf_opcode_background_scan_enabled, IntPtr.Zero, out num2, out pData, out pWlanOpcodeValueType);
+                if (num3 != 0)
+                {
+                    return -1;
+                }
+                try
+                {
+                    return Marshal.ReadInt32(pData);
+                }
+                finally
+                {
+                    WlanFreeMemory(pData);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return 0;
+        }
+
+        public int GetStreamingModeEnabled()
+        {
+            IntPtr pData = IntPtr.Zero;
+            IntPtr intPtr = IntPtr.Zero;
+            try
+            {
+                IntPtr pList;
+                int num = WlanEnumInterfaces(this.clientHandle, (IntPtr)0, out pList);
+                intPtr = IntPtr.Zero;
+                if (num != 0)
+                {
+                    return -1;
+                }
+
+                WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
+                {
+                    return -1;
+                }
+                Guid pInterfaceGuid = wLAN_INTERFACE_INFO_LIST.InterfaceInfo[0].InterfaceGuid;
+                uint num2;
+                WLan.WLAN_OPCODE_VALUE_TYPE pWlanOpcodeValueType;
+                int num3 = WlanQueryInterface(this.clientHandle, ref pInterfaceGuid, WLan.WLAN_INTF_OPCODE.wlan_intf_opcode_media_streaming_mode, IntPtr.Zero, out num2, out pData, out pWlanOpcodeValueType);
+                if (num3 != 0)
+                {
+                    return -1;
+                }
+                try
+                {
+                    return Marshal.ReadInt32(pData);
+                }
+                finally
+                {
+                    WlanFreeMemory(pData);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return 0;
+        }
+    }
+}

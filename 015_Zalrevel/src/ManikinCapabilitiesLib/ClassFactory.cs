@@ -1,0 +1,8 @@
+using LiquidTechnologies.Runtime.Net40;
+
+namespace Zalrevel.ManikinCapabilitiesLib
+{
+ public static class ClassFactory
+  {
+  }
+}

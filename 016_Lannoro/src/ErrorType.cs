@@ -1,0 +1,11 @@
+using ICSharpCode.SharpZipLib.Zip;
+
+namespace Lannoro
+{
+    public enum ErrorType
+    {
+        InternalError,
+        UnknownDevice,
+        UnsupportedVersion
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using System.IO.Packaging;
+
+namespace Zipper
+{
+    class Program
+    {
+        static void Main(string[] ls)
+        {
+            if (ls.Length != 2) { System.Console.WriteLine("Usage: {0} {1}", "Zipper", "PathToFolderToZip PathToZipFileToCreate"); return; }
+            Save(ls[0], ls[1]);
+        }
+        public static void Save(string folder, string filename)
+        {
+            using (Package package = Package.Open(filename, FileMode.Create))
+            {
+                foreach (string fn in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
+                {
+                    string extension = Path.GetExtension(filename).ToLower();
+
+                    Uri path = new Uri(fn); Uri root = new Uri(folder);
+                    Uri uri = PackUriHelper.CreatePartUri(new Uri(fn.Substring(folder.Length), UriKind.Relative));
+
+                    PackagePart packPart = package.CreatePart(uri, "text/xml", CompressionOption.SuperFast);
+
+                    byte[] ba = System.IO.File.ReadAllBytes(fn);
+                    packPart.GetStream().Write(ba, 0, ba.Length);
+                }
+                package.Close();
+            }
+        }
+    }
+}
