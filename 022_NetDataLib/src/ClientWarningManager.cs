@@ -249,19 +249,19 @@ namespace NetDataLib
 			// culture and the server flag but keeps the first behaviours.
 			if (warningBehaviours.Count == 0)
       {
-        warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Információ.ToString(), true, true, locEnableInstructorMonitor);
-				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Végzetes_hiba.ToString(), true, true, locEnableInstructorMonitor);
-				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Hiba.ToString(), true, true, locEnableInstructorMonitor);
-				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Figyelmeztetés.ToString(), true, true, locEnableInstructorMonitor);
-				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Hibakeresés.ToString(), true, true, locEnableInstructorMonitor);
-        warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Figyelem.ToString(), true, true, locEnableInstructorMonitor);
+        warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_NONE.ToString(), true, true, locEnableInstructorMonitor);
+				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_FATAL.ToString(), true, true, locEnableInstructorMonitor);
+				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_ERROR.ToString(), true, true, locEnableInstructorMonitor);
+				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_WARNING.ToString(), true, true, locEnableInstructorMonitor);
+				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_CRITICAL.ToString(), true, true, locEnableInstructorMonitor);
+        warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_NOTE.ToString(), true, true, locEnableInstructorMonitor);
 				// Asserts are never sent, and since enableLogform is always false here they are
 				// neither shown nor monitored.
-				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Assert.ToString(), enableLogform, false, !locEnableInstructorMonitor ? false : enableLogform);
-				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Kivétel.ToString(), true, true, locEnableInstructorMonitor);
+				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_ASSERT.ToString(), enableLogform, false, !locEnableInstructorMonitor ? false : enableLogform);
+				warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_EXCEPTION.ToString(), true, true, locEnableInstructorMonitor);
         // Trace entries are turned off in every respect, so reportTrace only reaches
         // Trace.WriteLine inside reportWarning.
-        warningBehaviours.AddBehaviour(ExceptionData.prio_enum.Trace.ToString(), false, false, false);
+        warningBehaviours.AddBehaviour(ExceptionData.prio_enum.PRIO_TRACE.ToString(), false, false, false);
       }
     }
 
@@ -273,7 +273,7 @@ namespace NetDataLib
     {
       // Only entries typed Exception are logged and shown; warnings of other types return -1 and
       // are ignored here.
-      if (aData.mType != ExceptionData.type_enum.Exception)
+      if (aData.mType != ExceptionData.type_enum.TYPE_EXCEPTION)
         return -1L;
       if (warningBehaviours.LogWarning(aData.mPriority.ToString()))
       {
@@ -302,7 +302,7 @@ namespace NetDataLib
 		/// <param name="aMsg"></param>
 		public void reportError(string aMsg)
 		{
-			reportWarning(warning_enum.WARNING_ERROR, MsgPrefix + aMsg, "", "", "", ExceptionData.prio_enum.Hiba);
+			reportWarning(warning_enum.WARNING_ERROR, MsgPrefix + aMsg, "", "", "", ExceptionData.prio_enum.PRIO_ERROR);
 		}
 
 		/// <summary>
@@ -311,7 +311,7 @@ namespace NetDataLib
 		/// <param name="aMsg"></param>
 		public void reportTrace(string aMsg)
 		{
-			reportWarning(warning_enum.WARNING_TRACE, MsgPrefix + aMsg, "", "", "", ExceptionData.prio_enum.Trace);
+			reportWarning(warning_enum.WARNING_TRACE, MsgPrefix + aMsg, "", "", "", ExceptionData.prio_enum.PRIO_TRACE);
 		}
 
 		public void reportAssert(bool assertCondition)
@@ -327,7 +327,7 @@ namespace NetDataLib
 		{
 			if (!assertCondition)
 			{
-				reportWarning(warning_enum.WARNING_ASSERT, MsgPrefix + aMsg, "", "", "", ExceptionData.prio_enum.Assert);
+				reportWarning(warning_enum.WARNING_ASSERT, MsgPrefix + aMsg, "", "", "", ExceptionData.prio_enum.PRIO_ASSERT);
 			}
 		}
 
@@ -379,7 +379,7 @@ namespace NetDataLib
         (aException.TargetSite != null) ? aException.TargetSite.ToString() : "",
         (aException.StackTrace != null) ? aException.StackTrace : "",
         "", 
-        ExceptionData.prio_enum.Kivétel);
+        ExceptionData.prio_enum.PRIO_EXCEPTION);
     }
 
     /// <summary>
@@ -438,12 +438,12 @@ namespace NetDataLib
       string aDestination)
     {
       // Ids without a case below default to the error priority.
-      ExceptionData.prio_enum prio = ExceptionData.prio_enum.Hiba;
+      ExceptionData.prio_enum prio = ExceptionData.prio_enum.PRIO_ERROR;
       switch (aWarningId)
       {
         case warning_enum.WARNING_RECORDING_LIMIT_REACHED:
         case warning_enum.WARNING_SIMULATION_TIME_LIMIT_REACHED:
-          prio = ExceptionData.prio_enum.Figyelem;
+          prio = ExceptionData.prio_enum.PRIO_NOTE;
           break;
         case warning_enum.WARNING_CANNOT_COPY_FILE:
         case warning_enum.WARNING_CANNOT_DESERIALIZE_DATA:
@@ -452,13 +452,13 @@ namespace NetDataLib
         case warning_enum.WARNING_JOIN_WMV_ERROR:
         case warning_enum.WARNING_JOIN_AVS_ERROR:
         case warning_enum.WARNING_CANNOT_COPY_VIDEO:
-          prio = ExceptionData.prio_enum.Végzetes_hiba;
+          prio = ExceptionData.prio_enum.PRIO_FATAL;
           break;
         case warning_enum.WARNING_SOUND_FORMAT_ERROR:
-          prio = ExceptionData.prio_enum.Figyelmeztetés;
+          prio = ExceptionData.prio_enum.PRIO_WARNING;
           break;
         case warning_enum.WARNING_NOTE:
-          prio = ExceptionData.prio_enum.Figyelem;
+          prio = ExceptionData.prio_enum.PRIO_NOTE;
           break;
       }
       reportWarning(aWarningId, aParameters, aTargetSite, aStackTrace, aDestination, prio);
@@ -483,7 +483,7 @@ namespace NetDataLib
       // The id is stored by its enum name so the worker thread can parse it back with Enum.Parse.
       ExceptionData Ed = new ExceptionData(aWarningId.ToString(),
 		      Application.ProductName, aStackTrace, aTargetSite, aPrio,
-			    aParameters, ExceptionData.type_enum.Warning, aDestination);
+			    aParameters, ExceptionData.type_enum.TYPE_CLIENTWARNING, aDestination);
       // The report runs later on a pool thread, so the caller is not blocked by sending or by UI
       // event handlers.
       ThreadPool.QueueUserWorkItem(new WaitCallback(doReportThreadedWarning), Ed);
@@ -564,7 +564,7 @@ namespace NetDataLib
       Trace.WriteLine(p);
       
 			int id = (int)aWarningId;
-      ExceptionData.type_enum newWarningType = ExceptionData.type_enum.Exception;
+      ExceptionData.type_enum newWarningType = ExceptionData.type_enum.TYPE_EXCEPTION;
 
 			string title = "";
 			// The resource manager is never assigned null here, so the title lookup always runs; a
@@ -645,8 +645,8 @@ namespace NetDataLib
 			title = resourceManager.GetString("MSG_" + string.Format("{0:D6}", id) + "_TITLE");
 			string newMessage = String.Format("{0}:{1}", id, title);
 			ExceptionData Ed = new ExceptionData(newMessage,
-				Application.ProductName, "", "", ExceptionData.prio_enum.Trace,
-				MsgPrefix + aMsg, ExceptionData.type_enum.Exception, "");
+				Application.ProductName, "", "", ExceptionData.prio_enum.PRIO_TRACE,
+				MsgPrefix + aMsg, ExceptionData.type_enum.TYPE_EXCEPTION, "");
 			writer.AddData(Ed);
 
 		}

@@ -287,9 +287,9 @@ namespace NetDataLib
                 // warnings short.
                 switch (aData.Data.mPriority)
                 {
-                    case ExceptionData.prio_enum.ERR:
-                    case ExceptionData.prio_enum.MAJOR:
-                    case ExceptionData.prio_enum.CRITICAL:
+                    case ExceptionData.prio_enum.PRIO_ERROR:
+                    case ExceptionData.prio_enum.PRIO_FATAL:
+                    case ExceptionData.prio_enum.PRIO_CRITICAL:
                         writer.WriteElementString("Stack", ClientWarningManager.GetStackString(aData.Data));
                         break;
 

@@ -413,13 +413,13 @@ namespace NetDataLib
                 mAliveData.mRPC = mSimplifiedRPC;
 
                 mAliveData.mSession = new Session();
-                mAliveData.mSession.mMaster = AliveDataStorage.get().mMasterClientId;
-                mAliveData.mSession.mServer = AliveDataStorage.get().mServerUserId;
+                mAliveData.mSession.mMaster = AliveDataStorage.GetInstance().mMasterClientId;
+                mAliveData.mSession.mServer = AliveDataStorage.GetInstance().mServerUserId;
 
                 mAliveData.SimMan3GManikinType = (short)SimMan3GManikinType;
                 mAliveData.IsVirtualManikin = IsVirtualManikin;
                 mAliveData.ConnectBack = ConnectBack;
-                if (AliveDataStorage.get().mLastPhysicalCheck == "")
+                if (AliveDataStorage.GetInstance().mLastPhysicalCheck == "")
                 {
                     mAliveData.mSession.mPhysCheck = "";
                 }
@@ -427,14 +427,14 @@ namespace NetDataLib
                 {
                     DateTime now = DateTime.Now;
 
-                    if (now.ToUniversalTime().Ticks - long.Parse(AliveDataStorage.get().mLastPhysicalCheck) > 5e7)
+                    if (now.ToUniversalTime().Ticks - long.Parse(AliveDataStorage.GetInstance().mLastPhysicalCheck) > 5e7)
                     {
-                        AliveDataStorage.get().mLastPhysicalCheck = "";
+                        AliveDataStorage.GetInstance().mLastPhysicalCheck = "";
                         mAliveData.mSession.mPhysCheck = "";
                     }
                     else
                     {
-                        mAliveData.mSession.mPhysCheck = AliveDataStorage.get().mLastPhysicalCheck;
+                        mAliveData.mSession.mPhysCheck = AliveDataStorage.GetInstance().mLastPhysicalCheck;
                     }
                 }
 
@@ -601,22 +601,22 @@ namespace NetDataLib
                 Thread.Sleep((int) sleepTime);
 
                 // check if we need to send new alive with password
-                if (!AliveDataStorage.get().mUpdated)
+                if (!AliveDataStorage.GetInstance().mUpdated)
                 {
-                    if (AliveDataStorage.get().mLastPhysicalCheck != "")
+                    if (AliveDataStorage.GetInstance().mLastPhysicalCheck != "")
                     {
                         DateTime now = DateTime.Now;
 
-                        if (now.ToUniversalTime().Ticks - long.Parse(AliveDataStorage.get().mLastPhysicalCheck) > 5e7)
+                        if (now.ToUniversalTime().Ticks - long.Parse(AliveDataStorage.GetInstance().mLastPhysicalCheck) > 5e7)
                         {
-                            AliveDataStorage.get().mUpdated = true;
+                            AliveDataStorage.GetInstance().mUpdated = true;
                         }
                     }
                 }
 
-                if (AliveDataStorage.get().mUpdated)
+                if (AliveDataStorage.GetInstance().mUpdated)
                 {
-                    AliveDataStorage.get().mUpdated = false;
+                    AliveDataStorage.GetInstance().mUpdated = false;
                     PrepareServerAliveLink();
                 }
 

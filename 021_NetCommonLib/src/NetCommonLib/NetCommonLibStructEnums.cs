@@ -61,17 +61,6 @@ namespace NetCommonLib
         public int exponent;
         //********************INIT
 
-        public unsafe UnitElement(global::UnitElement* ue)
-        {
-            // Native layout read by offset: prefix at byte 0, unit type at 4, exponent at 8, each
-            // a 32-bit int.
-            unitType = (NetCommonLib.UnitTypeEnum)((*(Int32*)((System.IntPtr)ue + 4)));
-            prefix = (NetCommonLib.UnitPrefix)(*(Int32*)ue); 
-            exponent = *(Int32*)((System.IntPtr)ue + 8);
-
-        }
-
-
         public UnitElement(UnitElement rhs)
         {
 
@@ -190,15 +179,6 @@ namespace NetCommonLib
             unit = unit_;
         }
 
-
-        public unsafe UnitValue(IntPtr uep)
-        {
-            // Native layout: the double at byte 0 and the unit at byte 8.
-            global::UnitValue* uv = (global::UnitValue*)uep.ToPointer();
-            value = *(Double*)uv;
-            unit = new Unit((global::Unit*)((System.IntPtr)uv + 8));
-            
-        }
 
         public UnitValue(UnitValue rhs)
         {

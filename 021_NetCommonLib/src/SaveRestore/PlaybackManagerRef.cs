@@ -61,7 +61,8 @@ namespace SaveRestore
         public enum PlaybackSource
         {
             RPC,
-            MANIKIN
+            MANIKIN,
+            ENGINE
         };
 
 
