@@ -105,6 +105,7 @@ namespace NetDataLib
             // a folder.
             pathName = Path.GetTempPath()+ SIMMAN_3G_FOLDER_NAME + "\\" + clientName + "\\" + "Logs\\";
             pathName = pathName.Replace("/", "");
+            pathName = pathName.Replace('\\', Path.DirectorySeparatorChar);
             DateTime now = DateTime.Now;
             // Minute resolution: two starts of the same series and PID within one minute would
             // share a file name.
@@ -325,8 +326,8 @@ namespace NetDataLib
         }
 
         /// <summary>
-        /// Drains the queue until it is empty. keepOnGoing is read under the lock, so an entry
-        /// queued after the last check starts a new worker via AddData.
+        /// Drains the queue until it is empty. workerRunning is cleared under the lock when the
+        /// queue is found empty, so an entry queued after that starts a new worker via AddData.
         /// </summary>
         void Worker(object stateInfo)
         {
@@ -349,15 +350,18 @@ namespace NetDataLib
                     {
                         nextMessage = theQueue.Dequeue();
                     }
+                    else
+                    {
+                        workerRunning = false;
+                    }
 
-                    keepOnGoing = theQueue.Count > 0;
+                    keepOnGoing = nextMessage != null;
                 }
                 if (nextMessage != null)
                 {
                     WriteData(nextMessage);
                 }
             }
-            workerRunning = false;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace SaveRestore
             {
                 stopRecording();
             }
-            Directory.CreateDirectory(mFileName.Substring(0, mFileName.LastIndexOfAny(new char[] { '\\', '/' })));
+            Directory.CreateDirectory(Path.GetDirectoryName(mFileName.Replace('\\', Path.DirectorySeparatorChar)));
             mFileStream = new FileStream(mFileName, FileMode.Create);
             mStreamWriter = new StreamWriter(mFileStream);
             mStreamWriter.WriteLine("<exp>");

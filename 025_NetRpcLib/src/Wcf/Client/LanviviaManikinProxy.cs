@@ -355,6 +355,7 @@ namespace NetRpcLib.Wcf.Client
             // isConnected becomes true only here, after both connections succeeded. makeRpcCall
             // skips every call until then.
             isConnected = true;
+            ExceptionHandlingClient.sGet().ReportNetworkConnected();
             // Seeds the freshness window, so an IsServerConnectionOk call right after connecting
             // does not send a probe.
             this.lastContactWithServer = DateTime.Now;

@@ -27,6 +27,7 @@ namespace NetRpcLib.Wcf.Server
          // buffer size limit.
          MessageBuffer messageBuffer = request.CreateBufferedCopy(Int32.MaxValue);
          XmlDictionaryReader xdr = messageBuffer.CreateMessage().GetReaderAtBodyContents();
+         xdr.MoveToContent();
          XmlQualifiedName name = new XmlQualifiedName(xdr.LocalName, xdr.NamespaceURI);
          // Only known operations are stored. Any name containing "restartDebrief" is skipped, so
          // that call is never recorded.
