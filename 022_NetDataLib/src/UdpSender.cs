@@ -325,7 +325,8 @@ namespace NetDataLib
                     foreach (KeyValuePair<IPEndPoint, Socket> kvp in mMultiSockets)
                     {
                         Socket mSocket = kvp.Value;
-                        mSocket.Shutdown(SocketShutdown.Both);
+                        // Linux refuses to shut down an unconnected UDP socket (ENOTCONN); it is closed all the same.
+                        try { mSocket.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
                         mSocket.Close();
                     }
                     mMultiSockets.Clear();

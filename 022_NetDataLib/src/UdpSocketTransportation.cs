@@ -182,7 +182,8 @@ namespace NetDataLib
                     mIsReadyToSend = false;
                     mIsReadyToReceive = false;
 
-                    mSocket.Shutdown(SocketShutdown.Both);
+                    // Linux refuses to shut down an unconnected UDP socket (ENOTCONN); it is closed all the same.
+                    try { mSocket.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
                     mSocket.Close();
                     return 0;
                 }

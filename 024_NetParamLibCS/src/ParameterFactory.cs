@@ -52,11 +52,11 @@ namespace NetParamLibCS
 
 			// Server-typed parameters get ParameterDocValue of the matching type; the others get
 			// the Variable classes.
-			bool    isServerType = (aVariantData.mParameterType == (int)ParameterType.TYPE_SERVER);
+			bool    isServerType = (aVariantData.mParameterType == (int)ParameterType.DOC);
 
 			switch (aVariantData.mVariantType)
 			{
-				case (int)VariantType.TYPE_INT:
+				case (int)VariantType.VARIANT_INT:
 					if (isServerType)
 						p = new ParameterDocValue<int>( aVariantData, aSetParamCall);
 					else
@@ -64,7 +64,7 @@ namespace NetParamLibCS
 
 						break;
 
-				case (int)VariantType.TYPE_DOUBLE:
+				case (int)VariantType.VARIANT_REAL:
 					if (isServerType)
 						p = new ParameterDocValue<double>( aVariantData, aSetParamCall);
 					else
@@ -72,7 +72,7 @@ namespace NetParamLibCS
 
 					break;
 
-				case (int)VariantType.TYPE_STRING:
+				case (int)VariantType.VARIANT_STRING:
 					if (isServerType)
 						p = new ParameterDocValue<String>( aVariantData, aSetParamCall);
 					else
@@ -80,28 +80,28 @@ namespace NetParamLibCS
 
 					break;
 
-				case (int)VariantType.TYPE_BOOL:
+				case (int)VariantType.VARIANT_BOOL:
 					if (isServerType)
 						p = new ParameterDocValue<Boolean>( aVariantData, aSetParamCall);
 
 					break;
 
-				case (int)VariantType.TYPE_ENUM:
+				case (int)VariantType.VARIANT_ENUM:
 					p = new ParameterVariableEnum( aVariantData, aSetParamCall);
 					break;
 
-				case (int)VariantType.TYPE_EVENT:
+				case (int)VariantType.VARIANT_EVENT:
 					p = new ParameterDocEvent( aVariantData, aSetParamCall);
 					break;
 
-				case (int)VariantType.TYPE_EVENT_INT:
+				case (int)VariantType.VARIANT_EVENT_ACTION:
 					p = new ParameterDocEvent( aVariantData, aSetParamCall);
 					break;
 
-				case (int)VariantType.TYPE_EVENT_BOOL:
+				case (int)VariantType.VARIANT_EVENT_BOOL:
 					p = new ParameterDocEventBool( aVariantData, aSetParamCall);
 					break;
-				case (int)VariantType.TYPE_TIME_LIST_INT:
+				case (int)VariantType.VARIANT_TIMELIST_INT:
 					p = new ParameterDocTimeList<int>( aVariantData, aSetParamCall);
 					break;
 				default:

@@ -159,7 +159,7 @@ namespace NetParamLibCS {
 		{
 			Parameter lParam = null ;
 
-			if( LayoutKind.PACKED == aLayoutKind )
+			if( LayoutKind.KV == aLayoutKind )
 			{
 				ushort lIndex ;
 				if( !DataSerialization.GetUShortFromStream(aStream, out lIndex) )
@@ -223,7 +223,7 @@ namespace NetParamLibCS {
 		public long SerializeRawData(ref ContentsData aContentsData)
 		{
 			aContentsData.mName = "SP";
-			aContentsData.mType = ContentsType.TYPE_RAW;
+			aContentsData.mType = ContentsType.PAR;
 			aContentsData.mFormatterVersion = "0";
             
 			System.IO.MemoryStream lMessageStream = new System.IO.MemoryStream() ;
@@ -233,7 +233,7 @@ namespace NetParamLibCS {
 				Parameter lParam = mParameterList[i] ;
 				string lTempStr;
 
-				if( LayoutKind.PACKED == aContentsData.mLayoutKind )
+				if( LayoutKind.KV == aContentsData.mLayoutKind )
 				{
 					// Put the index out first
 					if( i > 65535 )

@@ -100,7 +100,7 @@ namespace NetClientLib
         #endregion
 
         #region scenario methods
-        void startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId);
+        int startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId);
         void restartScenario(string aUserId, string aClientMasterId);
         #endregion
 

@@ -31,7 +31,7 @@ public class NetClientManager : INetClient, IDisposable
 
     mServerAliveData = null;
 
-    mDataEncodingFormatter = FormatterType.FORMAT_BINARY;
+    mDataEncodingFormatter = FormatterType.BINARY;
 
     mClientFacade     = ClientFacade.sGet();
 
@@ -917,18 +917,30 @@ public class NetClientManager : INetClient, IDisposable
 
   // ##### technical scenario functions ######
 
-  public virtual void startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId)
+  /// <summary>
+  /// Returns 0 when the server started the scenario, 1 when the call failed.
+  /// </summary>
+  public virtual int startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId)
   {
     string lsCommaSpace = ", ";
     RPCWarningManager.get().reportTrace("NetClientManager::startScenario(" + aScenarioName + lsCommaSpace + aUserId + lsCommaSpace + aProfileName + lsCommaSpace + aClientMasterId +")");
     try
     {
-      mLanviviaManikinProxy.startScenario(aScenarioName, aUserId, aProfileName, aClientMasterId);
+      return mLanviviaManikinProxy.startScenario(aScenarioName, aUserId, aProfileName, aClientMasterId) ? 0 : 1;
     }
     catch (Exception lException)
     {
       RPCWarningManager.get().reportException(lException);
     }
+    return 1;
+  }
+
+  /// <summary>
+  /// Applies the data still buffered from the running session before a new session starts.
+  /// </summary>
+  public void prepareForNewSession()
+  {
+    processBufferedData();
   }
 
   public virtual void restartScenario(string aUserId, string aClientMasterId)

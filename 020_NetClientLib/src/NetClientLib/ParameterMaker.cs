@@ -133,6 +133,47 @@ namespace NetClientLib
 		}
 
 		/// <summary>
+		/// Subscribes the list once (its DeserializeRawData takes the data), adds the parameter to
+		/// the subscription on the given side, creates the parameters the server returns in the
+		/// server's order so that list indices match, then binds the named one to the control.
+		/// Returns null when the server does not have the parameter.
+		/// </summary>
+		private Parameter createMirrorParameter(
+			string aHostName,
+			string aParameterListName,
+			string aParameterName,
+			ParameterType aParameterType,
+			SendBehavior aSendBehavior,
+			Control aControl,
+			string aPropertyName)
+		{
+			NetClientManager lClientManager = NetClientManager.sGet();
+			ParameterList lParameterList = ParameterManager.sGet().GetParameterList(aParameterListName);
+			Parameter p = null;
+
+			if (!lClientManager.subscriptionExists(aParameterListName))
+			{
+				lClientManager.addSubscription(aHostName, aParameterListName, new DataPacketDelegate(lParameterList.DeserializeRawData));
+			}
+			VariantData[] lVariantDataPool = lClientManager.addServerParameterToSubscription(
+				aHostName, aParameterListName, aParameterName, (int)aParameterType, (int)aSendBehavior);
+			if (null == lVariantDataPool)
+			{
+				return null;
+			}
+			foreach (VariantData lVariantData in lVariantDataPool)
+			{
+				Parameter lParameter = makeParameterFromDefinitions(lVariantData, aParameterListName);
+				if (null != lParameter && lParameter.Name == aParameterName)
+				{
+					p = lParameter;
+				}
+			}
+			bindControlToParameter(p, aControl, aPropertyName);
+			return p;
+		}
+
+		/// <summary>
 		/// Does nothing when the parameter is not found locally; otherwise sets the local trace
 		/// flag first and then forwards the request to the client manager.
 		/// </summary>

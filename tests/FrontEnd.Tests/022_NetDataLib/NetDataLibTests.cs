@@ -107,13 +107,13 @@ namespace FrontEnd.Tests.NetDataLibTests
             manager.addDataToLocalLog("local entry");
 
             string log = manager.getLogPath();
-            Assert.True(WaitFor(() => File.Exists(log) && File.ReadAllText(log).Contains("local entry"), 10000), log);
-            string text = File.ReadAllText(log);
-            Assert.Contains("<Exception>", text);
-            Assert.Contains("saving the session (disk gone)", text);
-            Assert.Contains("<Fatal>", text);
-            Assert.Contains("Cannot copy file:  a.txt", text);
-            Assert.Contains("<Trace>", text);
+            string[] expected = { "<Exception>", "saving the session (disk gone)", "<Fatal>", "Cannot copy file:  a.txt", "<Trace>", "local entry" };
+            string text = "";
+            Assert.True(WaitFor(delegate
+            {
+                text = File.Exists(log) ? File.ReadAllText(log) : "";
+                return Array.TrueForAll(expected, text.Contains);
+            }, 10000), log + ": " + text);
         }
     }
 }

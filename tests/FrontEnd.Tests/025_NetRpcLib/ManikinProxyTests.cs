@@ -20,7 +20,7 @@ namespace FrontEnd.Tests.NetRpcLibTests
 
         static ServiceHost StartService(bool recording)
         {
-            ServiceHost host = new ServiceHost(new LanviviaManikinService());
+            ServiceHost host = new ServiceHost(new LanviviaManikinService(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Parameters.xml"), Path.GetTempPath()));
             if (recording)
                 host.Description.Behaviors.Add(new SaveRestoreAbleAttribute());
             host.Open();

@@ -1109,9 +1109,9 @@ namespace NetRpcLib.Wcf.Client
             );
         }
 
-        public void startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId)
+        public bool startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId)
         {
-            this.makeRpcCall<bool>(
+            return this.makeRpcCall<bool>(
                 delegate()
                 {
                     /* to many places to catch this, but it would be possible to servertime = 0 when error */
