@@ -256,7 +256,7 @@ namespace Lannoro.Client
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
                 using (FileStream f = new FileStream(Path.Combine(path, dirName + "_task.xml"), FileMode.Create))
-                using (XmlWriter w = XmlWriter.Create(f, Util.DefaultXmlWriterSettings))
+                using (XmlWriter w = XmlWriter.Create(f, Lannoro.Util.DefaultXmlWriterSettings))
                     result.asXml(w);
                 if (result.task.task.sendStream != null)
                     using (FileStream f = new FileStream(Path.Combine(path, dirName + "_request.xml.cy8"), FileMode.Create))

@@ -381,7 +381,7 @@ namespace Lannoro.Client
 					{
 						using (Crypt crypt = new Crypt(fs, Crypt.Direction.Encrypt))
 						{
-							using (XmlWriter textWriter = XmlWriter.Create(crypt, Util.DefaultXmlWriterSettings))
+							using (XmlWriter textWriter = XmlWriter.Create(crypt, Lannoro.Util.DefaultXmlWriterSettings))
 							{
 								textWriter.WriteStartElement("license");
 								int pVer = (int)protocolVersion;

@@ -323,7 +323,7 @@ namespace Lannoro.Client
 				{
 					return false;
 				}
-				else if (answer == SyncAnswer.Ok)
+				else if (answer == SyncAnswer.Yes)
 				{
 					foreach (Scenario scenario in scenariosToUpdate)
 						scenariosToDownload.Add(scenario);
