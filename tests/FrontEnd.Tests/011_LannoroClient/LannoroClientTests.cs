@@ -30,7 +30,7 @@ namespace FrontEnd.Tests.LannoroClient
             LannoroManager.RegisterLogWriteCallback(s => { lock (Log) Log.Add(s); });
             Made.Add(Sid);
             Made.Add(Dis);
-            Assert.True(new Licensing("SimSW").repairHardwareId());
+            Assert.True(new Lannoro.Client.Licensing("SimSW").repairHardwareId());
             LannoroManager.InitDeviceId("SimSW", 1.0);
             Made.Add(Config.Get("SimSW").WhitelistFilename());
             Made.Add(Config.Get("SimSW").LannoroHiddenFile());
