@@ -41,7 +41,7 @@ namespace LanviviaCommonResources
         /// <summary>
         /// images_
         /// </summary>
-        private Dictionary<string, BitmapImage> images_ = new Dictionary<string, BitmapImage>();
+        private Dictionary<string, object> images_ = new Dictionary<string, object>();
         
         protected SessionResources()
         {
@@ -181,7 +181,7 @@ namespace LanviviaCommonResources
                                     file = new MemoryStream();
                                 }
 
-                                using (var fin = new Crypt(byteStream, Crypt.Direction.ENCRYPT))
+                                using (var fin = new Crypt(byteStream, Crypt.Direction.Decrypt))
                                 {
                                     // These bytes aren't part of the xml stream
                                     if (fileName.ToLower().StartsWith("scenario.xml")) // particularly for scenario.xml
@@ -220,7 +220,7 @@ namespace LanviviaCommonResources
                                 }
                                 else
                                 {
-                                    return (file as MemoryStream).GetBuffer();
+                                    return (file as MemoryStream).ToArray();
                                 }
                             }
                         }
@@ -245,7 +245,7 @@ namespace LanviviaCommonResources
                                 }
                                 else
                                 {
-                                    return byteStream.GetBuffer();
+                                    return byteStream.ToArray();
                                 }
                             }
                         }
@@ -260,9 +260,9 @@ namespace LanviviaCommonResources
         /// <param name="name">The name as it appears in the scenario's Icons folder</param>
         public BitmapImage GetImage(string name)
         {
-            BitmapImage image = null;
+            object image = null;
             images_.TryGetValue(name, out image);
-            return image;
+            return image as BitmapImage;
         }
 
         public SessionResources Resources
