@@ -9,8 +9,6 @@
 using System.Collections.Generic;
 using System.Management;
 using System.Net.NetworkInformation;
-using InSSIDer.Misc;
-using InSSIDer.Interface.Adapter;
 using RalnoVan.IoctlNdis;
 
 namespace Inssider
@@ -176,7 +174,7 @@ namespace Inssider
                     // isTypeN must be settled by the loop above before this call, because it is
                     // passed into the rate conversion.
                     ConvertToMbs(networkDevice.SupportedRates, wirelessInfo.Rates, wirelessInfo.isTypeN);
-                    wirelessInfo.Rssi = (long)networkDevice.Rssi;
+                    wirelessInfo.Rssi = (int)networkDevice.Rssi;
                     // SignalQuality is always set to 0 here; only Rssi carries the measured level.
                     wirelessInfo.SignalQuality = 0;
 

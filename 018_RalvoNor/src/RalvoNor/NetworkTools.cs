@@ -341,7 +341,7 @@ namespace RalvoNor
             // Any nonzero result yields an all-zero address instead of an exception.
             if (ret != 0)
             {
-                return new PhysicalAddress(new byte[12]);
+                return new PhysicalAddress(new byte[6]);
             }
             return new PhysicalAddress(macAddr);
         }
