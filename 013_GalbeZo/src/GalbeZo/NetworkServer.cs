@@ -210,6 +210,7 @@ namespace GalbeZo
 
                     // Safe thread values in active connection list
                     activeConnectionList[clientId] = conn;
+                    conn.ConnectionState = ConnectionStates.CONNECTED;
 
                     // enable new connection parameterController to update other clients
                     connectionParameterController.ValuesChanged += SendUpdatedValuesToClients;

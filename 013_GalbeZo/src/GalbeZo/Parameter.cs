@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Google.ProtocolBuffers;
+using Proto;
 
 namespace GalbeZo
 {
@@ -193,7 +194,7 @@ namespace GalbeZo
                     case ParameterType_t.EVENT_TYPE:
                         {
                             var eventBuilder = EventMessage.CreateBuilder();
-                            eventBuilder.SetData((bool)m_Value);
+                            eventBuilder.SetData(true); // an EventType value holds no data: sending it is the event
                             var eventMessage = eventBuilder.Build();
                             builder.SetExtension(Proto.EventMessage.EventMessageExt, eventMessage);
                             break;
