@@ -75,6 +75,21 @@ namespace NetDataLib
 		/// SPEEX
 		/// </summary>
 		SPEEX = 0x0800,
+
+		/// <summary>
+		/// PCM16 (voice service: 16-bit PCM)
+		/// </summary>
+		PCM16 = 0x1000,
+
+		/// <summary>
+		/// PCM8 (voice service: 8-bit PCM)
+		/// </summary>
+		PCM8 = 0x2000,
+
+		/// <summary>
+		/// UNDEFINED (a job that carries any formatter)
+		/// </summary>
+		UNDEFINED = 0x4000,
 	}
 
 	/// <summary>
@@ -123,6 +138,21 @@ namespace NetDataLib
 		/// </summary>
 		APP_ERROR = 0x0080,
 
+		/// <summary>
+		/// SOUND_DATA (voice conference frames and status; MULTIMEDIA's bit)
+		/// </summary>
+		SOUND_DATA = MULTIMEDIA,
+
+		/// <summary>
+		/// CT_BIN_BUFFER (a binary buffer; the voice conference's config commands)
+		/// </summary>
+		CT_BIN_BUFFER = 0x0100,
+
+		/// <summary>
+		/// CONFIG_COMMAND (the name the voice conference dispatches CT_BIN_BUFFER under)
+		/// </summary>
+		CONFIG_COMMAND = CT_BIN_BUFFER,
+
 	}
 
 	
@@ -151,6 +181,16 @@ namespace NetDataLib
 		/// STREAM
 		/// </summary>
 		STREAM = 0x04,
+
+		/// <summary>
+		/// NoArguments (a single binary buffer)
+		/// </summary>
+		NoArguments = 0x08,
+
+		/// <summary>
+		/// LK_FU (a single binary buffer of a config command)
+		/// </summary>
+		LK_FU = 0x10,
 	}
 
 	/// <summary>

@@ -375,6 +375,7 @@ namespace CompressLib
         
 
         //CONST
+        public const ushort WAVE_FORMAT_ADPCM = 2;
         public const int ACM_CONVERTERS = 1;
         public const int ACM_FILTERS = 2;
 

@@ -352,7 +352,7 @@ namespace VoiceConf
 			}
 
 			// Close the driver.
-			if((AudioManagerNative.acmDriverClose(hdrvInst, 0)) != 0)
+			if((AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0)) != 0)
 			{
 				throw new ApplicationException("DeCompress::ConvertSound : Failed to do close driver");
 			}

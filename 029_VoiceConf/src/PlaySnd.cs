@@ -856,7 +856,7 @@ namespace VoiceConf
                 // The cast to uint keeps the sequence number within 0 to 4294967295 before it is
                 // widened to long.
                 long packetCounter = (uint)aPacket.mContentsData.mSequenceNumber;
-                VoiceConfTypes.SoundFormatterType fType = aPacket.mContentsData.mFormatterType;
+                VoiceConfTypes.SoundFormatterType fType = (VoiceConfTypes.SoundFormatterType)aPacket.mContentsData.mFormatterType;
                 byte[] data = aPacket.mContentsData.GetBinary();
 
                 TimeSpan diff2 = DateTime.Now-lastPacketRecTime;
@@ -877,7 +877,7 @@ namespace VoiceConf
 	    	{
 	    		string senderId=aPacket.mSenderId;
                 long packetCounter = (uint)aPacket.mContentsData.mSequenceNumber;
-                VoiceConfTypes.SoundFormatterType fType = aPacket.mContentsData.mFormatterType;
+                VoiceConfTypes.SoundFormatterType fType = (VoiceConfTypes.SoundFormatterType)aPacket.mContentsData.mFormatterType;
                 byte[] data = aPacket.mContentsData.GetBinary();
 
                 TimeSpan diff2 = DateTime.Now-lastPacketRecTime;

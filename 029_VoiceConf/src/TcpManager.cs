@@ -114,6 +114,28 @@ namespace VoiceConf
             return Connect(aUri, new IPAddress(0));
         }
         /// <summary>
+        /// Connect to a TCP server from the given local address on a socket of its own (mSocket is
+        /// the listener); the connect completes in OnConnect, which adds the client.
+        /// </summary>
+        /// <returns>0 when the attempt began, -1 on failure</returns>
+        public override int Connect(Uri aUri, IPAddress aLocalEndpoint)
+        {
+            try
+            {
+                Socket aSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                aSocket.Bind(new IPEndPoint(aLocalEndpoint, 0));
+                IPEndPoint aRemote = new IPEndPoint(IPAddress.Parse(aUri.Host), aUri.Port);
+                aSocket.BeginConnect(aRemote, new AsyncCallback(OnConnect), aSocket);
+                ClientWarningManager.get().reportTrace("TCP attempting to connect to: " + aUri.ToString());
+                return 0;
+            }
+            catch (Exception e)
+            {
+                ClientWarningManager.get().reportException(e, "Client connect failed!: " + e.Message);
+            }
+            return -1;
+        }
+        /// <summary>
         /// Start TCP Server , take URI IP = interface address and port = port
         /// </summary>
         /// <param name="aUri"></param>

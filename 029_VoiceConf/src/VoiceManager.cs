@@ -14,6 +14,7 @@ using Speex;
 using log4net;
 using Haack.Threading;
 using System.Net;
+using ObsaVex;
 
 #endregion
 
@@ -1497,7 +1498,7 @@ namespace VoiceConf
            
             tempMessage.mType = ContentsType.SOUND_DATA;
             tempMessage.mLayoutKind = LayoutKind.NoArguments;
-            tempMessage.mFormatterType = fType;
+            tempMessage.mFormatterType = (FormatterType)fType;
             tempMessage.mFormatterVersion = "";
             tempMessage.SetBinary(msg);
             tempMessage.mReceivers = getSendList();
