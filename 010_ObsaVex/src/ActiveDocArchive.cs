@@ -67,13 +67,13 @@ namespace ObsaVex
         {
             // Both documents are mirrored from the "UT" instance; a reload replaces the whole list
             // while a changes document is merged into it.
-            archiveReload = (ParameterDocValue<string>)ParameterMaker.sGet().createServerMirrorParameter("UT", "eventArchiveReload", ParameterType.DOC_VALUE_PARAM, SendBehavior.WHEN_REQUESTED);
+            archiveReload = (ParameterDocValue<string>)ParameterMaker.sGet().createServerMirrorParameter("UT", "eventArchiveReload", ParameterType.DOC, SendBehavior.DefaultBehavior);
             archiveReload.AddValueListener(OnAllRecordsDocUpdate);
 
-            archiveChanges = (ParameterDocValue<string>)ParameterMaker.sGet().createServerMirrorParameter("UT", "eventArchiveChanges", ParameterType.DOC_VALUE_PARAM, SendBehavior.WHEN_REQUESTED);
+            archiveChanges = (ParameterDocValue<string>)ParameterMaker.sGet().createServerMirrorParameter("UT", "eventArchiveChanges", ParameterType.DOC, SendBehavior.DefaultBehavior);
             archiveChanges.AddValueListener(OnChangedRecordsDocUpdate);
 
-            archiveRequestReload = (ParameterDocEvent)ParameterMaker.sGet().createServerMirrorParameter("UT", "eventArchiveRequestReload", ParameterType.DOC_VALUE_PARAM, SendBehavior.WHEN_REQUESTED);
+            archiveRequestReload = (ParameterDocEvent)ParameterMaker.sGet().createServerMirrorParameter("UT", "eventArchiveRequestReload", ParameterType.DOC, SendBehavior.DefaultBehavior);
         }
         #endregion Constructor and Destructor functions
 

@@ -32,8 +32,6 @@ using NetDataLib;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using UnifiedTools;
-using ManikinCapabilitiesHelper;
-using AVS2.API.Enumerations;
 using Lannoro.Client;
 
 namespace ObsaVex

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using NetClientLib;
 using NetDataLib;
 using UnifiedTools;
-using ManikinCapabilitiesHelper;
-using AVS2.API.Enumerations;
 using Lannoro;
 
 namespace ObsaVex

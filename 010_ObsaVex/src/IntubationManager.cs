@@ -92,44 +92,44 @@ namespace ObsaVex
             intubations.Clear();
 
             endotracheal = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Intubate/main",
-                                                                                       ParameterType.ptBOOLEAN,
-                                                                                       SendBehavior.PARAMETER_SECONDARY);
+                                                                                       ParameterType.DOC,
+                                                                                       SendBehavior.DefaultBehavior);
             endotracheal.AddValueListener(intubationChanged);
             endotracheal.AddEnabledListener(intubationChanged);
             intubations.Add(Intubation.Endotracheal, endotracheal);
 
             combitube = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Combitube/main",
-                                                                                    ParameterType.ptBOOLEAN,
-                                                                                    SendBehavior.PARAMETER_SECONDARY);
+                                                                                    ParameterType.DOC,
+                                                                                    SendBehavior.DefaultBehavior);
             combitube.AddValueListener(intubationChanged);
             combitube.AddEnabledListener(intubationChanged);
             intubations.Add(Intubation.Combitube, combitube);
 
             LMA = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Laryngeal mask airway/main",
-                                                                              ParameterType.ptBOOLEAN,
-                                                                              SendBehavior.PARAMETER_SECONDARY);
+                                                                              ParameterType.DOC,
+                                                                              SendBehavior.DefaultBehavior);
             LMA.AddValueListener(intubationChanged);
             LMA.AddEnabledListener(intubationChanged);
             intubations.Add(Intubation.LMA, LMA);
 
             LMAFastrach = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "LMA-Fastrach(TM)/main",
-                                                                              ParameterType.ptBOOLEAN,
-                                                                              SendBehavior.PARAMETER_SECONDARY);
+                                                                              ParameterType.DOC,
+                                                                              SendBehavior.DefaultBehavior);
             LMAFastrach.AddValueListener(intubationChanged);
             LMAFastrach.AddEnabledListener(intubationChanged);
             intubations.Add(Intubation.LMAFastrach, LMAFastrach);
 
 
             extubated = (ParameterDocEvent)pm.createServerMirrorParameter(ParameterListName, "Remove airway(s)/main",
-                                                                                ParameterType.ptBOOLEAN,
-                                                                                SendBehavior.PARAMETER_SECONDARY);
+                                                                                ParameterType.DOC,
+                                                                                SendBehavior.DefaultBehavior);
             extubated.AddEventListener(intubationChanged);
             extubated.AddEnabledListener(intubationChanged);
             intubations.Add(Intubation.Extubated, extubated);
 
             overrideIntubationId = (ParameterDocValue<int>)pm.createServerMirrorParameter(ParameterListName, "LANVIVIA_OverrideIntubationId",
-                                                                                    ParameterType.ptBOOLEAN,
-                                                                                    SendBehavior.PARAMETER_SECONDARY);
+                                                                                    ParameterType.DOC,
+                                                                                    SendBehavior.DefaultBehavior);
 
             // Resetting to Unknown and calling the handler directly pushes the current device to
             // the subscriber right after setup, even if it equals the device reported before an

@@ -18,7 +18,7 @@ using NetCommonLib;
 using NetLicenses;
 using LanviviaCommonResources;
 using Zalrevel.ManikinCapabilitiesLib;
-using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using static Zalrevel.ManikinCapabilitiesLib.Enumerations;
 
 using CryptoAdapterNS;
 
@@ -34,8 +34,7 @@ namespace ObsaVex
         private Licenses licenses;
         
         /// <summary>
-        /// When this is true, licenses is never assigned and stays null, so the members that read
-        /// packages rely on it being false.
+        /// When this is true, the features come from the domain instead of the packages.
         /// </summary>
         private bool enableZalrevelDomain;
 
@@ -48,10 +47,7 @@ namespace ObsaVex
             try
             {
                 this.enableZalrevelDomain = enableZalrevelDomain;
-                if (!enableZalrevelDomain)
-                {
-                    licenses = Licenses.get();
-                }
+                licenses = Licenses.get();
 
                 UpdateLicenseState();
             }

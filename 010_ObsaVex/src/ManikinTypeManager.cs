@@ -5,7 +5,7 @@
  */
 using System.Linq;
 using Zalrevel.ManikinCapabilitiesLib;
-using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using static Zalrevel.ManikinCapabilitiesLib.Enumerations;
 
 namespace ObsaVex
 {
@@ -19,10 +19,10 @@ namespace ObsaVex
         public static string GetManikinDisplayName(ManikinNameEnum type)
         {
             // The translation key is the enum type name, an underscore and the member name, so
-            // SIM_MOM looks up ManikinNameEnum_SIM_MOM. The result starts empty and is returned as
+            // SimMomGroup looks up ManikinNameEnum_SimMomGroup. The result starts empty and is returned as
             // TranslateSession leaves it.
             string displayName = "";
-            LanviviaCommonResources.SessionResources.Get().TranslateSession(typeof(ManikinNameEnum).Name + "_" + type.ToString(), ref displayName);
+            LanviviaCommonResources.SessionResources.Get().TranslateSession(typeof(ManikinNameEnum).Name + "_" + type.ToString(), out displayName);
             return displayName;
         }
 
@@ -54,45 +54,45 @@ namespace ObsaVex
         /// </summary>
         public static ManikinNameEnum GetManikinTypeFromSimPadInt(int a_SimPadManikintype)
         {
-            // The basic and advanced SIM_NEW_B variants both map to SIM_NEW. NOT_DEFINED, and any
-            // unlisted or out-of-range code, gives NONE instead of throwing.
+            // The basic and advanced SIM_NEW_B variants both map to SimNewB. NOT_DEFINED, and any
+            // unlisted or out-of-range code, gives UnknownManikin instead of throwing.
             SimPadManikinType simPadManikinType = (SimPadManikinType)a_SimPadManikintype;
             switch (simPadManikinType)
             {
                 case SimPadManikinType.ALS_SIM:
-                    return ManikinNameEnum.ALS_SIM;
+                    return ManikinNameEnum.ALS;
                 case SimPadManikinType.MCK_BASIC:
-                    return ManikinNameEnum.MCK_BASIC;
+                    return ManikinNameEnum.MCKellyBasic;
                 case SimPadManikinType.MCK_ADULT_MALE:
-                    return ManikinNameEnum.MCK_ADULT_MALE;
+                    return ManikinNameEnum.MCKellyAdv;
                 case SimPadManikinType.MCK_ADULT_FEMALE:
-                    return ManikinNameEnum.MCK_ADULT_FEMALE;
+                    return ManikinNameEnum.MCKellyAdv;
                 case SimPadManikinType.MCK_CHILD:
-                    return ManikinNameEnum.MCK_CHILD;
+                    return ManikinNameEnum.MCKid;
                 case SimPadManikinType.MCK_INFANT:
-                    return ManikinNameEnum.MCK_INFANT;
+                    return ManikinNameEnum.NursingBaby;
                 case SimPadManikinType.RA_SIM:
-                    return ManikinNameEnum.RA_SIM;
+                    return ManikinNameEnum.RASim;
                 case SimPadManikinType.SIM_JUNIOR:
-                    return ManikinNameEnum.SIM_JUNIOR;
+                    return ManikinNameEnum.SimJunior;
                 case SimPadManikinType.SIM_MOM:
-                    return ManikinNameEnum.SIM_MOM;
+                    return ManikinNameEnum.SimMomGroup;
                 case SimPadManikinType.SIMMAN_ALS:
-                    return ManikinNameEnum.SIMMAN_ALS;
+                    return ManikinNameEnum.SimManALS;
                 case SimPadManikinType.ADV_SKILLTRAINER:
-                    return ManikinNameEnum.ADV_SKILLTRAINER;
+                    return ManikinNameEnum.RAAdvSkillTrainer;
                 case SimPadManikinType.SIM_NEW_B:
                 case SimPadManikinType.SIM_NEW_B_ADV:
-                    return ManikinNameEnum.SIM_NEW;
+                    return ManikinNameEnum.SimNewB;
                 case SimPadManikinType.BP_TRAINER:
-                    return ManikinNameEnum.BP_TRAINER;                    
+                    return ManikinNameEnum.BPTrainer;                    
                 case SimPadManikinType.ECG_TRAINER:
-                    return ManikinNameEnum.ECG_TRAINER;
+                    return ManikinNameEnum.ECGTrainer;
                 case SimPadManikinType.SOUNDS_TRAINER:
-                    return ManikinNameEnum.SOUNDS_TRAINER;
+                    return ManikinNameEnum.SoundsTrainer;
                 case SimPadManikinType.NOT_DEFINED:
                 default:
-                    return ManikinNameEnum.NONE;
+                    return ManikinNameEnum.UnknownManikin;
             }
         }
 
@@ -114,7 +114,7 @@ namespace ObsaVex
         public static string GetVirtualManikinTypeCommandLine(ManikinNameEnum? type)
         {
           // A null type falls back to SimMan3G. Otherwise the nullable's ToString yields the
-          // member name, so ManikinNameEnum.SIM_MOM gives the mode SIM_MOM.
+          // member name, so ManikinNameEnum.SimMomGroup gives the mode SimMomGroup.
           if (type.HasValue)
           {
             return "VirtualManikin: manikinmode:" + type.ToString();

@@ -4,7 +4,7 @@
  * station sees its own id in the master parameter, it publishes its local time and long-time
  * pattern; every other client turns that time into a seconds offset used by the clock methods
  * below. The same singleton also mirrors the debriefing video server's name, session id and use
- * flag into AVS2.Client, and reads polling settings from the application config. The instance must
+ * flag and server type into AVS2.Client, and polls its status as the application config says. The instance must
  * be created through get() before any of the parameters or clock methods are used.
  */
 using System;
@@ -57,38 +57,39 @@ namespace ObsaVex
         /// </summary>
         private int _useAvs2Server = 0;
         private int _isAvs2Server = 0;
+        private Timer statusPollingTimer;
         #region Constructors
 
 
         private MasterManager()
         {
-            masterClientDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_masterId", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            masterClientDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_masterId", ParameterType.DOC, SendBehavior.DefaultBehavior);
             masterClientDoc.AddValueListener(masterIdChanged);
 
-            masterLocalTime = (ParameterDocValue<int>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_masterLocalTime", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            masterLocalTime = (ParameterDocValue<int>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_masterLocalTime", ParameterType.DOC, SendBehavior.DefaultBehavior);
             masterLocalTime.AddValueListener(masterLocalTimeChanged);
 
-            masterTimeFormat = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_masterTimeFormat", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            masterTimeFormat = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_masterTimeFormat", ParameterType.DOC, SendBehavior.DefaultBehavior);
 
-            isAvs2ServerDoc = (ParameterDocValue<int>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_isAVS2Server", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            isAvs2ServerDoc = (ParameterDocValue<int>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_isAVS2Server", ParameterType.DOC, SendBehavior.DefaultBehavior);
             isAvs2ServerDoc.AddValueListener(isAvs2ServerChanged);
 
-            useAvs2ServerDoc = (ParameterDocValue<int>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_useAVS2Server", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            useAvs2ServerDoc = (ParameterDocValue<int>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_useAVS2Server", ParameterType.DOC, SendBehavior.DefaultBehavior);
             useAvs2ServerDoc.AddValueListener(useAvs2ServerChanged);
 
-            avs2ServerNameDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_AVS2ServerName", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            avs2ServerNameDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_AVS2ServerName", ParameterType.DOC, SendBehavior.DefaultBehavior);
             avs2ServerNameDoc.AddValueListener(avs2ServerNameChanged);
 
-            avs2ReconnectDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_AVS2Reconnect", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            avs2ReconnectDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_AVS2Reconnect", ParameterType.DOC, SendBehavior.DefaultBehavior);
             avs2ReconnectDoc.AddValueListener(avs2ReconnectChanged);
 
-            avs2ResendLastCommandDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_AVS2ResendLastCommand", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            avs2ResendLastCommandDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_AVS2ResendLastCommand", ParameterType.DOC, SendBehavior.DefaultBehavior);
             avs2ResendLastCommandDoc.AddValueListener(avs2ResendLastCommandChanged);
 
-            sessionIDDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_AVS2SessionID", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            sessionIDDoc = (ParameterDocValue<string>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA_AVS2SessionID", ParameterType.DOC, SendBehavior.DefaultBehavior);
             sessionIDDoc.AddValueListener(sessionIDChanged);
 
-            recordingEventDoc = (ParameterDocValue<int>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA Video Recording Event", ParameterType.SERVER_CLIENT_PARAM_INT, SendBehavior.CAST_DEEP);
+            recordingEventDoc = (ParameterDocValue<int>)NetClientLib.ParameterMaker.sGet().createServerMirrorParameter("UT", "LANVIVIA Video Recording Event", ParameterType.DOC, SendBehavior.DefaultBehavior);
             recordingEventDoc.AddValueListener(recordingEventChanged);
 
             // Until a master publishes its time, the offset falls back to this machine's own zone,
@@ -330,11 +331,13 @@ namespace ObsaVex
         private void isAvs2ServerChanged(Object sender, EventArgs args)
         {
             _isAvs2Server = isAvs2ServerDoc.paramValue;
+            AVS2.Client.SetServerType(_isAvs2Server == 1);
 
         }
         /// <summary>
         /// Starts a status request only when a server name is known, the use flag equals 1 and
-        /// config polling is enabled.
+        /// config polling is enabled; from then on the status is polled every
+        /// DebriefingSystemPollingInterval seconds while a server name is known and the use flag is 1.
         /// </summary>
         private void initAvs2StatusPolling()
         {
@@ -344,6 +347,12 @@ namespace ObsaVex
                 DebriefingSystemPollingEnabled)
             {                                
                 AVS2.Client.GetStatus(true);
+                if (statusPollingTimer == null)
+                {
+                    statusPollingTimer = new Timer(DebriefingSystemPollingInterval * 1000);
+                    statusPollingTimer.Elapsed += (s, e) => { if (_hostname != "" && _useAvs2Server == 1) AVS2.Client.GetStatus(); };
+                    statusPollingTimer.Start();
+                }
             }
         }
 

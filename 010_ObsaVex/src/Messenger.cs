@@ -100,12 +100,13 @@ namespace ObsaVex
             }
 
             /// <summary>
-            /// Returns false, so Publish can prune this entry, when the target has been collected.
+            /// Returns false, so Publish can prune this entry, when the target of an instance handler
+            /// has been collected.
             /// Exceptions from the handler come wrapped by MethodInfo.Invoke.
             /// </summary>
             public bool Invoke(object data)
             {
-                if (!this.target.IsAlive)
+                if (!method.IsStatic && !this.target.IsAlive)
                 {
                     return false;
                 }

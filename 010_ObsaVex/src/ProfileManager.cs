@@ -90,7 +90,7 @@ namespace ObsaVex
         public void ConnectionObtained(INetClient initializedNetClient)
         {
             ParameterMaker pm = ParameterMaker.sGet();
-            mActiveProfileDoc = (ParameterDocValue<string>)pm.createServerMirrorParameter("UT", "LANVIVIA_activeProfileId", ParameterType.ptSTRING, SendBehavior.sbSENDS_EXPLICIT_AND_ON_CONNECT);
+            mActiveProfileDoc = (ParameterDocValue<string>)pm.createServerMirrorParameter("UT", "LANVIVIA_activeProfileId", ParameterType.DOC, SendBehavior.DefaultBehavior);
 
             mActiveProfileDoc.AddValueListener(OnProfileChanged);
         }

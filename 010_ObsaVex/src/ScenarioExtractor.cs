@@ -14,7 +14,7 @@ namespace ObsaVex
             {
                 string comment;
                 Lannoro.Client.Result result = Lannoro.Client.LannoroManager.LoadCommentDirect(scenarioFilePath, out comment);
-                if (result == Lannoro.Client.Result.OK)
+                if (result == Lannoro.Client.Result.Ok)
                     return convertComment(comment);
                 else
                 {

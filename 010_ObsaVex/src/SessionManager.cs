@@ -5,7 +5,7 @@ using NetDataLib;
 using AVS2;
 using LanviviaCommonResources;
 using Zalrevel.ManikinCapabilitiesHelper;
-using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using static Zalrevel.ManikinCapabilitiesLib.Enumerations;
 using System.IO;
 using ManikinCapabilitiesHelperCsNet;
 using System.Globalization;
@@ -97,7 +97,7 @@ namespace ObsaVex
 
         private SessionManager()
         {
-            manikinType = ManikinNameEnum.Undefined;
+            manikinType = ManikinNameEnum.UnknownManikin;
         }
 
         public static SessionManager get()
@@ -124,13 +124,13 @@ namespace ObsaVex
             sessionLicense.paramValue = (int)overwriteSessionLicense;
         }
 
-        public Zalrevel.ManikinCapabilitiesLib.Enumerations.LicenseType SessionLicense
+        public LicenseType SessionLicense
         {
             get
             {
                 LicenseType retVal;
 
-                if (Enum.TryParse<Zalrevel.ManikinCapabilitiesLib.Enumerations.LicenseType>(sessionLicense.paramValue.ToString(), out retVal))
+                if (Enum.TryParse<LicenseType>(sessionLicense.paramValue.ToString(), out retVal))
                     return retVal;
                 else
                     return LicenseType.None;
@@ -148,34 +148,34 @@ namespace ObsaVex
         public void ConnectionObtained(INetClient initializedNetClient)
         {
             ParameterMaker pMaker = ParameterMaker.sGet();
-            manikinTypeAsInt = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "ManikinTypeAsInt", ParameterType.mDoc, SendBehavior.mSendAlways);
+            manikinTypeAsInt = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "ManikinTypeAsInt", ParameterType.DOC, SendBehavior.SendAllChanges);
             manikinTypeAsInt.AddValueListener(manikinTypeChanged);
 
-            mPauseSimulationDoc = (ParameterDocEventBool)pMaker.createServerMirrorParameter(ParameterListName, "Pause Simulation", ParameterType.mDoc, SendBehavior.mSendAlways);
+            mPauseSimulationDoc = (ParameterDocEventBool)pMaker.createServerMirrorParameter(ParameterListName, "Pause Simulation", ParameterType.DOC, SendBehavior.SendAllChanges);
 
-            mMasterExist = (ParameterDocValue<string>)pMaker.createServerMirrorParameter(ParameterListName, "LANVIVIA_masterId", ParameterType.mDoc, SendBehavior.mSendAlways);
+            mMasterExist = (ParameterDocValue<string>)pMaker.createServerMirrorParameter(ParameterListName, "LANVIVIA_masterId", ParameterType.DOC, SendBehavior.SendAllChanges);
 
             mMasterExist.AddValueListener(masterChanged);
 
-            isOnTheFly = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "LANVIVIA_IsOnTheFly", ParameterType.mDoc, SendBehavior.mSendAlways);
+            isOnTheFly = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "LANVIVIA_IsOnTheFly", ParameterType.DOC, SendBehavior.SendAllChanges);
             isOnTheFly.AddValueListener(IsOnTheFlyChanged);
 
-            secondsVariable = (ParameterVariableInteger)pMaker.createServerMirrorParameter(ParameterListName, "seconds", ParameterType.mVariable, SendBehavior.mSendAlways);
-            mSimulationID = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "simulationID", ParameterType.mDoc, SendBehavior.mSendAlways);
+            secondsVariable = (ParameterVariableInteger)pMaker.createServerMirrorParameter(ParameterListName, "seconds", ParameterType.MODEL, SendBehavior.SendAllChanges);
+            mSimulationID = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "simulationID", ParameterType.DOC, SendBehavior.SendAllChanges);
             mSimulationID.AddValueListener(simulationIdChanged);
             mLastSimulationId = this.getCurrentSimulationID();
 
-            executerVersion = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "UMA ExecuterVersion", ParameterType.mDoc, SendBehavior.mSendAlways);
+            executerVersion = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "UMA ExecuterVersion", ParameterType.DOC, SendBehavior.SendAllChanges);
 
-            sessionLicense = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "slc", ParameterType.mDoc, SendBehavior.mSendAlways);
+            sessionLicense = (ParameterDocValue<int>)pMaker.createServerMirrorParameter(ParameterListName, "slc", ParameterType.DOC, SendBehavior.SendAllChanges);
             sessionLicense.AddValueListener(SessionLicenseChangedHandler);
 
-            debriefState = (ParameterDocEventBool)pMaker.createServerMirrorParameter(ParameterListName, "Go to Debriefing", ParameterType.mDoc, SendBehavior.mSendAlways);
+            debriefState = (ParameterDocEventBool)pMaker.createServerMirrorParameter(ParameterListName, "Go to Debriefing", ParameterType.DOC, SendBehavior.SendAllChanges);
             debriefState.AddValueListener(debriefStateChanged);
 
             try
             {
-                sessionLanguage = (ParameterDocValue<string>)pMaker.createServerMirrorParameter(ParameterListName, "SessionLanguage", ParameterType.mDoc, SendBehavior.mSendAlways);
+                sessionLanguage = (ParameterDocValue<string>)pMaker.createServerMirrorParameter(ParameterListName, "SessionLanguage", ParameterType.DOC, SendBehavior.SendAllChanges);
                 sessionLanguage.AddValueListener(onServerSessionLanguageChanged);
 
             }
@@ -396,7 +396,7 @@ namespace ObsaVex
             copyProfileToServer(mergeProfileFileNames);
             copyUseractionFileAndPictureToServer(useractionFileName);
 
-            sessionLanguage.paramValue = new CultureInfo(Translator.SpecificLocale).Name;
+            sessionLanguage.paramValue = new CultureInfo(LanviviaCommonResources.Translator.SpecificLocale).Name;
 
             NetClientManager.sGet().startPatient(patientId, ProfileManager.get().RunningProfile, MasterManager.getOwnMasterId());
 
@@ -546,7 +546,7 @@ namespace ObsaVex
         {
             if (simulatorCallerID == null)
             {
-                simulatorCallerID = (ParameterDocValue<string>)ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, "LANVIVIA_AVS2CallerID", ParameterType.mDoc, SendBehavior.mSendAlways);
+                simulatorCallerID = (ParameterDocValue<string>)ParameterMaker.sGet().createServerMirrorParameter(ParameterListName, "LANVIVIA_AVS2CallerID", ParameterType.DOC, SendBehavior.SendAllChanges);
                 simulatorCallerID.AddValueListener(simulatorCallerID_Changed);
 
                 Client.SetCallerID(simulatorCallerID.paramValue);

@@ -81,7 +81,8 @@ namespace ObsaVex
             if (deviceIdInited)
                 throw new Exception("Can't call InitLicense twice or after creating SimStoreManager");
 
-            Licenses.init("SimSW", ProductVersion, new LannoroManager.LogWriteCallback(LogCallback));
+            LannoroManager.RegisterLogWriteCallback(LogCallback);
+            LannoroManager.InitDeviceId("SimSW", ProductVersion);
             deviceIdInited = true;
         }
 
@@ -113,8 +114,8 @@ namespace ObsaVex
             var pm = ParameterMaker.sGet();
             currentSimStoreScenarioId = (ParameterDocValue<string>)pm.createServerMirrorParameter(ParameterListName,
                                                                                                     "CurrentSimStoreScenarioId",
-                                                                                                    ParameterType.STRING,
-                                                                                                    SendBehavior.SEND_ON_EVERY_CHANGE_AND_REFRESHES_AND_SERVER_REFRESHES);
+                                                                                                    ParameterType.DOC,
+                                                                                                    SendBehavior.SendAllChanges);
         }
 
         private string CurrentGuid
@@ -292,29 +293,29 @@ namespace ObsaVex
         {
             switch (result)
             {
-                case Result.OK:
-                case Result.CANCELLED:
+                case Result.Ok:
+                case Result.Aborted:
                     {
                         return "";
                     }
-                case Result.NOT_A_VALID_SCENARIO_FILE:
-                case Result.CORRUPTED_LICENSE_FILE:
+                case Result.NotSimStore:
+                case Result.CorruptedData:
                     {
                         return Resources.SimStoreError_LicenseFileCorrupted;
                     }
-                case Result.WRONG_CLOCK:
+                case Result.ClockError:
                     {
                         return Resources.SimStoreError_ClockWrong;
                     }
-                case Result.LICENSE_FILE_NOT_FOUND:
+                case Result.NoLicense:
                     {
                         return Resources.SimStoreError_LicenseCouldNotBeFound;
                     }
-                case Result.LICENSE_PERIOD_EXPIRED:
+                case Result.ExpiredError:
                     {
                         return Resources.SimStoreError_ScenarioExpired;
                     }
-                case Result.CATALOG_FILE_NOT_FOUND:
+                case Result.WhiteListNotFound:
                     {
                         return Resources.SimStoreError_LicenseCouldNotBeFound;
                     }

@@ -59,7 +59,7 @@ namespace ObsaVex
         public void ConnectionObtained(INetClient initializedNetClient)
         {
             ParameterMaker pMaker = ParameterMaker.sGet();
-            mServerUserIdDoc = (ParameterDocValue<string>)pMaker.createServerMirrorParameter(SessionManager.ParameterListName, "LANVIVIA_serverUserId", ParameterType.mDoc, SendBehavior.mSendAlways);
+            mServerUserIdDoc = (ParameterDocValue<string>)pMaker.createServerMirrorParameter(SessionManager.ParameterListName, "LANVIVIA_serverUserId", ParameterType.DOC, SendBehavior.SendAllChanges);
         }
 
         public List<string> getAllUsers()

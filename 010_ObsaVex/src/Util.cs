@@ -10,9 +10,6 @@ using NetDataLib;
 using System.Windows;
 
 
-using Utils;
-using avs2_lib.components.messages;
-using avs2_lib;
 using NetClientLib;
 
 namespace ObsaVex

@@ -328,105 +328,105 @@ namespace ObsaVex
             oxygenTherapies.Clear();            
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter oxygenRate */
-            oxygenRateVariable = (ParameterVariableDouble)pm.createServerMirrorParameter(ParameterListName, "oxygenRate", ParameterType.Double, SendBehavior.CLIENT2CLIENTMIRROR);
+            oxygenRateVariable = (ParameterVariableDouble)pm.createServerMirrorParameter(ParameterListName, "oxygenRate", ParameterType.MODEL, SendBehavior.DefaultBehavior);
             oxygenRateVariable.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(oxygenRateChanged));
             oxygenRateMin = oxygenRateVariable.MinRange;
             oxygenRateMax = oxygenRateVariable.MaxRange;
 
-            oxygenRateWriteDoc = (ParameterDocValue<double>)pm.createServerMirrorParameter(ParameterListName, "oxygenRateWriteDoc", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            oxygenRateWriteDoc = (ParameterDocValue<double>)pm.createServerMirrorParameter(ParameterListName, "oxygenRateWriteDoc", ParameterType.DOC, SendBehavior.DefaultBehavior);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Mouth to mouth/main */
-            mask_MouthToMouth = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Mouth to mouth/main", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MouthToMouth = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Mouth to mouth/main", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MouthToMouth.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskMouth_to_mouth, mask_MouthToMouth);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Pocket mask/main */
-            mask_PocketMask = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Pocket mask/main", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_PocketMask = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Pocket mask/main", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_PocketMask.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskPocketmask, mask_PocketMask);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter BVM mask */
-            mask_MaskBag = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "BVM mask", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskBag = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "BVM mask", ParameterType.DOC, SendBehavior.DefaultBehavior);
             // The server flag "BVM mask" is stored under MaskBag, so maskChanged reports MaskBag
             // when that flag is set.
             mask_MaskBag.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskBag, mask_MaskBag);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask */
-            mask_MaskSimple = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskSimple = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskSimple.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskSimple, mask_MaskSimple);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask with 24% Venturi */
-            mask_MaskVenturi24 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 24% Venturi", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskVenturi24 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 24% Venturi", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskVenturi24.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskVenturi24, mask_MaskVenturi24);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask with 28% Venturi */
-            mask_MaskVenturi28 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 28% Venturi", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskVenturi28 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 28% Venturi", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskVenturi28.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskVenturi28, mask_MaskVenturi28);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask with 36% Venturi */
-            mask_MaskVenturi36 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 36% Venturi", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskVenturi36 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 36% Venturi", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskVenturi36.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskVenturi36, mask_MaskVenturi36);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask with 40% Venturi */
-            mask_MaskVenturi40 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 40% Venturi", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskVenturi40 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 40% Venturi", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskVenturi40.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskVenturi40, mask_MaskVenturi40);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask with 60% Venturi */
-            mask_MaskVenturi60 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 60% Venturi", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskVenturi60 = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with 60% Venturi", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskVenturi60.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskVenturi60, mask_MaskVenturi60);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask with a Partial Rebreather */
-            mask_PartialRebreathing = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with a Partial Rebreather", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_PartialRebreathing = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with a Partial Rebreather", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_PartialRebreathing.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskPartialRebreathing, mask_PartialRebreathing);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask with reservoir (100% O2) */
-            mask_MaskReservoir = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with reservoir (100% O2)", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskReservoir = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with reservoir (100% O2)", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskReservoir.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.Mask_w_reservoir, mask_MaskReservoir);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask with nebulizer */
-            mask_Mask_w_nebulizer = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with nebulizer", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_Mask_w_nebulizer = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask with nebulizer", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_Mask_w_nebulizer.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.Mask_w_nebulizer, mask_Mask_w_nebulizer);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask CPAP */
-            mask_MaskCPAP = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask CPAP", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskCPAP = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask CPAP", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskCPAP.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskCPAP, mask_MaskCPAP);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask BiPAP */
-            mask_MaskBiPAP = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask BiPAP", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskBiPAP = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask BiPAP", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskBiPAP.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskBiPAP, mask_MaskBiPAP);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Nasal oxygen */
-            mask_MaskNasal = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Nasal oxygen", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskNasal = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Nasal oxygen", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskNasal.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskNasal, mask_MaskNasal);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Respirator */
-            mask_MaskVentilator = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Respirator", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskVentilator = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Respirator", ParameterType.DOC, SendBehavior.DefaultBehavior);
             mask_MaskVentilator.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             // Through this entry maskChanged can report MaskVentilator.
             oxygenTherapies.Add(OxygenTherapy.MaskVentilator, mask_MaskVentilator);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Remove oxygen mask */
-            mask_MaskNoMask = (ParameterDocEvent)pm.createServerMirrorParameter(ParameterListName, "Remove oxygen mask", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            mask_MaskNoMask = (ParameterDocEvent)pm.createServerMirrorParameter(ParameterListName, "Remove oxygen mask", ParameterType.DOC, SendBehavior.DefaultBehavior);
             // The removal parameter is a plain ParameterDocEvent hooked with AddEventListener, so
             // when it fires, maskChanged rescans all flags. In that scan the ParameterDocEventBool
             // test passes over this entry unless its object is of that type.
             mask_MaskNoMask.AddEventListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
             oxygenTherapies.Add(OxygenTherapy.MaskNoMask, mask_MaskNoMask);
 
-            overrideVentilationId = (ParameterDocValue<int>)pm.createServerMirrorParameter(ParameterListName, "LANVIVIA_OverrideVentilationId", ParameterType.BoolEvent, SendBehavior.CLIENT2CLIENTMIRROR);
+            overrideVentilationId = (ParameterDocValue<int>)pm.createServerMirrorParameter(ParameterListName, "LANVIVIA_OverrideVentilationId", ParameterType.DOC, SendBehavior.DefaultBehavior);
             // Starts the override at -2 so that no mask request is pending before the first sync.
             overrideVentilationId.paramValue = -2;
 
@@ -528,7 +528,7 @@ namespace ObsaVex
                     break;
             }
 
-            return Translator.gettextTranslate(retVal, false);
+            return LanviviaCommonResources.Translator.gettextTranslate(retVal, false);
         }
 
 
