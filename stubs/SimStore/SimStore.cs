@@ -20,7 +20,8 @@ namespace SimStore
     {
         public static void InitializeLocators()
         {
-            ServiceLocator.Instance.Register<IMessageBoxService>(new MessageBoxService());
+            // A factory: under Mono the service's WPF enum types load only when it is asked for.
+            ServiceLocator.Instance.Register<IMessageBoxService>(() => new MessageBoxService());
             ViewModelLocator.Instance.Register<OptionsViewModel>(() => new OptionsView());
         }
     }
@@ -33,10 +34,10 @@ namespace SimStore
     public class ServiceLocator
     {
         public static ServiceLocator Instance { get; } = new ServiceLocator();
-        private readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
+        private readonly Dictionary<Type, Func<object>> services = new Dictionary<Type, Func<object>>();
 
-        public void Register<T>(T service) { services[typeof(T)] = service; }
-        public T GetService<T>() { return (T)services[typeof(T)]; }
+        public void Register<T>(Func<object> createService) { services[typeof(T)] = createService; }
+        public T GetService<T>() { return (T)services[typeof(T)](); }
     }
 
     public interface IView
