@@ -325,7 +325,7 @@ namespace AVS2
 
          Log("ConnectToServer(): ENTER");
          string url = String.Format("session_create?caller_id={0}&clientTime={1}&checkDiskSpace={2}&hostname={3}&username={4}&command=remote",
-                  GetCallerId(),
+                  callerID,
                   DateTime.UtcNow.ToFileTimeUtc(),
                   checkDiskSpace ? "true" : "false",
                   Environment.MachineName,
@@ -351,6 +351,8 @@ namespace AVS2
                      using (var sr = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
                      {
 	                     var responseData = sr.ReadToEnd();
+	                     if (SessionID != Guid.Empty)
+	                        previousSessionIDs.Insert(0, SessionID);
 	                     SessionID = jSerializer.Deserialize<Guid>(responseData);
                      }
                      bool success = SessionID != Guid.Empty;
@@ -796,11 +798,11 @@ namespace AVS2
             if (response == null || (response != null && response.StatusCode == HttpStatusCode.NotFound))
             {
                if (ex.Status != WebExceptionStatus.Success && ex.Status != WebExceptionStatus.CacheEntryNotFound)
-                  _status = new SimViewStatus { CallerId = GetCallerId(), SimulationId = SessionID, Warnings = new List<Warning> { new Warning { Id = NotificationType.DebriefingSystemLost, Message = avs2_lib.Properties.Resources.NotificationType_DebriefingSystemLost } } };
+                  _status = new SimViewStatus { CallerId = callerID, SimulationId = SessionID, Warnings = new List<Warning> { new Warning { Id = NotificationType.DebriefingSystemLost, Message = avs2_lib.Properties.Resources.NotificationType_DebriefingSystemLost } } };
             }
             else if (response != null)
             {
-               _status = new SimViewStatus { CallerId = GetCallerId(), SimulationId = SessionID, Warnings = new List<Warning> { new Warning { Id = NotificationType.DebriefingSystemLost, Message = avs2_lib.Properties.Resources.NotificationType_DebriefingSystemLost }, new Warning { Id = NotificationType.DebriefingSystemLost, Message = response.StatusCode.ToString() } } };
+               _status = new SimViewStatus { CallerId = callerID, SimulationId = SessionID, Warnings = new List<Warning> { new Warning { Id = NotificationType.DebriefingSystemLost, Message = avs2_lib.Properties.Resources.NotificationType_DebriefingSystemLost }, new Warning { Id = NotificationType.DebriefingSystemLost, Message = response.StatusCode.ToString() } } };
             }
          }
          finally // Ensures that the executed even trough a webexception is thrown
@@ -868,7 +870,7 @@ namespace AVS2
                {
                   HostName = _Url;
                }
-               var request = CreateRequest(String.Format("session_reset?caller_id={0}&hostname={1}&username={2}", GetCallerId(), Environment.MachineName, Environment.UserName), "POST");
+               var request = CreateRequest(String.Format("session_reset?caller_id={0}&hostname={1}&username={2}", callerID, Environment.MachineName, Environment.UserName), "POST");
                if (request != null)
                {
                   request.ContentLength = 0L;
@@ -978,7 +980,7 @@ namespace AVS2
 
          if (DialogResult.OK == System.Windows.Forms.MessageBox.Show(null, message, title, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
          {
-            SaveFileDialog fileDialog = new SaveFileDialog();
+            System.Windows.Forms.SaveFileDialog fileDialog = new System.Windows.Forms.SaveFileDialog();
             fileDialog.Filter = avs2_lib.Properties.Resources.DialogText_DebriefingFiles + " (*.ssx) |*.ssx";
             fileDialog.FilterIndex = 0;
             if (SessionSavePath == null)
