@@ -1,5 +1,5 @@
 using System;
-using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -17,18 +17,9 @@ namespace FrontEnd.Tests.PatchBlocker
 
         private int Run(string args, out string output)
         {
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PatchBlocker.exe") + "\" " + args)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true
-            };
-            psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = registry;
-            using (var p = Process.Start(psi))
-            {
-                output = p.StandardOutput.ReadToEnd();
-                p.WaitForExit();
-                return p.ExitCode;
-            }
+            var result = MonoRun.Exe("PatchBlocker.exe", args, new Dictionary<string, string> { { "MONO_REGISTRY_PATH", registry } });
+            output = result.Output;
+            return result.ExitCode;
         }
 
         [Fact]
