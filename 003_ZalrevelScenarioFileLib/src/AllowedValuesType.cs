@@ -8,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
     
     
     /// <summary>Generated from Complex Type 'AllowedValuesType'.</summary>
-    [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Complex, "AllowedValuesType", "http://www.scenario-vendor.example/Scenario", true, false, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Complex, "AllowedValuesType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
     public class AllowedValuesType : XmlCommonBase
     {
         
@@ -54,7 +54,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.scenario-vendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         
@@ -72,7 +72,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.scenario-vendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         

@@ -9,7 +9,7 @@ namespace Zalrevel.ScenarioFileLib
     
     
     /// <summary>Generated from Complex Type 'AndConditionType'.</summary>
-    [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Complex, "AndConditionType", "http://www.scenario-vendor.example/Scenario", true, true, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Sequence, XmlObjectBase.XmlElementType.Complex, "AndConditionType", "http://www.zalrevel.com/Scenario", true, true, Conversions.ConversionType.None, null, false)]
     public class AndConditionType : XmlCommonBase, IConditionType
     {
         
@@ -96,7 +96,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.scenario-vendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         
@@ -264,7 +264,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.scenario-vendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         

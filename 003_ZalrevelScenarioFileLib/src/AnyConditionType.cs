@@ -8,7 +8,7 @@ namespace Zalrevel.ScenarioFileLib
     
     
     /// <summary>Generated from Complex Type 'AnyConditionType'.</summary>
-    [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.Complex, "AnyConditionType", "http://www.scenario-vendor.example/Scenario", true, false, Conversions.ConversionType.None, null, false)]
+    [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Choice, XmlObjectBase.XmlElementType.Complex, "AnyConditionType", "http://www.zalrevel.com/Scenario", true, false, Conversions.ConversionType.None, null, false)]
     public class AnyConditionType : XmlCommonBase
     {
         
@@ -173,7 +173,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.scenario-vendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         
@@ -528,7 +528,7 @@ namespace Zalrevel.ScenarioFileLib
         {
             get
             {
-                return "http://www.scenario-vendor.example/Scenario";
+                return "http://www.zalrevel.com/Scenario";
             }
         }
         

@@ -2,7 +2,7 @@ namespace Zalrevel.ScenarioFileLib
 {
 // Class that implements 
 // AnyViewItemType
-    [LiquidTechnologies.Runtime.Net40.XmlObjectInfoAttribute((LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType)1, (LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType)0, "AnyViewItemType", "http://www.scenario-vendor.example/Scenario", true, false, (LiquidTechnologies.Runtime.Net40.Conversions.ConversionType)0, null, false)]
+    [LiquidTechnologies.Runtime.Net40.XmlObjectInfoAttribute((LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementGroupType)1, (LiquidTechnologies.Runtime.Net40.XmlObjectBase.XmlElementType)0, "AnyViewItemType", "http://www.zalrevel.com/Scenario", true, false, (LiquidTechnologies.Runtime.Net40.Conversions.ConversionType)0, null, false)]
 	public class AnyViewItemType : Zalrevel.ScenarioFile.XmlCommonBase
 	{
 		protected bool m_IsValidIncludeInView;
@@ -98,7 +98,7 @@ namespace Zalrevel.ScenarioFileLib
 		}
 
     protected override string TargetNamespace {
-      get { return "http://www.scenario-vendor.example/Scenario"; }
+      get { return "http://www.zalrevel.com/Scenario"; }
     }
 		
 		[LiquidTechnologies.Runtime.Net40.AttributeInfoPrimitiveAttribute("IncludeInView", "", "IsValidIncludeInView", (LiquidTechnologies.Runtime.Net40.Conversions.ConversionType)24, null, (LiquidTechnologies.Runtime.Net40.WhitespaceUtils.WhitespaceRule)3, "true", "", "-1", "-1", "", "", "", "", "-1")]
@@ -332,7 +332,7 @@ namespace Zalrevel.ScenarioFileLib
 		{
 			 get
 			 {
-				return "http://www.scenario-vendor.example/Scenario";
+				return "http://www.zalrevel.com/Scenario";
 			 }
 		}
 

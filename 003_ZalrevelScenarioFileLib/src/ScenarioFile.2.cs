@@ -8,7 +8,7 @@ using TextReader = System.IO.TextReader;
 using UTF8Encoding = System.Text.UTF8Encoding;
 using System.Resources;
 namespace Zalrevel.ScenarioFileLib {
-        [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Key_XmlObject, XmlObjectBase.XmlElementType.Type_UserComplexType, "DrugAdminType", "http://www.vendor.example/Scenario", true, false, Conv.ConversionType.None, null, false)] 
+        [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Key_XmlObject, XmlObjectBase.XmlElementType.Type_UserComplexType, "DrugAdminType", "http://www.zalrevel.com/Scenario", true, false, Conv.ConversionType.None, null, false)] 
         public class DrugAdminType : Zalrevel.ScenarioFile.XmlCommonBase
         {
             #region [XmlObject implementation]
@@ -86,7 +86,7 @@ m.m_Concentration = null;
                     m.m_AllowAdjustingCol.Add(i);
             return m;
         }
-        protected override String TargetNamespace { get { return "http://www.vendor.example/Scenario"; } } 
+        protected override String TargetNamespace { get { return "http://www.zalrevel.com/Scenario"; } } 
    
 
         [AttributeInfoPrimitive("RouteEnumId", "", Conv.ConversionType.TypeBaseXsdString,  null, WhitespaceUtils.WhitespaceRule.preserve,  null,"",  "-1",  "-1", "", "", "", "", "-1")] 
@@ -278,14 +278,14 @@ m.m_Concentration = null;
 				get {return m_AllowAdjustingCol;} 
 			 } 
 
-        public override String Namespace { get { return "http://www.vendor.example/Scenario"; } } 
+        public override String Namespace { get { return "http://www.zalrevel.com/Scenario"; } } 
 
         public override XmlObjectBase GetBase() { return this; } 
 
         #endregion 
         }
 
-        [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Key_XmlObject, XmlObjectBase.XmlElementType.Type_UserComplexType, "DrugAmountConditionType", "http://www.vendor.example/Scenario", true, true, Conv.ConversionType.None, null, false)] 
+        [XmlObjectInfoAttribute(XmlObjectBase.XmlElementGroupType.Key_XmlObject, XmlObjectBase.XmlElementType.Type_UserComplexType, "DrugAmountConditionType", "http://www.zalrevel.com/Scenario", true, true, Conv.ConversionType.None, null, false)] 
         public class DrugAmountConditionType : Zalrevel.ScenarioFile.XmlCommonBase, IDrugConditionType, ISimpleConditionType, IConditionType, XmlObjectInterface, ICloneable
         {
             #region [XmlObject implementation]
@@ -384,7 +384,7 @@ m_Concentration = null;
 				m.m_Concentration =  (Zalrevel.ScenarioFileLib.DrugConcentrationType) m_Concentration.Clone();
             return m;
         }
-        protected override String TargetNamespace { get { return "http://www.vendor.example/Scenario"; } } 
+        protected override String TargetNamespace { get { return "http://www.zalrevel.com/Scenario"; } } 
    
 
         [AttributeInfoEnum("Transition",  "", "IsValidTransition", typeof(Zalrevel.ScenarioFileLib.Enumerations), "TransitionEnumFromString", "TransitionEnumToString", "NONE" )]  
@@ -680,7 +680,7 @@ m_Concentration = null;
                     }  
              } 
 
-        public override String Namespace { get { return "http://www.vendor.example/Scenario"; } } 
+        public override String Namespace { get { return "http://www.zalrevel.com/Scenario"; } } 
 
         public override XmlObjectBase GetBase() { return this; } 
 

@@ -145,7 +145,26 @@ namespace Zalrevel.ManikinCapabilitiesLib
       ECGTrainer,
       StandardizedPatient,
       TaskTrainer,
-      UnknownManikin
+      UnknownManikin,
+      None,
+      LSimulatorPC,
+      NONE,
+      Undefined,
+      ALS_SIM,
+      MCK_BASIC,
+      MCK_ADULT_MALE,
+      MCK_ADULT_FEMALE,
+      MCK_CHILD,
+      MCK_INFANT,
+      RA_SIM,
+      SIM_JUNIOR,
+      SIM_MOM,
+      SIMMAN_ALS,
+      ADV_SKILLTRAINER,
+      SIM_NEW,
+      BP_TRAINER,
+      ECG_TRAINER,
+      SOUNDS_TRAINER
     };
     public static string ManikinNameEnumToString(Enumerations.ManikinNameEnum enumValue)
     {
@@ -209,6 +228,44 @@ namespace Zalrevel.ManikinCapabilitiesLib
           return "TaskTrainer";
         case Enumerations.ManikinNameEnum.UnknownManikin:
           return "UnknownManikin";
+        case Enumerations.ManikinNameEnum.None:
+          return "None";
+        case Enumerations.ManikinNameEnum.LSimulatorPC:
+          return "LSimulatorPC";
+        case Enumerations.ManikinNameEnum.NONE:
+          return "NONE";
+        case Enumerations.ManikinNameEnum.Undefined:
+          return "Undefined";
+        case Enumerations.ManikinNameEnum.ALS_SIM:
+          return "ALS_SIM";
+        case Enumerations.ManikinNameEnum.MCK_BASIC:
+          return "MCK_BASIC";
+        case Enumerations.ManikinNameEnum.MCK_ADULT_MALE:
+          return "MCK_ADULT_MALE";
+        case Enumerations.ManikinNameEnum.MCK_ADULT_FEMALE:
+          return "MCK_ADULT_FEMALE";
+        case Enumerations.ManikinNameEnum.MCK_CHILD:
+          return "MCK_CHILD";
+        case Enumerations.ManikinNameEnum.MCK_INFANT:
+          return "MCK_INFANT";
+        case Enumerations.ManikinNameEnum.RA_SIM:
+          return "RA_SIM";
+        case Enumerations.ManikinNameEnum.SIM_JUNIOR:
+          return "SIM_JUNIOR";
+        case Enumerations.ManikinNameEnum.SIM_MOM:
+          return "SIM_MOM";
+        case Enumerations.ManikinNameEnum.SIMMAN_ALS:
+          return "SIMMAN_ALS";
+        case Enumerations.ManikinNameEnum.ADV_SKILLTRAINER:
+          return "ADV_SKILLTRAINER";
+        case Enumerations.ManikinNameEnum.SIM_NEW:
+          return "SIM_NEW";
+        case Enumerations.ManikinNameEnum.BP_TRAINER:
+          return "BP_TRAINER";
+        case Enumerations.ManikinNameEnum.ECG_TRAINER:
+          return "ECG_TRAINER";
+        case Enumerations.ManikinNameEnum.SOUNDS_TRAINER:
+          return "SOUNDS_TRAINER";
         default:
           throw new LtInvalidValueException("Unknown enumeration value for Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnum [" + enumValue.ToString() + "]");
       }
@@ -276,6 +333,44 @@ namespace Zalrevel.ManikinCapabilitiesLib
           return Enumerations.ManikinNameEnum.TaskTrainer;
         case "UnknownManikin":
           return Enumerations.ManikinNameEnum.UnknownManikin;
+        case "None":
+          return Enumerations.ManikinNameEnum.None;
+        case "LSimulatorPC":
+          return Enumerations.ManikinNameEnum.LSimulatorPC;
+        case "NONE":
+          return Enumerations.ManikinNameEnum.NONE;
+        case "Undefined":
+          return Enumerations.ManikinNameEnum.Undefined;
+        case "ALS_SIM":
+          return Enumerations.ManikinNameEnum.ALS_SIM;
+        case "MCK_BASIC":
+          return Enumerations.ManikinNameEnum.MCK_BASIC;
+        case "MCK_ADULT_MALE":
+          return Enumerations.ManikinNameEnum.MCK_ADULT_MALE;
+        case "MCK_ADULT_FEMALE":
+          return Enumerations.ManikinNameEnum.MCK_ADULT_FEMALE;
+        case "MCK_CHILD":
+          return Enumerations.ManikinNameEnum.MCK_CHILD;
+        case "MCK_INFANT":
+          return Enumerations.ManikinNameEnum.MCK_INFANT;
+        case "RA_SIM":
+          return Enumerations.ManikinNameEnum.RA_SIM;
+        case "SIM_JUNIOR":
+          return Enumerations.ManikinNameEnum.SIM_JUNIOR;
+        case "SIM_MOM":
+          return Enumerations.ManikinNameEnum.SIM_MOM;
+        case "SIMMAN_ALS":
+          return Enumerations.ManikinNameEnum.SIMMAN_ALS;
+        case "ADV_SKILLTRAINER":
+          return Enumerations.ManikinNameEnum.ADV_SKILLTRAINER;
+        case "SIM_NEW":
+          return Enumerations.ManikinNameEnum.SIM_NEW;
+        case "BP_TRAINER":
+          return Enumerations.ManikinNameEnum.BP_TRAINER;
+        case "ECG_TRAINER":
+          return Enumerations.ManikinNameEnum.ECG_TRAINER;
+        case "SOUNDS_TRAINER":
+          return Enumerations.ManikinNameEnum.SOUNDS_TRAINER;
         default:
           throw new LtInvalidValueException("Unknown enumeration value for Zalrevel.ManikinCapabilitiesLib.Enumerations.ManikinNameEnum [" + enumValue + "]");
       }
@@ -293,7 +388,8 @@ namespace Zalrevel.ManikinCapabilitiesLib
     {
       SimSW,
       SimSWFullStopauto,
-      VS2
+      VS2,
+      None
     };
     public static string PlatformNameEnumToString(Enumerations.PlatformNameEnum enumValue)
     {
@@ -305,6 +401,8 @@ namespace Zalrevel.ManikinCapabilitiesLib
           return "SimSW.auto";
         case Enumerations.PlatformNameEnum.VS2:
           return "VS2";
+        case Enumerations.PlatformNameEnum.None:
+          return "None";
         default:
           throw new LtInvalidValueException("Unknown enumeration value for Zalrevel.ManikinCapabilitiesLib.Enumerations.PlatformNameEnum [" + enumValue.ToString() + "]");
       }
@@ -320,6 +418,8 @@ namespace Zalrevel.ManikinCapabilitiesLib
           return Enumerations.PlatformNameEnum.SimSWFullStopauto;
         case "VS2":
           return Enumerations.PlatformNameEnum.VS2;
+        case "None":
+          return Enumerations.PlatformNameEnum.None;
         default:
           throw new LtInvalidValueException("Unknown enumeration value for Zalrevel.ManikinCapabilitiesLib.Enumerations.PlatformNameEnum [" + enumValue + "]");
       }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LiquidTechnologies.Runtime.Net40;
-using LiquidTechnologies.Runtime.Net40.Conversions;
+using static LiquidTechnologies.Runtime.Net40.Conversions;
 namespace Zalrevel.ManikinCapabilitiesLib
 {
 // Code for complex type - SettingsType

@@ -21,7 +21,7 @@ namespace Zalrevel.ScenarioFile
             }
             if ((XmlSerializationContext.Default.NamespaceAliases.ContainsKey("ScenarioFileLib") == false))
             {
-                XmlSerializationContext.Default.NamespaceAliases.Add("ScenarioFileLib", "http://www.scenario-vendor.example/Scenario");
+                XmlSerializationContext.Default.NamespaceAliases.Add("ScenarioFileLib", "http://www.zalrevel.com/Scenario");
             }
             return 1;
         }

@@ -1,5 +1,3 @@
-using ManikinCapabilitiesCs;
-using CommonExtensionsCs;
 using System.Collections.Generic;
 
 namespace Zalrevel.ManikinCapabilitiesHelper
@@ -21,14 +19,4 @@ namespace Zalrevel.ManikinCapabilitiesHelper
         ValueOutOfRange,
         
     }
-    public interface IEnumMap
-    {
-        string LookUp(string key);
-        string ReverseLookUp(string value);
-        bool ValueExist(string value);
-        bool IsEmpty { get; }
-        List<ChoiceItem> GetChoices();
-    }
-
-
 }

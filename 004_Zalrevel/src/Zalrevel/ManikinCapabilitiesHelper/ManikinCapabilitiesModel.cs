@@ -7,6 +7,8 @@ using ManikinCapabilitiesHelperCsNet;
   
 namespace Zalrevel.ManikinCapabilitiesHelper
 {
+    using ManikinCapabilities = Zalrevel.ManikinCapabilitiesLib.ManikinCapabilities;
+
     public class ManikinCapabilitiesModel
     {
         private static ManikinCapabilitiesModel instance;
@@ -368,7 +370,7 @@ namespace Zalrevel.ManikinCapabilitiesHelper
                         {
                             dependentValue = "";
                         }
-                        else if (dependsOn == AllResponsesEnum.E1010_ECG_Cardiac && dependentValue == "ASYSTOLE_NOT_AGONAL")
+                        else if (dependsOn == AllResponsesEnum.ZalrevelResponseEcgBasicRhythm && dependentValue == "ASYSTOLE")
                         {
                             return new ResponseRange(0, 0, 0, 0);
                         }
@@ -504,50 +506,13 @@ namespace Zalrevel.ManikinCapabilitiesHelper
         {
             switch (id)
             {
-                case AllResponsesEnum.K0003_Lung_LeftApicalL: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0004_Lung_LeftApicalR: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0005_Lung_LeftBasalL: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0006_Lung_LeftBasalR: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0007_Lung_LeftPosteriorBasalL: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0008_Lung_LeftPosteriorBasalR: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0009_Lung_RightApicalL: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0010_Lung_RightApicalR: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0011_Lung_RightBasalL: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0014_Lung_RightPosteriorBasalR: goto case AllResponsesEnum.K0024_Lung_RightBasalR;
-                case AllResponsesEnum.K0024_Lung_RightBasalR:
-                    if (value.Equals(LungSoundEnumToString(LungSoundEnum.Crackles)))
-                    {
-                        value = LungSoundEnumToString(LungSoundEnum.Rales);
-                        return true;
-                    }
-                    else
-                    {
-                        return false;
-                    }
-                // Some were unfortunatly renamed once too many, but there are replacements available
-                case AllResponsesEnum.B0002_Stomach_DistentionBoolean:
-                    id = AllResponsesEnum.C0001_Stomach_Distention;
-                    value = (value == "true" ? ScenarioFileLib.Enumerations.StomachDistentionEnumToString(StomachDistentionEnum.Distended) : ScenarioFileLib.Enumerations.StomachDistentionEnumToString(StomachDistentionEnum.Normal));
+                case AllResponsesEnum.ZalrevelResponseAirwayPneumothoraxRight:
+                    id = AllResponsesEnum.ZalrevelResponseAirwayPneumothoraxRightVer2;
+                    value = (value == "true" ? ScenarioFileLib.Enumerations.PneumothoraxEnumToString(PneumothoraxEnum.TENSION) : ScenarioFileLib.Enumerations.PneumothoraxEnumToString(PneumothoraxEnum.OFF));
                     return true;
-                case AllResponsesEnum.D1003_Bleeding_Bleeding:
-                    id = AllResponsesEnum.D1001_Bleeding_Type;
-                    value = (value == "true" ? ScenarioFileLib.Enumerations.BleedingTypeEnumToString(BleedingTypeEnum.Internal) : ScenarioFileLib.Enumerations.BleedingTypeEnumToString(BleedingTypeEnum.External));
-                    return true;
-                case AllResponsesEnum.D0002_Bleeding_BleedingTrachea:
-                    id = AllResponsesEnum.D1002_Bleeding_BleedingTractSite;
-                    value = (value == "true" ? ScenarioFileLib.Enumerations.BleedingTypeEnumToString(BleedingTypeEnum.Internal) : ScenarioFileLib.Enumerations.BleedingTypeEnumToString(BleedingTypeEnum.External));
-                    return true;
-                case AllResponsesEnum.B0004_Pneumothorax_PneumothoraxRight:
-                    id = AllResponsesEnum.B0008_Pneumothorax_Right;
-                    value = (value == "true" ? ScenarioFileLib.Enumerations.PneumothoraxEnumToString(PneumothoraxEnum.Severe) : ScenarioFileLib.Enumerations.PneumothoraxEnumToString(PneumothoraxEnum.None));
-                    return true;
-                case AllResponsesEnum.B0003_Pneumothorax_PneumothoraxLeft:
-                    id = AllResponsesEnum.B0007_Pneumothorax_Left;
-                    value = (value == "true" ? ScenarioFileLib.Enumerations.PneumothoraxEnumToString(PneumothoraxEnum.Severe) : ScenarioFileLib.Enumerations.PneumothoraxEnumToString(PneumothoraxEnum.None));
-                    return true;
-                case AllResponsesEnum.B0001_Stomach_BilliousVomitus: goto case AllResponsesEnum.B0009_Stomach_Bleeding;
-                case AllResponsesEnum.B0009_Stomach_Bleeding:
-                    id = AllResponsesEnum.C0004_Stomach_BilliousVomitus;
+                case AllResponsesEnum.ZalrevelResponseAirwayPneumothoraxLeft:
+                    id = AllResponsesEnum.ZalrevelResponseAirwayPneumothoraxLeftVer2;
+                    value = (value == "true" ? ScenarioFileLib.Enumerations.PneumothoraxEnumToString(PneumothoraxEnum.TENSION) : ScenarioFileLib.Enumerations.PneumothoraxEnumToString(PneumothoraxEnum.OFF));
                     return true;
                 default:
                     return false;
@@ -645,7 +610,7 @@ namespace Zalrevel.ManikinCapabilitiesHelper
                 return CompatibilityStatusEnum.Compatible;
             }
             double value;
-            if (setType != SetTypeEnum.Set)
+            if (setType != SetTypeEnum.SET_ABSOLUTE)
             {
                 if (TryParseDouble(newValue, out value))
                 {
