@@ -24,12 +24,11 @@ namespace RalvoNor
             // Register the channel with the channel services.
             if (ChannelServices.GetChannel("tcp") == null)
             {
-                TcpChannel channel = new TcpChannel();
+                TcpChannel channel = new TcpChannel(new System.Collections.Hashtable { { "timeout", (int)TimeSpan.FromSeconds(120).TotalMilliseconds } }, null, null);
                 ChannelServices.RegisterChannel(channel, false);
             }
 
             remObj = (ServerObject)Activator.GetObject(typeof(ServerObject), string.Format("tcp://{0}:{1}/UpdateService", serverIP, port));
-            ChannelServices.GetChannelSinkProperties(remObj)["timeout"] = TimeSpan.FromSeconds(120).TotalMilliseconds;
         }
 
         private void reportException(Exception ex)
@@ -157,7 +156,7 @@ namespace RalvoNor
                 }
                 // we are here if an exception of type SocketException is thrown and its ErrorCode is 10035, this error is
                 // thrown because the socket is in non-blocking mode
-                if (!testSocket.Poll(timeout * 1000, SelectMode.SelectWrite))
+                if (!testSocket.Poll(timeout * 1000, SelectMode.SelectWrite) || (int)testSocket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error) != 0)
                 {
                     testSocket.Close();
                     return false;

@@ -1,0 +1,159 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Baseboard;
+using UpdateService;
+using Xunit;
+
+namespace FrontEnd.Tests.UpdateService
+{
+    /// <summary>
+    /// The update service as its clients use it: started from its Main with the baseboard
+    /// stand-in on loopback (ports of UpdateService.exe.config).
+    /// </summary>
+    [Collection("UpdateService")]
+    public class UpdateServiceTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "baseboard-" + Guid.NewGuid().ToString("N"));
+        private readonly BaseboardStandIn board;
+
+        public UpdateServiceTests()
+        {
+            board = new BaseboardStandIn(folder);
+            board.Start(9900, 9901, 9902);
+        }
+
+        public void Dispose()
+        {
+            board.Stop();
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void Discovery_IsAnsweredWithTheName_AndStopSaysRemove()
+        {
+            using (UdpClient replies = new UdpClient(new IPEndPoint(IPAddress.Any, 2223)))
+            using (UpdateServiceHost host = new UpdateServiceHost())
+            {
+                replies.Client.ReceiveTimeout = 5000;
+                using (UdpClient asker = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    byte[] question = Encoding.ASCII.GetBytes("ANY_LANVIVIA_UPDATESERVICE?");
+                    asker.Send(question, question.Length, new IPEndPoint(IPAddress.Loopback, 2222));
+                    byte[] wrong = Encoding.ASCII.GetBytes("ANY_OTHER_SERVICE?");
+                    asker.Send(wrong, wrong.Length, new IPEndPoint(IPAddress.Loopback, 2222));
+                }
+                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                Assert.Equal(Dns.GetHostName(), Encoding.ASCII.GetString(replies.Receive(ref from)));
+                Assert.Equal(IPAddress.Loopback, from.Address);
+
+                host.Stop();
+                Assert.Equal(Dns.GetHostName() + ":REMOVE", Encoding.ASCII.GetString(replies.Receive(ref from)));
+                Assert.True(host.Process.HasExited);
+                Assert.Equal(0, host.Process.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void RemotingClient_ReadsVersions_SendsAFile_AndUpdatesBoards()
+        {
+            using (UpdateServiceHost host = new UpdateServiceHost())
+            {
+                string[] result = (string[])ConfigDomain.Run(UpdateServiceHost.ConfigFile, args =>
+                {
+                    RemotingClient client = new RemotingClient(IPAddress.Loopback);
+                    client.SelectModule("Baseboard");
+                    string baseboard = client.GetVer();
+                    client.SelectModule("Pulseboard");
+                    string pulse = client.GetVer();
+
+                    // A node board: enter boot, boot loader version, one row, start with its CRC.
+                    bool head = client.SelectModule("Headboard")
+                                && client.InitializeUpdate()
+                                && client.GetBootLoaderVer() != null
+                                && client.TransferData(new byte[] { 1, 2, 3 })
+                                && client.EndUpdate((ushort)0x1234);
+
+                    // The baseboard firmware: boot mode, upload, progress until DONE.
+                    client.SelectModule("Baseboard");
+                    client.SetBaseboardFileSize(10000);
+                    bool init = client.InitializeUpdate() && client.TransferData(new byte[10000]);
+                    string progress = client.GetProgressStatus();
+                    client.Disconnect();
+
+                    // A file into the manikin's file system, checked by its CRC.
+                    TransferFileToFS fs = (TransferFileToFS)Activator.GetObject(typeof(TransferFileToFS), "tcp://127.0.0.1:9897/TransferFileToFS");
+                    byte[] content = Encoding.ASCII.GetBytes("hello manikin");
+                    string fsVer = fs.Get_FS_VER();
+                    bool sent = fs.setFileName(@"\data\hello.txt") && fs.setSize((uint)content.Length)
+                                && fs.Transfer(content) && fs.SendCRC(BaseboardStandIn.Crc16(content));
+                    bool badCrc = fs.setFileName(@"\data\bad.txt") && fs.setSize((uint)content.Length)
+                                && fs.Transfer(content) && fs.SendCRC((ushort)(BaseboardStandIn.Crc16(content) ^ 1));
+                    fs.Disconnect();
+                    client.unregisterChannel();
+                    return new[] { baseboard, pulse, head.ToString(), init.ToString(), progress, fsVer, sent.ToString(), badCrc.ToString() };
+                });
+                host.Stop();
+
+                Assert.Equal("Baseboard;1;1.2.3 (Build 100);T_BATTERIES 80,120,192 75,110,192", result[0]);
+                Assert.Equal("Pulseboard;N/A;N/A", result[1]);
+                Assert.Equal("True", result[2]);
+                Assert.Equal("True", result[3]);
+                Assert.Equal("10000;DONE", result[4]);
+                Assert.Equal(10000, board.LastFirmwareSize);
+                Assert.Equal("1.0.0.5", result[5]);
+                Assert.Equal("True", result[6]);
+                Assert.Equal("hello manikin", File.ReadAllText(Path.Combine(folder, "data", "hello.txt")));
+                Assert.Equal("False", result[7]);
+                Assert.False(File.Exists(Path.Combine(folder, "data", "bad.txt")));
+            }
+        }
+
+        [Fact]
+        public void Channel_ChangesAfterTheDelay_FallsBackWithoutConfirm_AndIsRefusedWhileAnUpdateRuns()
+        {
+            using (UpdateServiceHost host = new UpdateServiceHost())
+            {
+                object[] result = (object[])ConfigDomain.Run(UpdateServiceHost.ConfigFile, args =>
+                {
+                    RemotingClient client = new RemotingClient(IPAddress.Loopback);
+                    ServerObject server = (ServerObject)Activator.GetObject(typeof(ServerObject), "tcp://127.0.0.1:9897/UpdateService");
+                    bool set = server.SetChannel(6, 0, 0);
+                    Thread.Sleep(2500);
+                    uint changed = server.GetChannel();
+                    server.SetChannel(11, 6, 1000);
+                    Thread.Sleep(2500);
+                    uint tried = server.GetChannel();
+                    Thread.Sleep(1500);
+                    uint fellBack = server.GetChannel();
+
+                    // An installer that cannot run here still marks an update as running until
+                    // another module is selected.
+                    client.SelectModule("SOM");
+                    client.TransferData(new byte[] { 0x4D, 0x5A });
+                    string install = client.startSOMInstall();
+                    bool refusedChannel = !server.SetChannel(1, 0, 0) && !server.CycleChannels(new uint[] { 1, 6 }, 1000);
+                    bool refusedReboot = !client.rebootSOM();
+                    client.SelectModule("Headboard");
+                    bool allowedAgain = server.SetChannel(6, 0, 0);
+                    client.unregisterChannel();
+                    return new object[] { set, changed, tried, fellBack, install, refusedChannel, refusedReboot, allowedAgain };
+                });
+                host.Stop();
+
+                Assert.True((bool)result[0]);
+                Assert.Equal(6u, result[1]);
+                Assert.Equal(11u, result[2]);
+                Assert.Equal(6u, result[3]);
+                Assert.Null(result[4]);
+                Assert.True((bool)result[5]);
+                Assert.True((bool)result[6]);
+                Assert.True((bool)result[7]);
+            }
+        }
+    }
+}
