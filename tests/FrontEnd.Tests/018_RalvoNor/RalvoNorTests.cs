@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using Baseboard;
@@ -70,6 +71,25 @@ namespace FrontEnd.Tests.RalvoNor
             Assert.Equal(IPAddress.Loopback, received.IPEndPoint.Address);
             Assert.Null(AliveData.Parse("TelviFen", "Other|station|127.0.0.1|1"));
             Assert.Null(AliveData.Parse("TelviFen", "TelviFen|station|127.0.0.1"));
+        }
+
+        [Fact]
+        public void AdapterModel_ListsTheAdaptersWithTheirGatewayType()
+        {
+            ManualResetEvent listed = new ManualResetEvent(false);
+            AdapterModel model = new AdapterModel();
+            model.PropertyChanged += (s, e) => { if (e.PropertyName == "AdapterList") listed.Set(); };
+            Assert.True(listed.WaitOne(15000));
+            AdapterData adapter = null;
+            foreach (AdapterData a in model.AdapterList.ToArray())
+            {
+                if (a.Address.Equals(IPAddress.Parse("127.0.1.1")))
+                    adapter = a;
+            }
+            Assert.NotNull(adapter);
+            Assert.Equal(IPAddress.Any, adapter.Gateway);
+            Assert.Equal(GatewayType.Unknown, adapter.GatewayType);
+            Assert.Equal("000000000000", adapter.MacAddress.ToString());
         }
 
         [Fact]

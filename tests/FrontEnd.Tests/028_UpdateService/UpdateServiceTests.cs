@@ -157,3 +157,30 @@ namespace FrontEnd.Tests.UpdateService
         }
     }
 }
+
+namespace FrontEnd.Tests.UpdateService
+{
+    public class LogCollectorTests
+    {
+        /// <summary>
+        /// A disk that arrives gets a logReports folder; the report script is a Windows script
+        /// (cscript), so with none beside the service nothing more is packed.
+        /// </summary>
+        [Fact]
+        public void DiskArrived_MakesTheReportFolder()
+        {
+            string drive = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "disk-" + Guid.NewGuid().ToString("N")) + "/";
+            System.IO.Directory.CreateDirectory(drive);
+            try
+            {
+                Assert.Equal(0, new LogCollectorManager().DiskArrived(drive));
+                Assert.True(System.IO.Directory.Exists(drive + "logReports"));
+                Assert.False(new LogCollectorManager().StartUpCheck());
+            }
+            finally
+            {
+                System.IO.Directory.Delete(drive, true);
+            }
+        }
+    }
+}
