@@ -154,8 +154,8 @@ public sealed class BaseboardClient
         {
             // A new TcpClient is created for each attempt and passed as the callback state.
             m_TcpClient = new TcpClient();
-            m_AsyncResult = m_TcpClient.BeginConnect(ipadress, port, new AsyncCallback(this.tcpConnectionCallBack), m_TcpClient);
             m_Connecting = true;
+            m_AsyncResult = m_TcpClient.BeginConnect(ipadress, port, new AsyncCallback(this.tcpConnectionCallBack), m_TcpClient);
             // The 1-second wait gives the connect time to finish before MakeConnection checks
             // isConnected.
             Thread.Sleep(1000);

@@ -39,19 +39,27 @@ namespace FrontEnd.Tests.UpdateService
             using (UdpClient replies = new UdpClient(new IPEndPoint(IPAddress.Any, 2223)))
             using (UpdateServiceHost host = new UpdateServiceHost())
             {
-                replies.Client.ReceiveTimeout = 5000;
+                // Asked every second, as the update client does every two, until the responder is up.
+                replies.Client.ReceiveTimeout = 1000;
+                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
+                string answer = null;
                 using (UdpClient asker = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                 {
-                    byte[] question = Encoding.ASCII.GetBytes("ANY_LANVIVIA_UPDATESERVICE?");
-                    asker.Send(question, question.Length, new IPEndPoint(IPAddress.Loopback, 2222));
-                    byte[] wrong = Encoding.ASCII.GetBytes("ANY_OTHER_SERVICE?");
-                    asker.Send(wrong, wrong.Length, new IPEndPoint(IPAddress.Loopback, 2222));
+                    for (int i = 0; i < 10 && answer == null; i++)
+                    {
+                        byte[] wrong = Encoding.ASCII.GetBytes("ANY_OTHER_SERVICE?");
+                        asker.Send(wrong, wrong.Length, new IPEndPoint(IPAddress.Loopback, 2222));
+                        byte[] question = Encoding.ASCII.GetBytes("ANY_LANVIVIA_UPDATESERVICE?");
+                        asker.Send(question, question.Length, new IPEndPoint(IPAddress.Loopback, 2222));
+                        try { answer = Encoding.ASCII.GetString(replies.Receive(ref from)); }
+                        catch (SocketException) { }
+                    }
                 }
-                IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
-                Assert.Equal(Dns.GetHostName(), Encoding.ASCII.GetString(replies.Receive(ref from)));
+                Assert.Equal(Dns.GetHostName(), answer);
                 Assert.Equal(IPAddress.Loopback, from.Address);
 
                 host.Stop();
+                replies.Client.ReceiveTimeout = 5000;
                 Assert.Equal(Dns.GetHostName() + ":REMOVE", Encoding.ASCII.GetString(replies.Receive(ref from)));
                 Assert.True(host.Process.HasExited);
                 Assert.Equal(0, host.Process.ExitCode);
@@ -101,7 +109,7 @@ namespace FrontEnd.Tests.UpdateService
 
                 Assert.Equal("Baseboard;1;1.2.3 (Build 100);T_BATTERIES 80,120,192 75,110,192", result[0]);
                 Assert.Equal("Pulseboard;N/A;N/A", result[1]);
-                Assert.Equal("True", result[2]);
+                Assert.True(result[2] == "True", string.Join(" | ", board.Log));
                 Assert.Equal("True", result[3]);
                 Assert.Equal("10000;DONE", result[4]);
                 Assert.Equal(10000, board.LastFirmwareSize);
