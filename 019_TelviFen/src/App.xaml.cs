@@ -41,7 +41,7 @@ namespace TelviFen
             string logMessage = null;
             if (ex == null)
             {
-                logMessage = Properties.Resources.NullException;
+                logMessage = TelviFen.Properties.Resources.NullException;
             }
             else
             {
@@ -49,13 +49,13 @@ namespace TelviFen
                 // innermost exception ends up first and the outermost last.
                 do
                 {
-                    logMessage = Properties.Resources.Exception + " " +ex.Message + "\n" + ex.StackTrace + (logMessage != null ? "\n\n" + logMessage : "");
+                    logMessage = TelviFen.Properties.Resources.Exception + " " +ex.Message + "\n" + ex.StackTrace + (logMessage != null ? "\n\n" + logMessage : "");
                     ex = ex.InnerException;
                 } while (ex != null);
             }
             // Choosing OK ends the process with exit code 9, while Cancel returns to the caller
             // and the app keeps running; the message is logged only after the dialog closes.
-            MessageBoxResult res = MessageBox.Show(logMessage + Environment.NewLine + Environment.NewLine + Properties.Resources.ContinueOrCancel, Properties.Resources.ProgramName + " " + Tools.ProgramVersion() + " - " + Properties.Resources.ExCaught, MessageBoxButton.OKCancel);
+            MessageBoxResult res = MessageBox.Show(logMessage + Environment.NewLine + Environment.NewLine + TelviFen.Properties.Resources.ContinueOrCancel, TelviFen.Properties.Resources.ProgramName + " " + Tools.ProgramVersion() + " - " + TelviFen.Properties.Resources.ExCaught, MessageBoxButton.OKCancel);
             Log.WriteLine(logMessage);
             if (res != MessageBoxResult.Cancel)
             {

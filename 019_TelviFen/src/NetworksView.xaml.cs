@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.IO;
 using System.Windows.Media.Effects;
-using Zalrevel.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Data;
 using System.Windows.Controls.Primitives;
