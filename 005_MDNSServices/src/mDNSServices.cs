@@ -338,7 +338,11 @@ namespace MDNSServices {
             StartPending = 4,
             Stopped = 5,
             StopPending = 6,
-            NotInstalled = 7
+            NotInstalled = 7,
+            mDNSResponderDisabled = Stopped,
+            mDNSResponderRunning = Running,
+            mDNSResponderNotInstalled = NotInstalled,
+            PlatformNotSupported = 8
         }
         /// <summary>
         /// Default service path.

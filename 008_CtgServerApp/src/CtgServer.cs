@@ -211,7 +211,7 @@ namespace CtgServerApp
 					{
 						//generate curves up to new ncur;
 						for (int ncur0 = Timestamp + 100; ncur0 <= ncur; ncur0 += 100) {
-							sender.Tick(ncur);
+							sender.Tick(ncur0);
 						}
 					}
 					Timestamp = ncur;
