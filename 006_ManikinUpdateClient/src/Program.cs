@@ -29,7 +29,7 @@ namespace ManikinUpdateClient
         {
             processName = processName.Substring(0, processName.Length - ".vshost".Length);
         }
-        foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcesses())
+        foreach (System.Diagnostics.Process p in System.Diagnostics.Process.GetProcessesByName(processName))
         {
             if (p.ProcessName.Equals(processName))
             {

@@ -21,8 +21,7 @@ namespace ManikinUpdateClient
         public UpdateFileSystem(IPAddress ipAddress)
         {
             m_TransferFile = (TransferFileToFS)Activator.GetObject(typeof(TransferFileToFS), "tcp://" + ipAddress.ToString() + ":" + ConfigurationManager.AppSettings.Get("RemotingTCPChannelPort") + "/TransferFileToFS");
-            SinkProperties sp = ChannelServices.GetChannelSinkProperties(m_TransferFile);
-            sp["timeout"] = TimeSpan.FromSeconds(90).TotalMilliseconds;
+            // The call timeout is the remoting channel's (RemotingClient registers it).
         }
 
         private long scanFilesInFolder(DirectoryInfo dirInfo)
