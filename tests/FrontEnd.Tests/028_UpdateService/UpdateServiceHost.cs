@@ -33,9 +33,18 @@ namespace FrontEnd.Tests.UpdateService
 
         public Process Process { get; private set; }
 
-        public UpdateServiceHost()
+        public UpdateServiceHost() : this(null)
+        {
+        }
+
+        /// <summary>
+        /// registryPath: MONO_REGISTRY_PATH of the service (a registry of its own), or null.
+        /// </summary>
+        public UpdateServiceHost(string registryPath)
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono", "UpdateService.exe /console");
+            if (registryPath != null)
+                psi.EnvironmentVariables["MONO_REGISTRY_PATH"] = registryPath;
             psi.WorkingDirectory = ExeFolder;
             psi.UseShellExecute = false;
             psi.RedirectStandardInput = true;
