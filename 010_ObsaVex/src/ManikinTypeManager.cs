@@ -19,7 +19,7 @@ namespace ObsaVex
         public static string GetManikinDisplayName(ManikinNameEnum type)
         {
             // The translation key is the enum type name, an underscore and the member name, so
-            // SimMomGroup looks up ManikinNameEnum_SimMomGroup. The result starts empty and is returned as
+            // SIM_MOM looks up ManikinNameEnum_SIM_MOM. The result starts empty and is returned as
             // TranslateSession leaves it.
             string displayName = "";
             LanviviaCommonResources.SessionResources.Get().TranslateSession(typeof(ManikinNameEnum).Name + "_" + type.ToString(), out displayName);
@@ -54,45 +54,45 @@ namespace ObsaVex
         /// </summary>
         public static ManikinNameEnum GetManikinTypeFromSimPadInt(int a_SimPadManikintype)
         {
-            // The basic and advanced SIM_NEW_B variants both map to SimNewB. NOT_DEFINED, and any
-            // unlisted or out-of-range code, gives UnknownManikin instead of throwing.
+            // The basic and advanced SIM_NEW_B variants both map to SIM_NEW. NOT_DEFINED, and any
+            // unlisted or out-of-range code, gives NONE instead of throwing.
             SimPadManikinType simPadManikinType = (SimPadManikinType)a_SimPadManikintype;
             switch (simPadManikinType)
             {
                 case SimPadManikinType.ALS_SIM:
-                    return ManikinNameEnum.ALS;
+                    return ManikinNameEnum.ALS_SIM;
                 case SimPadManikinType.MCK_BASIC:
-                    return ManikinNameEnum.MCKellyBasic;
+                    return ManikinNameEnum.MCK_BASIC;
                 case SimPadManikinType.MCK_ADULT_MALE:
-                    return ManikinNameEnum.MCKellyAdv;
+                    return ManikinNameEnum.MCK_ADULT_MALE;
                 case SimPadManikinType.MCK_ADULT_FEMALE:
-                    return ManikinNameEnum.MCKellyAdv;
+                    return ManikinNameEnum.MCK_ADULT_FEMALE;
                 case SimPadManikinType.MCK_CHILD:
-                    return ManikinNameEnum.MCKid;
+                    return ManikinNameEnum.MCK_CHILD;
                 case SimPadManikinType.MCK_INFANT:
-                    return ManikinNameEnum.NursingBaby;
+                    return ManikinNameEnum.MCK_INFANT;
                 case SimPadManikinType.RA_SIM:
-                    return ManikinNameEnum.RASim;
+                    return ManikinNameEnum.RA_SIM;
                 case SimPadManikinType.SIM_JUNIOR:
-                    return ManikinNameEnum.SimJunior;
+                    return ManikinNameEnum.SIM_JUNIOR;
                 case SimPadManikinType.SIM_MOM:
-                    return ManikinNameEnum.SimMomGroup;
+                    return ManikinNameEnum.SIM_MOM;
                 case SimPadManikinType.SIMMAN_ALS:
-                    return ManikinNameEnum.SimManALS;
+                    return ManikinNameEnum.SIMMAN_ALS;
                 case SimPadManikinType.ADV_SKILLTRAINER:
-                    return ManikinNameEnum.RAAdvSkillTrainer;
+                    return ManikinNameEnum.ADV_SKILLTRAINER;
                 case SimPadManikinType.SIM_NEW_B:
                 case SimPadManikinType.SIM_NEW_B_ADV:
-                    return ManikinNameEnum.SimNewB;
+                    return ManikinNameEnum.SIM_NEW;
                 case SimPadManikinType.BP_TRAINER:
-                    return ManikinNameEnum.BPTrainer;                    
+                    return ManikinNameEnum.BP_TRAINER;                    
                 case SimPadManikinType.ECG_TRAINER:
-                    return ManikinNameEnum.ECGTrainer;
+                    return ManikinNameEnum.ECG_TRAINER;
                 case SimPadManikinType.SOUNDS_TRAINER:
-                    return ManikinNameEnum.SoundsTrainer;
+                    return ManikinNameEnum.SOUNDS_TRAINER;
                 case SimPadManikinType.NOT_DEFINED:
                 default:
-                    return ManikinNameEnum.UnknownManikin;
+                    return ManikinNameEnum.NONE;
             }
         }
 
@@ -114,7 +114,7 @@ namespace ObsaVex
         public static string GetVirtualManikinTypeCommandLine(ManikinNameEnum? type)
         {
           // A null type falls back to SimMan3G. Otherwise the nullable's ToString yields the
-          // member name, so ManikinNameEnum.SimMomGroup gives the mode SimMomGroup.
+          // member name, so ManikinNameEnum.SIM_MOM gives the mode SIM_MOM.
           if (type.HasValue)
           {
             return "VirtualManikin: manikinmode:" + type.ToString();

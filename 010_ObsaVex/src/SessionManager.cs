@@ -97,7 +97,7 @@ namespace ObsaVex
 
         private SessionManager()
         {
-            manikinType = ManikinNameEnum.UnknownManikin;
+            manikinType = ManikinNameEnum.Undefined;
         }
 
         public static SessionManager get()
