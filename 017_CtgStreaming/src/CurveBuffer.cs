@@ -46,7 +46,7 @@ namespace CtgStreaming
 
 		public void AddData(int firstSampleTime, double[] samples) {
 			int sampleCnt = samples.Length;
-			if (bufferStartTime == 0)
+			if (bufferStartTime == 0 && sampleData.Count == 0)
 				bufferStartTime = firstSampleTime;
 
 			int nextBufferIndex = sampleData.Count;
