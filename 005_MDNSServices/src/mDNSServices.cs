@@ -365,8 +365,8 @@ namespace MDNSServices {
         public static ServiceStatus_t getStatus {
             get {
                 var tempSc = new ServiceController();
-                tempSc.ServiceName = "Bonjour Service";
                 try {
+                    tempSc.ServiceName = "Bonjour Service";
                     switch (tempSc.Status) {
                         case ServiceControllerStatus.ContinuePending:
                             return ServiceStatus_t.ContinuePending;
