@@ -71,9 +71,23 @@ namespace ManikinUpdateClient
             });
         }
 
+        /// <summary>
+        /// Runs work on a worker thread; what goes wrong there (such as a missing image folder)
+        /// is reported in the result box.
+        /// </summary>
         private void RunWorker(ThreadStart work)
         {
-            m_Worker = new Thread(work);
+            m_Worker = new Thread(() =>
+            {
+                try
+                {
+                    work();
+                }
+                catch (Exception e)
+                {
+                    BeginInvoke(new Action(() => resultTextBox.Text = Properties.Resources.FailedException + e.Message));
+                }
+            });
             m_Worker.IsBackground = true;
             m_Worker.Start();
         }

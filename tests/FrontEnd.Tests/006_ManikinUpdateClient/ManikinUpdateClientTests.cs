@@ -165,6 +165,38 @@ namespace FrontEnd.Tests.ManikinUpdateClient
         }
 
         [Fact]
+        public void StatusForm_ReportsAMissingImageFolder()
+        {
+            string work = Path.Combine(Path.GetTempPath(), "updateclient-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(work);
+            BaseboardStandIn board = new BaseboardStandIn(Path.Combine(work, "board-fs"));
+            board.Start(9900, 9901, 9902);
+            string previous = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = work;
+                using (UpdateServiceHost host = new UpdateServiceHost())
+                {
+                    string reported = (string)ConfigDomain.Run(ClientConfig, args => RunForm(
+                        () => new StatusForm(Dns.GetHostName(), IPAddress.Loopback, false, false),
+                        form =>
+                        {
+                            string text = Field<TextBox>(form, "resultTextBox").Text;
+                            return text.Length > 0 ? text : null;
+                        }, 60000));
+                    host.Stop();
+                    Assert.Contains("imagefiles", reported);
+                }
+            }
+            finally
+            {
+                Environment.CurrentDirectory = previous;
+                board.Stop();
+                Directory.Delete(work, true);
+            }
+        }
+
+        [Fact]
         public void Versions_AreComparedByMajorMinorPatchThenBuild()
         {
             MethodInfo greater = typeof(SelectManikin).Assembly.GetType("ManikinUpdateClient.CompareVersionString").GetMethod("isVersionGreater");
