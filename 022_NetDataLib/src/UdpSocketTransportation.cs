@@ -193,6 +193,7 @@ namespace NetDataLib
             }
             catch (Exception ex)
             {
+                mSocket.Close();
                 ClientWarningManager.get().reportException(ex, "Unexpected error when closing UDP socket");
             }
             return -1;
