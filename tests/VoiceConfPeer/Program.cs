@@ -53,23 +53,31 @@ namespace VoiceConfPeer
             {
                 switch (a[0])
                 {
-                    case "start":
+                    case "start": // start [CHANNEL]
                         vm = VoiceManager.sGet();
                         ConfigManager cm = ConfigManager.sGet();
                         cm.setAECsettingChangeDelegate(on => { Out("ec " + on); vm.changeAECState(on); });
                         cm.setVolumeLevelChangeDelegate((op, level) => Out("volume " + op + " " + level));
+                        cm.soundQualityChange += () => form.BeginInvoke((MethodInvoker)(() =>
+                        {
+                            vm.initSpeex();
+                            vm.inputDeviceChanged(vm.getDeviceConfiguration().inputDevice);
+                            vm.outputDeviceChanged(vm.getDeviceConfiguration().outputDevice);
+                            Out("quality " + ConfigManager.sGet().SoundQualitySetting);
+                        }));
                         vm.setInstructorConnectionDelegate(() => Out("instructors changed"));
                         vm.setManikinConnectionDelegate(() => Out("manikins changed"));
                         vm.setChannelUpdateDelegate(() => Out("channels changed"));
                         vm.setGuiUpdateDelegate(() => Out("gui muted=" + vm.isSpeakerMuted() + " mic=" + vm.Mic.isMicMuted));
                         vm.getDeviceConfiguration().addOutputDeviceChangeHandler(d => { vm.outputDeviceChanged(d); Out("output device " + d); });
                         vm.getDeviceConfiguration().addInputDeviceChangeHandler(d => { vm.inputDeviceChanged(d); Out("input device " + d); });
-                        Out("started " + vm.localMachineName + " " + vm.myType);
-                        break;
-                    case "net":
+                        // As the conference program does it: a manikin's own channel first, then the
+                        // network and playback, all before the engine's timers first tick.
+                        if (a.Length > 1)
+                            Run("channel " + a[1]);
                         vm.startNetwork();
                         vm.startPlaying();
-                        Out("network");
+                        Out("started " + vm.localMachineName + " " + vm.myType);
                         break;
                     case "clients":
                         List<string> names = new List<string>();
@@ -130,10 +138,10 @@ namespace VoiceConfPeer
                         if (a[1] == "mute") vm.muteAll(); else vm.unMuteAll();
                         Out("speaker muted=" + vm.isSpeakerMuted());
                         break;
-                    case "automute":
-                        vm.useAutoSpeakerMute = a[1] == "on";
-                        vm.useAutoMicMute = a[1] == "on";
-                        Out("automute " + a[1]);
+                    case "automute": // automute speaker|mic on|off
+                        if (a[1] == "speaker") vm.useAutoSpeakerMute = a[2] == "on";
+                        else vm.useAutoMicMute = a[2] == "on";
+                        Out("automute " + a[1] + " " + a[2]);
                         break;
                     case "attendeevolume":
                         vm.SetAttendeeVolume(a[1], float.Parse(a[2], System.Globalization.CultureInfo.InvariantCulture));
