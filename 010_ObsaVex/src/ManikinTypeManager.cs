@@ -5,7 +5,7 @@
  */
 using System.Linq;
 using Zalrevel.ManikinCapabilitiesLib;
-using Zalrevel.ManikinCapabilitiesLib.Enumerations;
+using static Zalrevel.ManikinCapabilitiesLib.Enumerations;
 
 namespace ObsaVex
 {
@@ -22,7 +22,7 @@ namespace ObsaVex
             // SIM_MOM looks up ManikinNameEnum_SIM_MOM. The result starts empty and is returned as
             // TranslateSession leaves it.
             string displayName = "";
-            LanviviaCommonResources.SessionResources.Get().TranslateSession(typeof(ManikinNameEnum).Name + "_" + type.ToString(), ref displayName);
+            LanviviaCommonResources.SessionResources.Get().TranslateSession(typeof(ManikinNameEnum).Name + "_" + type.ToString(), out displayName);
             return displayName;
         }
 

@@ -355,6 +355,7 @@ namespace NetRpcLib.Wcf.Client
             // isConnected becomes true only here, after both connections succeeded. makeRpcCall
             // skips every call until then.
             isConnected = true;
+            ExceptionHandlingClient.sGet().ReportNetworkConnected();
             // Seeds the freshness window, so an IsServerConnectionOk call right after connecting
             // does not send a probe.
             this.lastContactWithServer = DateTime.Now;
@@ -1108,9 +1109,9 @@ namespace NetRpcLib.Wcf.Client
             );
         }
 
-        public void startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId)
+        public bool startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId)
         {
-            this.makeRpcCall<bool>(
+            return this.makeRpcCall<bool>(
                 delegate()
                 {
                     /* to many places to catch this, but it would be possible to servertime = 0 when error */
