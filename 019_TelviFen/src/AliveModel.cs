@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Net;
@@ -28,6 +29,8 @@ namespace TelviFen
         private AliveReceiver responseReceiver;
         private AliveReceiver requestReceiver;
         private Timer requestTimer;
+        private IPAddress answeringAddress;
+        private readonly Dictionary<IPAddress, AliveSender> answerSenders = new Dictionary<IPAddress, AliveSender>();
 
         public AliveModel(string typeId, bool answerRequests, bool sendRequests)
         {
@@ -71,6 +74,11 @@ namespace TelviFen
                 }
                 if (answerRequests)
                 {
+                    lock (answerSenders)
+                    {
+                        answeringAddress = address;
+                        answerSenders.Clear();
+                    }
                     requestReceiver = new AliveReceiver(address, typeId);
                     requestReceiver.AliveReceived += RequestReceived;
                     requestReceiver.Receive(new IPEndPoint(requestAddress, requestPort));
@@ -134,8 +142,18 @@ namespace TelviFen
             {
                 return;
             }
-            AliveData answer = new AliveData { TypeId = typeId, HostName = Dns.GetHostName() };
-            new AliveSender(IPAddress.Any, new IPEndPoint(request.IPEndPoint.Address, responsePort), answer).Send();
+            // One sender (one source port) per requester, so it sees the same endpoint each time.
+            AliveSender answerSender;
+            lock (answerSenders)
+            {
+                if (!answerSenders.TryGetValue(request.IPEndPoint.Address, out answerSender))
+                {
+                    AliveData answer = new AliveData { TypeId = typeId, HostName = Dns.GetHostName() };
+                    answerSender = new AliveSender(answeringAddress, new IPEndPoint(request.IPEndPoint.Address, responsePort), answer);
+                    answerSenders[request.IPEndPoint.Address] = answerSender;
+                }
+            }
+            answerSender.Send();
         }
     }
 }

@@ -53,14 +53,18 @@ namespace TelviFen
     /// <summary>
     /// A search that moves the manikin through the channels of ChannelTestList and writes the
     /// speed measured on each into the list
+    /// (not an OptimizeChannelParams: GetBestChannel tells the two searches apart by type)
     /// </summary>
-    public class ThoroughAnalysisParams : OptimizeChannelParams
+    public class ThoroughAnalysisParams : ChannelParams
     {
         public ThoroughAnalysisParams(Action<ChangeChannelDoneEventArgs> onDone, uint orgChannel, IPAddress gateway, int dbmMax, ObservableCollection<ChannelData> channelTestList)
-            : base(onDone, orgChannel, gateway, dbmMax)
+            : base(onDone, orgChannel, gateway)
         {
+            DbmMax = dbmMax;
             ChannelTestList = channelTestList;
         }
+
+        public int DbmMax { get; private set; }
 
         public ObservableCollection<ChannelData> ChannelTestList { get; private set; }
     }

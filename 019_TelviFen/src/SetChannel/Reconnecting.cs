@@ -10,12 +10,14 @@ namespace TelviFen.SetChannel
     /// </summary>
     public class Reconnecting : ChannelState<ChangeChannelParams>
     {
+        private readonly DateTime endTime;
+
         public Reconnecting(ChangeChannelParams changeChannelParams, bool increasePauseBeforeFirstAttempt)
             : base(changeChannelParams)
         {
             Status = String.Format(GetString("ReconnectingOn"), changeChannelParams.NewChannel);
 
-            DateTime endTime = DateTime.Now + TimeSpan.FromMilliseconds(model.FallbackTimeout);
+            endTime = DateTime.Now + TimeSpan.FromMilliseconds(model.FallbackTimeout);
             StartThread(model.AdapterReconnect, endTime, increasePauseBeforeFirstAttempt);
         }
 
@@ -30,7 +32,13 @@ namespace TelviFen.SetChannel
                         StartThread(model.ConfirmChannel, channelParams.NewChannel);
                         return this;
                     }
-                    return Done(ChangeChannelResult.ChannelCouldNotBeChanged, GetString("ChannelCouldNotBeChanged"));
+                    if ((uint)list[0] == channelParams.OrgChannel)
+                    {
+                        return Done(ChangeChannelResult.ChannelCouldNotBeChanged, GetString("ChannelCouldNotBeChanged"));
+                    }
+                    // Any other reading (0: the change is still under way): ask again until the deadline.
+                    StartThread(model.AdapterReconnect, endTime, false);
+                    return this;
 
                 case StateEvent.ChannelConfirmed:
                     return Done(ChangeChannelResult.ChannelChanged, String.Format(GetString("ChannelChangedTo"), channelParams.NewChannel));

@@ -96,8 +96,8 @@ namespace TelviFen.ThoroughAnalysis
             {
                 case StateEvent.Connected:
                     uint channel = (uint)list[0];
-                    // Still on the channel before: the manikin has not moved on yet.
-                    if (index > 0 && channel == cycle[index - 1] && channel != cycle[index])
+                    // Still on the channel before, or between channels (0): the manikin has not moved on yet.
+                    if (channel == 0 || (index > 0 && channel == cycle[index - 1] && channel != cycle[index]))
                     {
                         return new Connecting(channelParams, index);
                     }

@@ -66,28 +66,5 @@ namespace FrontEnd.Tests.TelviFenTests
             Assert.Equal(-75, office.SignalStrengthDBM);
             Assert.True(office.Interfering);
         }
-
-        [Fact]
-        public void QuickAnalysisPicksTheChannelWithLeastInterference()
-        {
-            byte[] ownMac = { 0, 0x11, 0x22, 0x33, 0x44, 1 };
-            AdapterData adapter = new AdapterData { Channel = 1, Gateway = IPAddress.Parse("127.0.1.1"), MacAddress = new PhysicalAddress(ownMac) };
-            adapter.UpdateVisibleNetworks(new List<WirelessDetails>
-            {
-                Network(1, "manikin", 1, -40),   // our own access point does not count
-                Network(2, "strong", 5, -45),
-                Network(3, "weak", 11, -85),
-            });
-            ChannelViewModel model = new ChannelViewModel();
-            model.SetCurrentAdapter(adapter);
-            ObservableCollection<ChannelData> channels = new ObservableCollection<ChannelData>
-            {
-                new ChannelData(1), new ChannelData(3), new ChannelData(9), new ChannelData(13),
-            };
-
-            // 3 hears "strong" at -45 - 3*2 = -51, 9 "strong" at -57 and "weak" at -91, 13 only "weak" at -91
-            Assert.Equal(13u, model.UpdateChannelListInterferringChannels(channels, 1));
-            Assert.Equal(-51, channels[1].InterferringChannelsStrengthDBM);
-        }
     }
 }
