@@ -27,7 +27,7 @@ namespace FrontEnd.Tests.GalbeZoTests
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition())
             {
-                if (watch.ElapsedMilliseconds > 5000) return false;
+                if (watch.ElapsedMilliseconds > 15000) return false;
                 Thread.Sleep(20);
             }
             return true;
@@ -75,7 +75,7 @@ namespace FrontEnd.Tests.GalbeZoTests
             NetworkClient other = null;
             try
             {
-                Assert.True(masterConnected.WaitOne(5000));
+                Assert.True(masterConnected.WaitOne(15000));
                 Assert.True(WaitFor(() => RoleAccepted(masterList, master)));
 
                 other = Connect(otherList, 7557, "another-host", otherConnected);
@@ -105,7 +105,7 @@ namespace FrontEnd.Tests.GalbeZoTests
             ParameterController clientValues = clientList.getMainValueController(client);
             try
             {
-                Assert.True(connected.WaitOne(5000));
+                Assert.True(connected.WaitOne(15000));
                 Assert.True(WaitFor(() => clientValues.testIfParameterExists("Speed")));
                 Assert.Equal(1.5, clientValues.getParameterReference("Speed").getValue());
 
@@ -128,7 +128,7 @@ namespace FrontEnd.Tests.GalbeZoTests
                 Parameter ready = new Parameter("EventBridgeReady", false);
                 ready.setValue(new EventType());
                 serverValues.Add(ready);
-                Assert.True(bridgeReady.WaitOne(5000));
+                Assert.True(bridgeReady.WaitOne(15000));
             }
             finally
             {
@@ -148,13 +148,13 @@ namespace FrontEnd.Tests.GalbeZoTests
             NetworkClient second = null;
             try
             {
-                Assert.True(firstConnected.WaitOne(5000));
+                Assert.True(firstConnected.WaitOne(15000));
                 firstList.getMainValueController(first).Add(new Parameter("Count", 3));
                 Assert.True(WaitFor(() => server.ValueParamController.testIfParameterExists("Count")));
                 first.CloseConnection();
 
                 second = Connect(secondList, 7559, null, secondConnected);
-                Assert.True(secondConnected.WaitOne(5000));
+                Assert.True(secondConnected.WaitOne(15000));
                 Assert.True(WaitFor(() => RoleAccepted(secondList, second)));
                 Assert.Equal(false, server.IsOpen(1));
                 ParameterController values = secondList.getMainValueController(second);

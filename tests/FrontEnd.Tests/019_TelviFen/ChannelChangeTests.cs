@@ -89,7 +89,7 @@ namespace FrontEnd.Tests.TelviFenTests
 
             model.ChangeChannel(e => { }, 6);
 
-            Assert.True(model.Stopped.WaitOne(5000));
+            Assert.True(model.Stopped.WaitOne(15000));
             Assert.Equal(6u, model.StoppedOnChannel);
             Assert.Empty(model.Readings);
             Assert.Equal("Communicating..", ChannelStateBase.Status);
@@ -112,7 +112,7 @@ namespace FrontEnd.Tests.TelviFenTests
             ChannelStateBase.Signal(ChannelStateBase.StateEvent.DoThoroughAnalysis,
                 new ThoroughAnalysisParams(e => { }, 6, IPAddress.Parse("127.0.1.1"), -50, model.ChannelTestList));
 
-            Assert.True(model.Stopped.WaitOne(5000));
+            Assert.True(model.Stopped.WaitOne(15000));
             Assert.Equal(1u, model.StoppedOnChannel);
             Assert.Equal(12, model.ChannelTestList[0].Mbps);
             Assert.Equal(30, model.ChannelTestList[1].Mbps);

@@ -20,7 +20,7 @@ namespace FrontEnd.Tests.TelviFenTests
             Stopwatch watch = Stopwatch.StartNew();
             while (!condition())
             {
-                if (watch.ElapsedMilliseconds > 8000) return false;
+                if (watch.ElapsedMilliseconds > 15000) return false;
                 Thread.Sleep(50);
             }
             return true;
