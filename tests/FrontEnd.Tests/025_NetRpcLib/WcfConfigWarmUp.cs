@@ -1,0 +1,26 @@
+using System.ServiceModel;
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
+namespace FrontEnd.Tests.NetRpcLibTests
+{
+    /// <summary>
+    /// Mono's WCF finds a contract named in the configuration by reading the types of every loaded
+    /// assembly, and an assembly of this test run that references WPF (not in Mono) makes that
+    /// throw. The contracts are looked up here once, before such an assembly is loaded.
+    /// </summary>
+    static class WcfConfigWarmUp
+    {
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void LookUpContracts()
+        {
+            new ChannelFactory<NetFileLib.Wcf.IFileTransferService>("FileTransferService_HTTP", new EndpointAddress("http://127.0.0.1/")).Abort();
+            new DuplexChannelFactory<NetRpcLib.Wcf.ILanviviaManikinService>(new InstanceContext(new NetRpcLib.Wcf.Client.LanviviaManikinProxy()),
+                "LanviviaManikinService_NET.TCP", new EndpointAddress("net.tcp://127.0.0.1/")).Abort();
+        }
+    }
+}
