@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using Common.Controller;
+using Common.Model;
+using Common.View;
+using NetRpcLib.Wcf.Server;
+using Xunit;
+using ZalrevelSimulatorAPI;
+
+namespace FrontEnd.Tests.CommonTests
+{
+    [Collection("Network")]
+    public class LoginTests
+    {
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        [Fact]
+        public void LoginListsServerAndConnects()
+        {
+            SimulatorServer.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Parameters.xml"), Path.Combine(Path.GetTempPath(), "login"));
+            Manikin manikin = new Manikin();
+            LoginController controller = new LoginController(manikin, new LoginModel(manikin));
+            try
+            {
+                // The user picks this machine's server once the dialog lists it, then connects.
+                bool listed = false;
+                DateTime end = DateTime.Now.AddSeconds(20);
+                Timer user = new Timer();
+                user.Interval = 100;
+                user.Tick += delegate
+                {
+                    LoginForm form = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as LoginForm : null;
+                    if (form == null)
+                        return;
+                    ListBox list = Field<ListBox>(form, "manikinListBox");
+                    foreach (Tuple<string, ManikinInfo> item in list.Items)
+                    {
+                        if (item.Item2.ComputerName == Dns.GetHostName().ToLower())
+                        {
+                            listed = true;
+                            list.SelectedItem = item;
+                            Field<Button>(form, "connectButton").PerformClick();
+                            user.Stop();
+                            return;
+                        }
+                    }
+                    if (DateTime.Now > end)
+                    {
+                        user.Stop();
+                        form.Close();
+                    }
+                };
+                user.Start();
+                Assert.True(controller.Login());
+                Assert.True(listed);
+                Assert.True(manikin.CheckConnection());
+                // The keep-alive timer keeps checking the connection.
+                Application.DoEvents();
+                Assert.True(Field<Timer>(controller, "checkConnectionTimer").Enabled);
+
+                controller.Disconnect();
+                Assert.False(manikin.CheckConnection());
+            }
+            finally
+            {
+                manikin.StopDiscovery();
+                SimulatorServer.Stop();
+            }
+            // With the server gone the connect fails.
+            Assert.False(controller.ConnectToServer(Dns.GetHostName()));
+        }
+
+        [Fact]
+        public void MessagesFormShowsEntries()
+        {
+            MessagesModel model = new MessagesModel();
+            MessagesForm form = new MessagesForm(model);
+            form.Show();
+            try
+            {
+                model.Add(new ExceptionData { DateTime = DateTime.Now, Priority = "Error", Message = "first", Parameters = "%msg=disk full" });
+                model.Add(new ExceptionData { DateTime = DateTime.Now, Priority = "Note", Message = "second", Parameters = "" });
+                Application.DoEvents();
+                DataGridView grid = Field<DataGridView>(form, "messagesGrid");
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("second", grid.Rows[0].Cells[2].Value);
+                Assert.Equal("disk full", grid.Rows[1].Cells[3].Value);
+                model.Clear();
+                Assert.Equal(0, grid.Rows.Count);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+    }
+}
