@@ -338,7 +338,11 @@ namespace MDNSServices {
             StartPending = 4,
             Stopped = 5,
             StopPending = 6,
-            NotInstalled = 7
+            NotInstalled = 7,
+            mDNSResponderDisabled = Stopped,
+            mDNSResponderRunning = Running,
+            mDNSResponderNotInstalled = NotInstalled,
+            PlatformNotSupported = 8
         }
         /// <summary>
         /// Default service path.
@@ -361,8 +365,8 @@ namespace MDNSServices {
         public static ServiceStatus_t getStatus {
             get {
                 var tempSc = new ServiceController();
-                tempSc.ServiceName = "Bonjour Service";
                 try {
+                    tempSc.ServiceName = "Bonjour Service";
                     switch (tempSc.Status) {
                         case ServiceControllerStatus.ContinuePending:
                             return ServiceStatus_t.ContinuePending;
