@@ -1,3 +1,4 @@
+using System;
 using System.ServiceModel;
 
 namespace System.Runtime.CompilerServices
@@ -17,6 +18,19 @@ namespace FrontEnd.Tests.NetRpcLibTests
     {
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void LookUpContracts()
+        {
+            // Too late when such an assembly is already loaded: then the tests that connect fail,
+            // and the module must still load.
+            try
+            {
+                LookUp();
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        static void LookUp()
         {
             new ChannelFactory<NetFileLib.Wcf.IFileTransferService>("FileTransferService_HTTP", new EndpointAddress("http://127.0.0.1/")).Abort();
             new DuplexChannelFactory<NetRpcLib.Wcf.ILanviviaManikinService>(new InstanceContext(new NetRpcLib.Wcf.Client.LanviviaManikinProxy()),
