@@ -234,6 +234,29 @@ namespace FrontEnd.Tests.ObsaVexTests
         }
     }
 
+    [CollectionDefinition("Store", DisableParallelization = true)]
+    public class StoreCollection { }
+
+    /// <summary>Apart from the store client's tests, which make and remove the same device files.</summary>
+    [Collection("Store")]
+    public class ObsaVexStoreTests
+    {
+        [Fact]
+        public void StoreBridgeHasTheDeviceAndNoLicensedCase()
+        {
+            // The device files, as the installer makes them (without them the store client ends the program).
+            Assert.True(new Lannoro.Client.Licensing("SimSW").repairHardwareId());
+            SimStoreManager store = SimStoreManager.Instance;
+            Assert.True(store.HasDeviceId);
+            Assert.Empty(store.GetCases());
+            Assert.Equal("", store.LastSynchronization);
+            Assert.False(store.HasSupportMaterial);
+            Assert.Equal("Your SimStore license is no longer valid; it could not be found on the computer.",
+                store.GetScenarioStartErrorMessage(Lannoro.Client.Result.NoLicense));
+            Assert.Equal("", store.GetScenarioStartErrorMessage(Lannoro.Client.Result.Ok));
+        }
+    }
+
     public class ObsaVexUtilityTests : IDisposable
     {
         readonly string folder = MonoRun.TempDir();
