@@ -298,11 +298,16 @@ namespace NetRpcLib.Wcf.Server
         #region session
 
         /// <summary>
-        /// The scenario must be a file in the server's file folder.
+        /// The scenario must be a file in the server's file folder or its CurrentSession folder.
         /// </summary>
         public void startScenario(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId)
         {
             string file = Path.Combine(mFileRoot, aScenarioName.Replace('\\', Path.DirectorySeparatorChar));
+            if (!File.Exists(file))
+            {
+                // Clients upload a session's files into CurrentSession and name them without it (010).
+                file = Path.Combine(mFileRoot, "CurrentSession", aScenarioName);
+            }
             if (!File.Exists(file))
             {
                 throw new FaultException("No scenario " + aScenarioName);

@@ -137,6 +137,19 @@ namespace FrontEnd.Tests.ObsaVexTests
             Assert.Equal(patient, session.GetCurrentUserActionPath());
             Assert.True(ObsaVexFixture.Received(() => session.SessionLicense == LicenseType.FullIA));
 
+            string scenario = Path.Combine(FolderManager.get().getLocalScenarioDirectory(), "cardiac.scx");
+            File.WriteAllText(scenario, "<scenario/>");
+            int simulation = session.getCurrentSimulationID();
+            Assert.Equal(SessionManager.ScenarioStartResult.Started, session.startScenario("cardiac.scx", false));
+            Assert.Equal(simulation + 1, session.getLastStartedSimulationID());
+            Assert.Equal(scenario, session.GetCurrentScenarioPath());
+            Assert.Equal(SessionManager.ScenarioStartResult.FailedToStart, session.startScenario("missing.scx", false));
+
+            string debrief = Path.Combine(fx.Folder, "session.debrief");
+            File.WriteAllText(debrief, "<debrief/>");
+            Assert.True(session.restartDebrief(debrief, 30));
+            Assert.True(File.Exists(Path.Combine(fx.ServerFiles, "restarted", "session.debrief")));
+
             session.SetSessionLicense(LicenseType.BasicIA);
             session.IsOnTheFly = true;
             session.restartScenario();
