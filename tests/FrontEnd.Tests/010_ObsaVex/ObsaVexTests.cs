@@ -58,6 +58,19 @@ namespace FrontEnd.Tests.ObsaVexTests
             File.WriteAllText(parameterFile, "<parameters>" + string.Concat(Parameters.Select(p => p.Split('|')).Select(p =>
                 "<parameter name=\"" + p[0] + "\" type=\"" + p[1] + "\" variant=\"" + p[2] + "\" description=\"\" />")) + "</parameters>");
             SimulatorServer.Start(parameterFile, ServerFiles);
+            try
+            {
+                Connect();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        private void Connect()
+        {
             // The installed profile of the manikin type the server starts with (0: SimMan3G).
             Directory.CreateDirectory(Path.Combine(Base, "Profile", "SimMan3G"));
             File.WriteAllText(Path.Combine(Base, "Profile", "SimMan3G", "instructor.ricfg"), "<profile/>");
@@ -259,6 +272,19 @@ namespace FrontEnd.Tests.ObsaVexTests
         {
             // The device files, as the installer makes them (without them the store client ends the program).
             Assert.True(new Lannoro.Client.Licensing("SimSW").repairHardwareId());
+            try
+            {
+                StoreBridge();
+            }
+            finally
+            {
+                File.Delete(FrontEnd.Tests.LannoroClient.LannoroFixture.Sid);
+                File.Delete(FrontEnd.Tests.LannoroClient.LannoroFixture.Dis);
+            }
+        }
+
+        static void StoreBridge()
+        {
             SimStoreManager store = SimStoreManager.Instance;
             Assert.True(store.HasDeviceId);
             Assert.Empty(store.GetCases());
