@@ -58,6 +58,19 @@ namespace FrontEnd.Tests.ObsaVexTests
             File.WriteAllText(parameterFile, "<parameters>" + string.Concat(Parameters.Select(p => p.Split('|')).Select(p =>
                 "<parameter name=\"" + p[0] + "\" type=\"" + p[1] + "\" variant=\"" + p[2] + "\" description=\"\" />")) + "</parameters>");
             SimulatorServer.Start(parameterFile, ServerFiles);
+            try
+            {
+                Connect();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        private void Connect()
+        {
             // The installed profile of the manikin type the server starts with (0: SimMan3G).
             Directory.CreateDirectory(Path.Combine(Base, "Profile", "SimMan3G"));
             File.WriteAllText(Path.Combine(Base, "Profile", "SimMan3G", "instructor.ricfg"), "<profile/>");
@@ -136,6 +149,19 @@ namespace FrontEnd.Tests.ObsaVexTests
             Assert.True(File.Exists(Path.Combine(fx.ServerFiles, "CurrentSession", "patient.pcx")));
             Assert.Equal(patient, session.GetCurrentUserActionPath());
             Assert.True(ObsaVexFixture.Received(() => session.SessionLicense == LicenseType.FullIA));
+
+            string scenario = Path.Combine(FolderManager.get().getLocalScenarioDirectory(), "cardiac.scx");
+            File.WriteAllText(scenario, "<scenario/>");
+            int simulation = session.getCurrentSimulationID();
+            Assert.Equal(SessionManager.ScenarioStartResult.Started, session.startScenario("cardiac.scx", false));
+            Assert.Equal(simulation + 1, session.getLastStartedSimulationID());
+            Assert.Equal(scenario, session.GetCurrentScenarioPath());
+            Assert.Equal(SessionManager.ScenarioStartResult.FailedToStart, session.startScenario("missing.scx", false));
+
+            string debrief = Path.Combine(fx.Folder, "session.debrief");
+            File.WriteAllText(debrief, "<debrief/>");
+            Assert.True(session.restartDebrief(debrief, 30));
+            Assert.True(File.Exists(Path.Combine(fx.ServerFiles, "restarted", "session.debrief")));
 
             session.SetSessionLicense(LicenseType.BasicIA);
             session.IsOnTheFly = true;
@@ -231,6 +257,42 @@ namespace FrontEnd.Tests.ObsaVexTests
             Assert.True(LicenseManager.HasLicenseForScenario("cardiac.scx"));
             Assert.True(LicenseManager.HasLicenseForPatient("", "p1"));
             Assert.False(LicenseManager.HasLicenseForPatient("960", "p1"));
+        }
+    }
+
+    [CollectionDefinition("Store", DisableParallelization = true)]
+    public class StoreCollection { }
+
+    /// <summary>Apart from the store client's tests, which make and remove the same device files.</summary>
+    [Collection("Store")]
+    public class ObsaVexStoreTests
+    {
+        [Fact]
+        public void StoreBridgeHasTheDeviceAndNoLicensedCase()
+        {
+            // The device files, as the installer makes them (without them the store client ends the program).
+            Assert.True(new Lannoro.Client.Licensing("SimSW").repairHardwareId());
+            try
+            {
+                StoreBridge();
+            }
+            finally
+            {
+                File.Delete(FrontEnd.Tests.LannoroClient.LannoroFixture.Sid);
+                File.Delete(FrontEnd.Tests.LannoroClient.LannoroFixture.Dis);
+            }
+        }
+
+        static void StoreBridge()
+        {
+            SimStoreManager store = SimStoreManager.Instance;
+            Assert.True(store.HasDeviceId);
+            Assert.Empty(store.GetCases());
+            Assert.Equal("", store.LastSynchronization);
+            Assert.False(store.HasSupportMaterial);
+            Assert.Equal("Your SimStore license is no longer valid; it could not be found on the computer.",
+                store.GetScenarioStartErrorMessage(Lannoro.Client.Result.NoLicense));
+            Assert.Equal("", store.GetScenarioStartErrorMessage(Lannoro.Client.Result.Ok));
         }
     }
 
