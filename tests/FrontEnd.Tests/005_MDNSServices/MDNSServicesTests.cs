@@ -32,7 +32,7 @@ namespace FrontEnd.Tests.MDNSServicesTests
 
                 // a changed TXT record reaches the browser
                 publisher.SetRecord("port", "15032");
-                SpinWait.SpinUntil(() => browser.ServiceList.Values.Any(i => i.GetDictionaryValue("port") == "15032"), 15000);
+                Assert.True(SpinWait.SpinUntil(() => browser.ServiceList.Values.Any(i => i.GetDictionaryValue("port") == "15032"), 15000), "the changed TXT record was not seen");
                 // the host's address comes with the A query
                 Assert.True(SpinWait.SpinUntil(() => browser.ServiceList.Values.Any(i => i.Addresses.Count > 0), 10000), "no address resolved");
 
@@ -45,6 +45,25 @@ namespace FrontEnd.Tests.MDNSServicesTests
             {
                 publisher.Dispose();
                 browser.Disconnect();
+            }
+        }
+    
+
+        [Fact]
+        public void CtgServerControlTakesThePortAfterThePublishedOnes()
+        {
+            var others = new[] { "15040", "15035" }.Select((port, i) =>
+                new mDNSPublisher("CTG server;other;" + i, "_ctgserver._tcp", new Dictionary<string, string> { { "textvers", "1" }, { "port", port } }, 80)).ToList();
+            var control = new CtgStreaming.CtgServerControl();
+            try
+            {
+                others.ForEach(p => p.Publish());
+                try { control.StartCtgServer(); } catch (System.ComponentModel.Win32Exception) { } // CtgServer.exe is a WPF program
+                Assert.Equal("15041", control.GetStreamPort());
+            }
+            finally
+            {
+                others.ForEach(p => p.Dispose());
             }
         }
     }
