@@ -66,7 +66,7 @@ namespace FrontEnd.Tests.CtgServerAppTests
 
                     writer.WriteLine(new PipeMessage("Shutdown", "4").Serialize());
                     Assert.Equal("Ack", PipeMessage.Parse(reader.ReadLine()).Single().Id);
-                    Assert.True(shutdown);
+                    Assert.True(SpinWait.SpinUntil(() => shutdown, 5000)); // raised right after the Ack is sent
                 }
             }
             finally
