@@ -498,14 +498,12 @@ namespace UpdateService
         }
 
         /// <summary>
-        /// The channel in use; 0 while a change is under way.
+        /// The channel the last change switched to; 0 while a change is under way or before the
+        /// first one.
         /// </summary>
         public uint GetChannel()
         {
-            uint? channel = changeChannelState.CurrentChannel;
-            if (channel.HasValue)
-                return channel.Value;
-            return new RalinkAPSettings().GetChannel();
+            return changeChannelState.CurrentChannel ?? 0;
         }
 
         public bool CycleChannels(uint[] channels, double timeout)

@@ -146,8 +146,12 @@ namespace FrontEnd.Tests.RalvoNor
                         ManikinModel manikin = new ManikinModel(IPAddress.Loopback);
                         uint[] legal = manikin.GetLegalChannels(6);
                         bool set = manikin.SetChannel(11, 0, 0);
-                        Thread.Sleep(2500);
                         uint? channel = manikin.GetChannel();
+                        for (int i = 0; i < 100 && channel != 11; i++)
+                        {
+                            Thread.Sleep(100);
+                            channel = manikin.GetChannel();
+                        }
                         bool cycle = manikin.CycleChannels(new uint[] { 1, 6 }, 1000);
                         bool confirm = manikin.ConfirmChannelChange(1);
                         bool cancel = manikin.Cancel();

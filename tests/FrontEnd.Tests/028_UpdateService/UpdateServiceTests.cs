@@ -130,14 +130,24 @@ namespace FrontEnd.Tests.UpdateService
                 {
                     RemotingClient client = new RemotingClient(IPAddress.Loopback);
                     ServerObject server = (ServerObject)Activator.GetObject(typeof(ServerObject), "tcp://127.0.0.1:9897/UpdateService");
+                    Func<uint, uint> waitFor = wanted =>
+                    {
+                        uint now = server.GetChannel();
+                        for (int i = 0; i < 100 && now != wanted; i++)
+                        {
+                            Thread.Sleep(100);
+                            now = server.GetChannel();
+                        }
+                        return now;
+                    };
+                    uint before = server.GetChannel();
                     bool set = server.SetChannel(6, 0, 0);
-                    Thread.Sleep(2500);
-                    uint changed = server.GetChannel();
+                    Thread.Sleep(1000);
+                    uint delayed = server.GetChannel();
+                    uint changed = waitFor(6);
                     server.SetChannel(11, 6, 1000);
-                    Thread.Sleep(2500);
-                    uint tried = server.GetChannel();
-                    Thread.Sleep(1500);
-                    uint fellBack = server.GetChannel();
+                    uint tried = waitFor(11);
+                    uint fellBack = waitFor(6);
 
                     // An installer that cannot run here still marks an update as running until
                     // another module is selected.
@@ -149,7 +159,7 @@ namespace FrontEnd.Tests.UpdateService
                     client.SelectModule("Headboard");
                     bool allowedAgain = server.SetChannel(6, 0, 0);
                     client.unregisterChannel();
-                    return new object[] { set, changed, tried, fellBack, install, refusedChannel, refusedReboot, allowedAgain };
+                    return new object[] { set, changed, tried, fellBack, install, refusedChannel, refusedReboot, allowedAgain, before, delayed };
                 });
                 host.Stop();
 
@@ -161,6 +171,8 @@ namespace FrontEnd.Tests.UpdateService
                 Assert.True((bool)result[5]);
                 Assert.True((bool)result[6]);
                 Assert.True((bool)result[7]);
+                Assert.Equal(0u, result[8]);
+                Assert.Equal(0u, result[9]);
             }
         }
     }
