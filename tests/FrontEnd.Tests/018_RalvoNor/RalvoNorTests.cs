@@ -29,6 +29,8 @@ namespace FrontEnd.Tests.RalvoNor
     <add key=""AliveRequestPort"" value=""9950"" />
     <add key=""AliveResponsePort"" value=""9951"" />
     <add key=""ManikinUpdateServicePort"" value=""9897"" />
+    <add key=""ServiceOpeningTimeout"" value=""10000"" />
+    <add key=""ServiceClosingTimeout"" value=""5000"" />
   </appSettings>
   <system.serviceModel>
     <bindings>
@@ -107,7 +109,8 @@ namespace FrontEnd.Tests.RalvoNor
                         ConnectionServiceClient client = new ConnectionServiceClient(IPAddress.Loopback);
                         bool connected = client.Connect();
                         byte[] data = DataTools.CreateVerifiableBytes(128 * 1024);
-                        bool roundtrip = DataTools.Equals(data, client.SpeedRoundtrip(data));
+                        byte[] echoed = client.SpeedRoundtrip(data);
+                        bool roundtrip = echoed != null && DataTools.Equals(data, echoed);
                         int sent = client.SpeedSend(data);
                         bool received = DataTools.VerifyBytes(client.SpeedReceive(1000), 1000);
                         client.Disconnect();
