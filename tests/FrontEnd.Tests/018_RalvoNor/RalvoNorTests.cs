@@ -18,7 +18,9 @@ namespace FrontEnd.Tests.RalvoNor
     public class RalvoNorTests
     {
         /// <summary>
-        /// What a connection manager's exe.config holds for this library (loopback).
+        /// What a connection manager's exe.config holds for this library (loopback). Mono's WCF
+        /// looks the contract up in the loaded assemblies in load order; this test assembly also
+        /// holds WPF-typed tests that do not load under Mono, so RalvoNor is loaded first.
         /// </summary>
         private static string WriteConfig()
         {
@@ -100,8 +102,10 @@ namespace FrontEnd.Tests.RalvoNor
             string config = WriteConfig();
             try
             {
-                string result = (string)ConfigDomain.Run(config, args =>
+                string result = (string)ConfigDomain.Run(config, new[] { "RalvoNor" }, args =>
                 {
+                    System.Text.StringBuilder log = new System.Text.StringBuilder();
+                    Log.LogOutput += line => log.AppendLine(line);
                     ConnectionServiceServerManager server = new ConnectionServiceServerManager();
                     server.StartServer();
                     try
@@ -112,9 +116,10 @@ namespace FrontEnd.Tests.RalvoNor
                         byte[] echoed = client.SpeedRoundtrip(data);
                         bool roundtrip = echoed != null && DataTools.Equals(data, echoed);
                         int sent = client.SpeedSend(data);
-                        bool received = DataTools.VerifyBytes(client.SpeedReceive(1000), 1000);
+                        byte[] back = client.SpeedReceive(1000);
+                        bool received = back != null && DataTools.VerifyBytes(back, 1000);
                         client.Disconnect();
-                        return connected + " " + roundtrip + " " + sent + " " + received;
+                        return connected + " " + roundtrip + " " + sent + " " + received + (received ? "" : log.ToString());
                     }
                     finally
                     {

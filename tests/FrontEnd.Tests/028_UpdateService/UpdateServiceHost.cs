@@ -84,12 +84,22 @@ namespace FrontEnd.Tests.UpdateService
     {
         public static object Run(string configFile, Func<object[], object> code, params object[] args)
         {
+            return Run(configFile, new string[0], code, args);
+        }
+
+        /// <summary>
+        /// preload: assemblies loaded into the domain before this test assembly.
+        /// </summary>
+        public static object Run(string configFile, string[] preload, Func<object[], object> code, params object[] args)
+        {
             AppDomainSetup setup = new AppDomainSetup();
             setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory;
             setup.ConfigurationFile = configFile;
             AppDomain domain = AppDomain.CreateDomain("config " + Path.GetFileName(configFile), null, setup);
             try
             {
+                foreach (string name in preload)
+                    domain.Load(name);
                 ConfigDomain runner = (ConfigDomain)domain.CreateInstanceAndUnwrap(typeof(ConfigDomain).Assembly.FullName, typeof(ConfigDomain).FullName);
                 return runner.Invoke(code, args);
             }
