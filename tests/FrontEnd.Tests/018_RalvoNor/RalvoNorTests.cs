@@ -18,7 +18,9 @@ namespace FrontEnd.Tests.RalvoNor
     public class RalvoNorTests
     {
         /// <summary>
-        /// What a connection manager's exe.config holds for this library (loopback).
+        /// What a connection manager's exe.config holds for this library (loopback). Mono's WCF
+        /// looks the contract up in the loaded assemblies in load order; this test assembly also
+        /// holds WPF-typed tests that do not load under Mono, so RalvoNor is loaded first.
         /// </summary>
         private static string WriteConfig()
         {
@@ -29,6 +31,8 @@ namespace FrontEnd.Tests.RalvoNor
     <add key=""AliveRequestPort"" value=""9950"" />
     <add key=""AliveResponsePort"" value=""9951"" />
     <add key=""ManikinUpdateServicePort"" value=""9897"" />
+    <add key=""ServiceOpeningTimeout"" value=""10000"" />
+    <add key=""ServiceClosingTimeout"" value=""5000"" />
   </appSettings>
   <system.serviceModel>
     <bindings>
@@ -98,8 +102,10 @@ namespace FrontEnd.Tests.RalvoNor
             string config = WriteConfig();
             try
             {
-                string result = (string)ConfigDomain.Run(config, args =>
+                string result = (string)ConfigDomain.Run(config, new[] { "RalvoNor" }, args =>
                 {
+                    System.Text.StringBuilder log = new System.Text.StringBuilder();
+                    Log.LogOutput += line => log.AppendLine(line);
                     ConnectionServiceServerManager server = new ConnectionServiceServerManager();
                     server.StartServer();
                     try
@@ -107,11 +113,13 @@ namespace FrontEnd.Tests.RalvoNor
                         ConnectionServiceClient client = new ConnectionServiceClient(IPAddress.Loopback);
                         bool connected = client.Connect();
                         byte[] data = DataTools.CreateVerifiableBytes(128 * 1024);
-                        bool roundtrip = DataTools.Equals(data, client.SpeedRoundtrip(data));
+                        byte[] echoed = client.SpeedRoundtrip(data);
+                        bool roundtrip = echoed != null && DataTools.Equals(data, echoed);
                         int sent = client.SpeedSend(data);
-                        bool received = DataTools.VerifyBytes(client.SpeedReceive(1000), 1000);
+                        byte[] back = client.SpeedReceive(1000);
+                        bool received = back != null && DataTools.VerifyBytes(back, 1000);
                         client.Disconnect();
-                        return connected + " " + roundtrip + " " + sent + " " + received;
+                        return connected + " " + roundtrip + " " + sent + " " + received + (received ? "" : log.ToString());
                     }
                     finally
                     {
@@ -146,8 +154,12 @@ namespace FrontEnd.Tests.RalvoNor
                         ManikinModel manikin = new ManikinModel(IPAddress.Loopback);
                         uint[] legal = manikin.GetLegalChannels(6);
                         bool set = manikin.SetChannel(11, 0, 0);
-                        Thread.Sleep(2500);
                         uint? channel = manikin.GetChannel();
+                        for (int i = 0; i < 100 && channel != 11; i++)
+                        {
+                            Thread.Sleep(100);
+                            channel = manikin.GetChannel();
+                        }
                         bool cycle = manikin.CycleChannels(new uint[] { 1, 6 }, 1000);
                         bool confirm = manikin.ConfirmChannelChange(1);
                         bool cancel = manikin.Cancel();
