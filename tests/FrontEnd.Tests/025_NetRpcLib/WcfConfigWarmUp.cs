@@ -19,6 +19,10 @@ namespace FrontEnd.Tests.NetRpcLibTests
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void LookUpContracts()
         {
+            // In every application domain of the tests (also those made for a program's config),
+            // the assemblies of the configured contracts load before any other of the run, so the
+            // look-up meets them first.
+            GC.KeepAlive(new[] { typeof(NetFileLib.Wcf.IFileTransferService), typeof(NetRpcLib.Wcf.ILanviviaManikinService), typeof(global::RalvoNor.IConnectionService) });
             // Too late when such an assembly is already loaded: then the tests that connect fail,
             // and the module must still load.
             try
