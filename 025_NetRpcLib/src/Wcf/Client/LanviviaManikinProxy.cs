@@ -371,6 +371,7 @@ namespace NetRpcLib.Wcf.Client
             // Cleared first, so calls made while the teardown is running are skipped by
             // makeRpcCall and SetException.
             isConnected = false;
+            ExceptionHandlingClient.sGet().ReportNetworkException();
             mClientFacade.SetReceiveContentFilter(1u);
 
             if (mLanviviaManikinServiceProxy != null)
