@@ -20,4 +20,22 @@ ip route add 255.255.255.255/32 dev v0 2>/dev/null || true
 sysctl -q -w net.ipv4.conf.all.route_localnet=1
 sysctl -q -w net.ipv4.conf.v0.route_localnet=1
 export MONO_IOMAP=all
-xvfb-run -a dotnet test FrontEnd.sln --no-build "$@"
+if [ $# -gt 0 ]; then
+  exec xvfb-run -a dotnet test tests/FrontEnd.Tests/FrontEnd.Tests.csproj --no-build "$@"
+fi
+# Each test namespace (a part) runs in a test host of its own: Mono's WCF listener thread now and
+# then crashes the whole host after a service closes, and a crashed group is run again (3 tries).
+failed=""
+for ns in $(grep -rhoE "^namespace FrontEnd\.Tests\.[A-Za-z0-9_]+" tests/FrontEnd.Tests --include=*.cs | sed 's/^namespace //' | sort -u); do
+  for try in 1 2 3; do
+    if xvfb-run -a dotnet test tests/FrontEnd.Tests/FrontEnd.Tests.csproj --no-build --filter "FullyQualifiedName~$ns."; then
+      continue 2
+    fi
+  done
+  failed="$failed $ns"
+done
+if [ -n "$failed" ]; then
+  echo "Failed test groups:$failed"
+  exit 1
+fi
+echo "All test groups passed"

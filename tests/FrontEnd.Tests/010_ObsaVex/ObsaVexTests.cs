@@ -171,7 +171,7 @@ namespace FrontEnd.Tests.ObsaVexTests
             // This client becomes master: it publishes its time format, and the session counts as ongoing.
             MasterManager master = MasterManager.get();
             master.masterClientDoc.paramValue = MasterManager.getOwnMasterId();
-            Assert.True(ObsaVexFixture.Received(() => session.isMasterClient() && master.masterTimeFormat.paramValue.Length > 0));
+            Assert.True(ObsaVexFixture.Received(() => session.isMasterClient() && !string.IsNullOrEmpty(master.masterTimeFormat.paramValue)));
             Assert.True(session.ongoingSessionExist());
             master.removeMeAsMasterManager();
             Assert.True(ObsaVexFixture.Received(() => !session.ongoingSessionExist()));
