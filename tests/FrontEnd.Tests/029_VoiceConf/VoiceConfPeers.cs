@@ -20,19 +20,23 @@ namespace FrontEnd.Tests.VoiceConf
         public readonly string Ip;
         public int Pid { get { return process.Id; } }
 
-        public Peer(string root, string name, int host, bool manikin)
+        /// <param name="program">Another program over the engine (a folder of the repository, its
+        /// exe named after it), run the same way with its own config; null for VoiceConfPeer.</param>
+        public Peer(string root, string name, int host, bool manikin, string program = null)
         {
             Name = name;
             Ip = "127.0.2." + host;
             Dir = Path.Combine(root, name);
-            string peerBin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "VoiceConfPeer", "bin", "Debug", "net48"));
+            string exe = program == null ? "VoiceConfPeer" : Path.GetFileName(program);
+            string peerBin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..",
+                program == null ? "VoiceConfPeer" : Path.Combine("..", Path.GetDirectoryName(program)), "bin", "Debug", "net48"));
             CopyDir(peerBin, Dir);
-            string config = File.ReadAllText(Path.Combine(Dir, "VoiceConf.dll.config"))
+            string config = File.ReadAllText(Path.Combine(Dir, program == null ? "VoiceConf.dll.config" : exe + ".exe.config"))
                 .Replace("value=\"127.0.1.1\"", "value=\"" + Ip + "\"")
                 .Replace("udp://127.0.1.255:11006/", "udp://127.0.2.255:11006/")
                 .Replace("<appSettings>", "<appSettings>\n    <add key=\"localAddress\" value=\"peer" + name.ToLower() + "\" />")
                 .Replace("value=\"capture.wav\"", "value=\"" + Path.Combine(root, "capture.wav") + "\"");
-            File.WriteAllText(Path.Combine(Dir, "VoiceConfPeer.exe.config"), config);
+            File.WriteAllText(Path.Combine(Dir, exe + ".exe.config"), config);
             string reg = Path.Combine(Dir, "registry");
             if (manikin)
             {
@@ -46,7 +50,7 @@ namespace FrontEnd.Tests.VoiceConf
                 "ip route del local 127.0.0.0/8 dev lo table local; " +
                 $"ip addr add {Ip}/24 brd 127.0.2.255 dev {v}; ip link set {v} up; ip route add 224.0.0.0/4 dev {v}; ip route add 255.255.255.255/32 dev {v}; " +
                 $"sysctl -q -w net.ipv4.conf.all.route_localnet=1 net.ipv4.conf.{v}.route_localnet=1; " +
-                $"exec env -u MONO_IOMAP HOME='{Dir}' MONO_REGISTRY_PATH='{reg}' xvfb-run -a -n {200 + 10 * host} mono VoiceConfPeer.exe";
+                $"exec env -u MONO_IOMAP HOME='{Dir}' MONO_REGISTRY_PATH='{reg}' xvfb-run -a -n {200 + 10 * host} -s '-screen 0 1024x768x24' mono {exe}.exe";
             var psi = new ProcessStartInfo("unshare", "-n -m bash -c \"" + net + "\"")
             {
                 UseShellExecute = false,
