@@ -28,9 +28,10 @@ fi
 failed=""
 for ns in $(grep -rhoE "^namespace FrontEnd\.Tests\.[A-Za-z0-9_]+" tests/FrontEnd.Tests --include=*.cs | sed 's/^namespace //' | sort -u); do
   for try in 1 2 3; do
-    if xvfb-run -a dotnet test tests/FrontEnd.Tests/FrontEnd.Tests.csproj --no-build --filter "FullyQualifiedName~$ns."; then
-      continue 2
-    fi
+    xvfb-run -a dotnet test tests/FrontEnd.Tests/FrontEnd.Tests.csproj --no-build --filter "FullyQualifiedName~$ns." && ok=1 || ok=0
+    # Programs a group started as processes of their own and left behind end with it.
+    pkill -9 -f "mono (VoiceConfPeer|MyVoiceConfTest)\.exe" || true
+    [ $ok = 1 ] && continue 2
   done
   failed="$failed $ns"
 done
