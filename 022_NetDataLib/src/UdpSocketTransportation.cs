@@ -194,7 +194,6 @@ namespace NetDataLib
             }
             catch (Exception ex)
             {
-                mSocket.Close();
                 ClientWarningManager.get().reportException(ex, "Unexpected error when closing UDP socket");
             }
             return -1;
