@@ -1183,12 +1183,13 @@ namespace MyVoiceConfTest
             {
                 log.Info("VoiceConferenceForm_FormClosing, Step5");
                 vM.Stop();
-                // Cleared so the manager is stopped only once even if this handler runs again.
+                // Cleared so the manager is stopped, and the application exited, only once even if
+                // this handler runs again (Mono's Application.Exit raises it again for this form).
                 vM = null;
                 log.Info("VoiceConferenceForm_FormClosing, Step6");
+                Application.Exit();
             }
             log.Info("VoiceConferenceForm_FormClosing, Step7");
-            Application.Exit();
             log.Info("VoiceConferenceForm_FormClosing, Step8");
         } // ClosingForm
 
