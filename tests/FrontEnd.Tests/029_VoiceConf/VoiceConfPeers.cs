@@ -22,7 +22,8 @@ namespace FrontEnd.Tests.VoiceConf
 
         /// <param name="program">Another program over the engine (a folder of the repository, its
         /// exe named after it), run the same way with its own config; null for VoiceConfPeer.</param>
-        public Peer(string root, string name, int host, bool manikin, string program = null)
+        /// <param name="driven">The program runs inside VoiceConfPeer, which works its forms (see there).</param>
+        public Peer(string root, string name, int host, bool manikin, string program = null, bool driven = false)
         {
             Name = name;
             Ip = "127.0.2." + host;
@@ -30,6 +31,9 @@ namespace FrontEnd.Tests.VoiceConf
             string exe = program == null ? "VoiceConfPeer" : Path.GetFileName(program);
             string peerBin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..",
                 program == null ? "VoiceConfPeer" : Path.Combine("..", Path.GetDirectoryName(program)), "bin", "Debug", "net48"));
+            string driverBin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "VoiceConfPeer", "bin", "Debug", "net48"));
+            if (driven)
+                CopyDir(driverBin, Dir);
             CopyDir(peerBin, Dir);
             string config = File.ReadAllText(Path.Combine(Dir, program == null ? "VoiceConf.dll.config" : exe + ".exe.config"))
                 .Replace("value=\"127.0.1.1\"", "value=\"" + Ip + "\"")
@@ -37,6 +41,8 @@ namespace FrontEnd.Tests.VoiceConf
                 .Replace("<appSettings>", "<appSettings>\n    <add key=\"localAddress\" value=\"peer" + name.ToLower() + "\" />")
                 .Replace("value=\"capture.wav\"", "value=\"" + Path.Combine(root, "capture.wav") + "\"");
             File.WriteAllText(Path.Combine(Dir, exe + ".exe.config"), config);
+            if (driven)
+                File.WriteAllText(Path.Combine(Dir, "VoiceConfPeer.exe.config"), config);
             string reg = Path.Combine(Dir, "registry");
             if (manikin)
             {
@@ -50,7 +56,7 @@ namespace FrontEnd.Tests.VoiceConf
                 "ip route del local 127.0.0.0/8 dev lo table local; " +
                 $"ip addr add {Ip}/24 brd 127.0.2.255 dev {v}; ip link set {v} up; ip route add 224.0.0.0/4 dev {v}; ip route add 255.255.255.255/32 dev {v}; " +
                 $"sysctl -q -w net.ipv4.conf.all.route_localnet=1 net.ipv4.conf.{v}.route_localnet=1; " +
-                $"exec env -u MONO_IOMAP HOME='{Dir}' MONO_REGISTRY_PATH='{reg}' xvfb-run -a -n {200 + 10 * host} -s '-screen 0 1024x768x24' mono {exe}.exe";
+                $"exec env -u MONO_IOMAP HOME='{Dir}' MONO_REGISTRY_PATH='{reg}' xvfb-run -a -n {200 + 10 * host} -s '-screen 0 1024x768x24' mono " + (driven ? "VoiceConfPeer.exe " : "") + exe + ".exe";
             var psi = new ProcessStartInfo("unshare", "-n -m bash -c \"" + net + "\"")
             {
                 UseShellExecute = false,

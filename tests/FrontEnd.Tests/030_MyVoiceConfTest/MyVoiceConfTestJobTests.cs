@@ -94,7 +94,7 @@ namespace FrontEnd.Tests.MyVoiceConfTest
 
         /// <summary>Ends the mono processes started under pid (the program reads no stdin; the
         /// peer's engine may not stop when its stdin closes), so that their Xvfb ends too.</summary>
-        static void StopProgram(int pid)
+        internal static void StopProgram(int pid)
         {
             var psi = new ProcessStartInfo("ps", "-e -o pid=,ppid=,comm=") { UseShellExecute = false, RedirectStandardOutput = true };
             List<string[]> rows = new List<string[]>();
