@@ -62,7 +62,7 @@ namespace TelviFen
 
         private string SpeedFormat(double val, string unit)
         {
-            return RalvoNor.DataTools.RoundToSignificantDigits(val, 2) + " " + unit;
+            return String.Format(unit, RalvoNor.DataTools.RoundToSignificantDigits(val, 2));
         }
 
         public double InterferringChannelsStrengthDBM { get { return interferringChannelsStrengthDBM; } }

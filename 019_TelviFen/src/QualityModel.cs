@@ -158,7 +158,7 @@ namespace TelviFen
 
         private string SpeedFormat(double val, string unit)
         {
-            return DataTools.RoundToSignificantDigits(val, 2) + " " + unit;
+            return String.Format(unit, DataTools.RoundToSignificantDigits(val, 2));
         }
 
         private void RaiseQualityChanged(Measurement m, object quality, double performance)

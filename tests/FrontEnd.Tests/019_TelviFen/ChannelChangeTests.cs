@@ -1,8 +1,12 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Threading;
+using Baseboard;
+using FrontEnd.Tests.UpdateService;
 using Inssider;
 using RalvoNor;
 using TelviFen;
@@ -11,9 +15,9 @@ using Xunit;
 namespace FrontEnd.Tests.TelviFenTests
 {
     /// <summary>
-    /// A manikin scripted in the model's worker steps. Under Mono the steps can't reach 028: the
-    /// remoting proxy's timeout property (018 ManikinModel) is not supported. The machine is
-    /// stopped before it hands a result to the screen (WPF, not in Mono).
+    /// A manikin scripted in the model's worker steps, for what only a radio gives (readings while
+    /// the channel moves, speeds per channel). The machine is stopped before it hands a result to
+    /// the screen (WPF, not in Mono).
     /// </summary>
     internal class ScriptedChannelModel : ChannelViewModel
     {
@@ -65,6 +69,23 @@ namespace FrontEnd.Tests.TelviFenTests
         }
     }
 
+    /// <summary>
+    /// The model's own steps against the update service (028); the machine is stopped at the
+    /// confirmation, before it hands the result to the screen.
+    /// </summary>
+    internal class ManikinChannelModel : ChannelViewModel
+    {
+        public readonly ManualResetEvent Stopped = new ManualResetEvent(false);
+        public uint StoppedOnChannel;
+
+        public override void ConfirmChannel(object args)
+        {
+            StoppedOnChannel = (uint)args;
+            Stopped.Set();
+        }
+    }
+
+    [Collection("UpdateService")]
     public class ChannelChangeTests
     {
         private static WirelessDetails Network(byte last, string ssid, uint channel, int rssi)
@@ -83,16 +104,32 @@ namespace FrontEnd.Tests.TelviFenTests
         [Fact]
         public void ManualChangeConfirmsTheChannelOnceTheManikinIsReachedThere()
         {
-            ScriptedChannelModel model = Model(1);
-            model.Readings.Enqueue(0);   // still changing
-            model.Readings.Enqueue(6);
+            string folder = Path.Combine(Path.GetTempPath(), "baseboard-" + Guid.NewGuid().ToString("N"));
+            BaseboardStandIn board = new BaseboardStandIn(folder);
+            board.Start(9900, 9901, 9902);
+            try
+            {
+                using (UpdateServiceHost host = new UpdateServiceHost())
+                {
+                    ManikinChannelModel model = new ManikinChannelModel();
+                    model.Initialize();
+                    model.SetCurrentAdapter(new AdapterData { Channel = 1, Gateway = IPAddress.Loopback });
+                    Assert.Equal(13, model.LegalChannels.Length);
 
-            model.ChangeChannel(e => { }, 6);
+                    model.ChangeChannel(e => { }, 11);
 
-            Assert.True(model.Stopped.WaitOne(15000));
-            Assert.Equal(6u, model.StoppedOnChannel);
-            Assert.Empty(model.Readings);
-            Assert.Equal("Communicating..", ChannelStateBase.Status);
+                    Assert.True(model.Stopped.WaitOne(20000));
+                    Assert.Equal(11u, model.StoppedOnChannel);
+                    Assert.Equal("Communicating..", ChannelStateBase.Status);
+                    host.Stop();
+                }
+            }
+            finally
+            {
+                board.Stop();
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Threading;
+using FrontEnd.Tests.UpdateService;
 using Inssider;
 using RalvoNor;
 using TelviFen;
@@ -13,6 +15,7 @@ using Xunit;
 
 namespace FrontEnd.Tests.TelviFenTests
 {
+    [Collection("UpdateService")]
     public class TelviFenModelTests
     {
         private static bool WaitFor(Func<bool> condition)
@@ -48,6 +51,58 @@ namespace FrontEnd.Tests.TelviFenTests
             // The device stops answering on this adapter: after ApplicationAliveTimeout it is gone.
             device.SetRequestingAddress(IPAddress.Loopback);
             Assert.True(WaitFor(() => requester.AliveList.Count == 0));
+        }
+
+        /// <summary>
+        /// A device added by hand on this machine, which runs the connection service (018, hosted
+        /// here as on a device) and the update service (028): the four quality tests report, the
+        /// global checks see the manikin, and a pause stops the tests.
+        /// </summary>
+        [Fact]
+        public void ADeviceAddedByHandIsMeasuredAndThePauseStopsTheTests()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "telvifen-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TelviFen.exe.config"))
+                .Replace("<client>", "<behaviors><serviceBehaviors><behavior name=\"service\" /></serviceBehaviors></behaviors>" +
+                    "<services><service name=\"RalvoNor.ConnectionServiceServer\" behaviorConfiguration=\"service\"><endpoint address=\"net.tcp://localhost:8733/ConnectionService/\" " +
+                    "binding=\"netTcpBinding\" bindingConfiguration=\"ConnectionService\" contract=\"RalvoNor.IConnectionService\" /></service></services><client>"));
+            try
+            {
+                string result;
+                using (UpdateServiceHost host = new UpdateServiceHost())
+                {
+                    result = (string)ConfigDomain.Run(config, new[] { "RalvoNor" }, args =>
+                    {
+                        ConnectionServiceServerManager server = new ConnectionServiceServerManager();
+                        server.StartServer();
+                        QualityModel quality = new QualityModel();
+                        Dictionary<string, string> results = new Dictionary<string, string>();
+                        quality.QualityChanged += (client, q, performance, type, name) =>
+                        {
+                            lock (results) results[name] = q + (performance > 0 ? "" : " failed");
+                        };
+                        DeviceModel devices = new DeviceModel(quality);
+                        devices.AddDeviceManually(new AliveModel("ZalrevelConnectionService", false, true).CreateManualAliveData(IPAddress.Loopback));
+                        WaitFor(() => { lock (results) return results.Count == 4 && results["TypeCheck"] == "Manikin"; });
+                        string measured;
+                        lock (results)
+                            measured = string.Join("\n", results.OrderBy(r => r.Key).Select(r => r.Key + ": " + r.Value));
+                        // What MainViewModel.IsPaused does (its view fields keep it out of Mono).
+                        Tools.ActionThreadManager.PauseWait();
+                        lock (results) results.Clear();
+                        Thread.Sleep(2500);
+                        lock (results)
+                            return measured + "\nglobal checks: " + NetworkTools.IsNetworkAvailable + " " +
+                                ComputerInfo.Instance.HasManikinServer() + "\npaused: " + string.Join(" ", results.Keys);
+                    });
+                    host.Stop();
+                }
+                Assert.Matches(@"^LargePing: (Max speed|[\d.]+ Mbps)\nPing: [\d.]+ msec\nTransfer: [\d.]+ Mbps\nTypeCheck: Manikin\nglobal checks: True True\npaused: $", result);
+            }
+            finally
+            {
+                File.Delete(config);
+            }
         }
 
         [Fact]
