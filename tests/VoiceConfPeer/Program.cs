@@ -373,7 +373,6 @@ namespace VoiceConfPeer
         static string Show(object c)
         {
             if (c is TrackBar) return ((TrackBar)c).Value.ToString();
-            if (c is CheckBox) return ((CheckBox)c).Checked.ToString();
             if (c is ListView)
             {
                 List<string> items = new List<string>();
