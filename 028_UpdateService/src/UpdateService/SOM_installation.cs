@@ -21,9 +21,11 @@ namespace UpdateService {
 		}
 
 		/// <summary>
-		/// Only the overload without a checksum does anything here, by closing the installer.
+		/// Only the overload without a checksum does anything here: it ends the install, clearing the
+		/// flag StartInstall raises (so a reboot is accepted), and closes the installer.
 		/// </summary>
 		public bool EndUpdate() {
+			Program.UpdateRunning = false;
 			return ControlNSIS.Instance.CloseNSIS();
 		}
 

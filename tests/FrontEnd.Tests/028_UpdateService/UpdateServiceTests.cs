@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -173,6 +174,40 @@ namespace FrontEnd.Tests.UpdateService
                 Assert.True((bool)result[7]);
                 Assert.Equal(0u, result[8]);
                 Assert.Equal(0u, result[9]);
+            }
+        }
+
+        [Fact]
+        public void RebootAfterADotNetInstall_IsAccepted()
+        {
+            // The Windows shutdown command is a script on the service's path that writes down its arguments.
+            string shutdown = Path.Combine(Directory.CreateDirectory(folder).FullName, "Shutdown");
+            File.WriteAllText(shutdown, "#!/bin/sh\necho \"$@\" > " + shutdown + ".txt\n");
+            Process.Start("chmod", "+x " + shutdown).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            UpdateServiceHost host;
+            try { host = new UpdateServiceHost(); }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            using (host)
+            {
+                bool accepted = (bool)ConfigDomain.Run(UpdateServiceHost.ConfigFile, args =>
+                {
+                    // As 006's UpdateDotNet: upload, start, progress to the end, EndUpdate; then the reboot.
+                    RemotingClient client = new RemotingClient(IPAddress.Loopback);
+                    client.SelectModule("DotNet");
+                    client.TransferData(new byte[] { 0x4D, 0x5A });
+                    client.startDotNetInstall();
+                    client.GetProgressStatus();
+                    client.EndUpdate();
+                    bool rebooted = client.rebootSOM();
+                    client.unregisterChannel();
+                    return rebooted;
+                });
+                host.Stop();
+
+                Assert.True(accepted);
+                Assert.Equal("/r /t 0", File.ReadAllText(shutdown + ".txt").Trim());
             }
         }
     }
