@@ -498,16 +498,17 @@ namespace TelviFen
                         // Each interferer is weakened by 3 dB per channel of distance. The uint
                         // subtraction wraps, and the unchecked cast back to int restores the
                         // signed gap: a network at −60 dBm on channel 6 adds −66 dBm to channel 4.
-                        // A channel with no interferers keeps NaN.
+                        // A channel with no interferers keeps NaN, which counts as no power at all.
                         channel.AddInterferringChannelStrength(interfereingPower - 3 * Math.Abs((int)(channel.Channel - network.Channel)));
                     }
+                double powerDBM = Double.IsNaN(channel.InterferringChannelsStrengthDBM) ? Double.NegativeInfinity : channel.InterferringChannelsStrengthDBM;
                 // The current channel is rated but never chosen, since a move must lead somewhere
                 // else.
                 if (channel.Channel != currentChannel) // do not include our own channel
-                    if (found == 0 || channel.InterferringChannelsStrengthDBM < minPowerDBM)
+                    if (found == 0 || powerDBM < minPowerDBM)
                     {
                         found = channel.Channel;
-                        minPowerDBM = channel.InterferringChannelsStrengthDBM;
+                        minPowerDBM = powerDBM;
                     }
             }
             return found;

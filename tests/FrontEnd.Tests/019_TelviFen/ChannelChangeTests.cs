@@ -179,5 +179,20 @@ namespace FrontEnd.Tests.TelviFenTests
             Assert.Equal(13u, model.UpdateChannelListInterferringChannels(channels, 1));
             Assert.Equal(-51, channels[1].InterferringChannelsStrengthDBM);
         }
+
+        [Fact]
+        public void QuickAnalysisPicksAClearChannel()
+        {
+            AdapterData adapter = new AdapterData { Channel = 1, Gateway = IPAddress.Parse("127.0.1.1"), MacAddress = new PhysicalAddress(new byte[] { 0, 0x11, 0x22, 0x33, 0x44, 1 }) };
+            adapter.UpdateVisibleNetworks(new List<WirelessDetails> { Network(2, "office", 1, -70), Network(3, "lab", 4, -80) });
+            ChannelViewModel model = new ChannelViewModel();
+            model.SetCurrentAdapter(adapter);
+            ObservableCollection<ChannelData> channels = new ObservableCollection<ChannelData>();
+            for (uint channel = 1; channel <= 13; channel++)
+                channels.Add(new ChannelData(channel));
+
+            // 8 still hears "lab" at -80 - 3*4 = -92; 9 is the first channel no network reaches
+            Assert.Equal(9u, model.UpdateChannelListInterferringChannels(channels, 1));
+        }
     }
 }
