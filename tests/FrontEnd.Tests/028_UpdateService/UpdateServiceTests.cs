@@ -151,7 +151,7 @@ namespace FrontEnd.Tests.UpdateService
                     uint fellBack = waitFor(6);
 
                     // An installer that cannot run here still marks an update as running until
-                    // another module is selected.
+                    // the install ends (EndUpdate) or another module is selected.
                     client.SelectModule("SOM");
                     client.TransferData(new byte[] { 0x4D, 0x5A });
                     string install = client.startSOMInstall();
