@@ -2,7 +2,8 @@
 // which is not part of this project. It keeps the registered clients, the parameters named in its
 // parameter file with their values, and the parameter lists the clients subscribe to; it stamps
 // every new value with a rising version and sends the lists to the subscribers through the
-// server's data jobs. The scenario, drug, media, ECG and event calls keep what they are given and
+// server's data jobs. A scenario or patient start and each restart begin a new simulation, mastered
+// by the calling client. The scenario, drug, media, ECG and event calls keep what they are given and
 // answer from it; every other call gets an empty answer.
 using System;
 using System.Collections.Generic;
@@ -313,8 +314,32 @@ namespace NetRpcLib.Wcf.Server
                 throw new FaultException("No scenario " + aScenarioName);
             }
             mScenario = aScenarioName;
+            StartSimulation(aClientMasterId);
+        }
+
+        /// <summary>
+        /// A new simulation (simulationID one higher), mastered by the given client (LANVIVIA_masterId).
+        /// </summary>
+        private void StartSimulation(string aClientMasterId)
+        {
             mScenarioStart = DateTime.Now;
-            mSimulationId++;
+            SetDocValue("simulationID", ++mSimulationId);
+            SetDocValue("LANVIVIA_masterId", aClientMasterId);
+        }
+
+        /// <summary>
+        /// A document value, serialized as a client does it.
+        /// </summary>
+        public static string DocValue<T>(string aParameterName, T aValue) where T : IComparable<T>
+        {
+            ParameterDocValue<T> p = new ParameterDocValue<T>(aParameterName, "", null);
+            p.paramValue = aValue;
+            return p.Serialize();
+        }
+
+        private void SetDocValue<T>(string aParameterName, T aValue) where T : IComparable<T>
+        {
+            SetParameterValue(aParameterName, (int)ParameterType.DOC, Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes(DocValue(aParameterName, aValue))));
         }
 
         public int getSimulationID()
@@ -435,8 +460,8 @@ namespace NetRpcLib.Wcf.Server
         public bool updateDelayedMediaAction(MediaActionUpdate xa, MediaAction.MediaType type) { return false; }
         public void manuallyAddEventWithUnitValue(string e, string description, string xmltag, int priority, string value, string unit) { }
         public void manuallyAddEventWithParams(string e, string description, string xmltag, int priority, System.Collections.Generic.Dictionary<string, string> parameters) { }
-        public void restartScenario(string aUserId, string aClientMasterId) { }
-        public void restartDebrief(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId, int restartTime) { }
+        public void restartScenario(string aUserId, string aClientMasterId) { StartSimulation(aClientMasterId); }
+        public void restartDebrief(string aScenarioName, string aUserId, string aProfileName, string aClientMasterId, int restartTime) { StartSimulation(aClientMasterId); }
         public void orderVenousBloodTest(int panels, int[] individualLabs) { }
         public MediaAction[] getMediaDelayed(MediaAction.MediaType type) { return null; }
         public PendingRFID getCurrentRFIDTag() { return null; }
@@ -444,8 +469,8 @@ namespace NetRpcLib.Wcf.Server
         public void SetWaitEcgData(EcgAction _waitEcgData) { }
         public PatientDescription[] getPatients() { return null; }
         public ModelControlVariable[] getModelControlVariables() { return null; }
-        public void startPatient(string aPatientName, string aProfileName, string aClientMasterId) { }
-        public void restartPatient(string aClientMasterId) { }
+        public void startPatient(string aPatientName, string aProfileName, string aClientMasterId) { StartSimulation(aClientMasterId); }
+        public void restartPatient(string aClientMasterId) { StartSimulation(aClientMasterId); }
         public DrugAdminInfo[] getDrugAdminInfo() { return null; }
         public bool changeDrugAdministration(int indexKey, double newRate, double newCapTotal, bool putOnHold) { return false; }
         public NebulizerInfo[] getActiveNebulizers() { return null; }

@@ -143,8 +143,12 @@ namespace FrontEnd.Tests.ObsaVexTests
             string patient = Path.Combine(FolderManager.get().getUserPatientsDirectory(), "patient.pcx");
             File.WriteAllText(patient, "<patient/>");
 
+            int simulation = session.getCurrentSimulationID();
             session.SetSessionLicense(LicenseType.FullIA);
             Assert.True(session.startPatient("p1", "patient.pcx", ""));
+            // A new simulation, mastered here.
+            Assert.Equal(simulation + 1, session.getLastStartedSimulationID());
+            Assert.True(ObsaVexFixture.Received(() => session.isMasterClient()));
             Assert.True(File.Exists(Path.Combine(fx.ServerFiles, "CurrentSession", "instructor.ricfg")));
             Assert.True(File.Exists(Path.Combine(fx.ServerFiles, "CurrentSession", "patient.pcx")));
             Assert.Equal(patient, session.GetCurrentUserActionPath());
@@ -152,7 +156,7 @@ namespace FrontEnd.Tests.ObsaVexTests
 
             string scenario = Path.Combine(FolderManager.get().getLocalScenarioDirectory(), "cardiac.scx");
             File.WriteAllText(scenario, "<scenario/>");
-            int simulation = session.getCurrentSimulationID();
+            simulation = session.getCurrentSimulationID();
             Assert.Equal(SessionManager.ScenarioStartResult.Started, session.startScenario("cardiac.scx", false));
             Assert.Equal(simulation + 1, session.getLastStartedSimulationID());
             Assert.Equal(scenario, session.GetCurrentScenarioPath());
