@@ -177,6 +177,9 @@ namespace NetRpcLib.Wcf.Server
                 }
                 catch (Exception)
                 {
+                    // The client has gone (Mono raises no Closed or Faulted for it). The job counts a packet as sent only
+                    // when its last link takes it, so the client is dropped, off the locks the sending thread holds.
+                    System.Threading.ThreadPool.QueueUserWorkItem(delegate { Drop(client); });
                     return -1;
                 }
             };

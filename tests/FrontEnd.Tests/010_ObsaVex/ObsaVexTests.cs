@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using NetClientLib;
+using NetCommonLib;
 using NetDataLib;
 using NetParamLibCS;
+using NetRpcLib.Wcf;
 using NetRpcLib.Wcf.Server;
 using ObsaVex;
 using Xunit;
@@ -172,13 +175,42 @@ namespace FrontEnd.Tests.ObsaVexTests
             session.restartScenario();
             Assert.True(ObsaVexFixture.Received(() => session.SessionLicense == LicenseType.BasicIA && session.IsOnTheFly));
 
-            // This client becomes master: it publishes its time format, and the session counts as ongoing.
+            // Another client names this one master, which publishes its time format; the session counts as ongoing.
             MasterManager master = MasterManager.get();
-            master.masterClientDoc.paramValue = MasterManager.getOwnMasterId();
+            master.clearMasterId();
+            Assert.True(ObsaVexFixture.Received(() => !session.ongoingSessionExist()));
+            IClientChannel other = NameMaster(MasterManager.getOwnMasterId());
             Assert.True(ObsaVexFixture.Received(() => session.isMasterClient() && !string.IsNullOrEmpty(master.masterTimeFormat.paramValue)));
             Assert.True(session.ongoingSessionExist());
+            // The other client goes away without closing its connection, and the server sends on meanwhile.
+            other.Abort();
+            Thread.Sleep(1000);
+            // Giving up master ends the session here.
             master.removeMeAsMasterManager();
             Assert.True(ObsaVexFixture.Received(() => !session.ongoingSessionExist()));
+        }
+
+        /// <summary>Another client of the server; it takes no notice of what the server sends.</summary>
+        class OtherClient : ILanviviaClientCallback
+        {
+            public void NotifyNewException(ExceptionData aException) { }
+            public void NotifyValueHasChanged(string aParameterId, int aParameterType, string aParameterValue) { }
+            public void ParameterListUpdate(DataPacket aPacket) { }
+            public void CompressedParameterListUpdate(CompressedDataPacket aPacket) { }
+            public void CompressedParameterListUpdateWithPacketVersion(CompressedDataPacket aPacket, Version aPacketVersion) { }
+        }
+
+        /// <summary>Another client subscribes to the session's list, as 010 does, and names the master.</summary>
+        static IClientChannel NameMaster(string masterId)
+        {
+            ILanviviaManikinService other = new DuplexChannelFactory<ILanviviaManikinService>(new InstanceContext(new OtherClient()),
+                "LanviviaManikinService_NET.TCP", new EndpointAddress(ObsaVexFixture.Address)).CreateChannel();
+            other.registerClientInfo(new ClientInfo(ClientType.InstructorApplication));
+            other.AddSubscription(null, (int)FormatterType.BINARY, true, -1, SessionManager.ParameterListName + "|" + FormatterType.BINARY,
+                SessionManager.ParameterListName);
+            other.SetParameterValue("LANVIVIA_masterId", (int)ParameterType.DOC,
+                Convert.ToBase64String(DataSerialization.DefaultEncoding.GetBytes(LanviviaManikinService.DocValue("LANVIVIA_masterId", masterId))));
+            return (IClientChannel)other;
         }
 
         [Fact]
