@@ -51,7 +51,8 @@ namespace NetRpcLib.Wcf.Server
                 vd.mDescription = (string)e.Attribute("description");
                 vd.mParameterType = (int)Enum.Parse(typeof(ParameterType), (string)e.Attribute("type"));
                 vd.mVariantType = (int)Enum.Parse(typeof(VariantType), (string)e.Attribute("variant"));
-                vd.mValue = "";
+                // A string never set holds its empty value: clients read a value of no bytes as null.
+                vd.mValue = vd.mParameterType == (int)ParameterType.DOC && vd.mVariantType == (int)VariantType.VARIANT_STRING ? DocValue(vd.mParameterName, "") : "";
                 Parameter p = new Parameter(vd, null);
                 mParameters[p.UniqueId] = p;
                 mVersions[p.UniqueId] = 0;
