@@ -185,8 +185,6 @@ namespace ObsaVex
                     locationList.Add(item.target);
                 }
                 InformationDialog infoDialog = new InformationDialog(Properties.Resources.Warning_ShouldResourcesBeOverwrittenWithUpdatedVersionsTitle, Properties.Resources.Warning_ShouldResourcesBeOverwrittenWithUpdatedVersions, locationList, MessageBoxButtons.OK);
-                infoDialog.Show();
-                infoDialog.Hide();
                 infoDialog.TopMost = true;
                 if (infoDialog.ShowDialog() == DialogResult.OK)
                 {
