@@ -137,14 +137,9 @@ namespace Lannoro.Client
             string scenarioFolder = config.LannoroScenarioFolder();
             string materialFolder = config.LannoroMaterialFolder();
             foreach (Scenario s in scenarios)
-                s.FindFilesOnDisk(scenarioFolder, materialFolder);
-        }
-
-        /// <summary>Reads the headers of the scenarios on disk and the revisions kept in the hidden file.</summary>
-        public void LoadScenarioHeaderInfo()
-        {
-            foreach (Scenario s in scenarios)
             {
+                s.FindFilesOnDisk(scenarioFolder, materialFolder);
+                // A scenario on disk is a practice one as its header says.
                 if (s.scenarioFilenameOnDisk == null)
                     continue;
                 try
@@ -157,7 +152,11 @@ namespace Lannoro.Client
                     s.scenarioFilenameOnDisk = null;
                 }
             }
+        }
 
+        /// <summary>Reads the revisions kept in the hidden file.</summary>
+        public void LoadScenarioHeaderInfo()
+        {
             savedRevisions.Clear();
             string hidden = config.LannoroHiddenFile();
             if (!File.Exists(hidden))

@@ -248,22 +248,28 @@ namespace FrontEnd.Tests.LannoroClient
         }
 
         [Fact]
-        public void ImportedBundleLandsInTheLibraryFolderAndIsLicensed()
+        public void ImportedBundleLandsInTheLibraryFolderAndIsLicensedAndListedWithItsPracticeFlag()
         {
             Guid guid = Guid.NewGuid();
+            Guid practice = Guid.NewGuid();
             string content = Path.Combine(folder, "bundle");
             Directory.CreateDirectory(content);
             MakeBundle(Path.Combine(content, "a.scx"), guid, false, "imported script");
-            WriteWhitelist(Path.Combine(content, "whitelist.xml.cy8"), LannoroManager.DeviceId(), Entry(guid, "Imported.scx", null, "a.scx"));
+            MakeBundle(Path.Combine(content, "b.scx"), practice, true, "practice script");
+            WriteWhitelist(Path.Combine(content, "whitelist.xml.cy8"), LannoroManager.DeviceId(), Entry(guid, "Imported.scx", null, "a.scx"),
+                Entry(practice, "Practice.scx", null, "b.scx"));
             string bundle = Path.Combine(folder, "bundle.zip");
             new FastZip { Password = Lannoro.Util.GetZipPassword() }.CreateZip(bundle, content, false, "");
 
             string imported = Path.Combine(LannoroManager.ScenarioFolder, "Imported." + guid + ".scx");
             fx.Made.Add(imported);
+            fx.Made.Add(Path.Combine(LannoroManager.ScenarioFolder, "Practice." + practice + ".scx"));
             Assert.Equal(Result.Ok, LannoroManager.ImportScenarios(bundle));
 
             Assert.True(File.Exists(imported));
-            Assert.Contains(LannoroManager.GetScenarios(), s => s.name == "Imported" && s.guid == guid.ToString());
+            List<ScenarioInfo> library = LannoroManager.GetScenarios();
+            Assert.Contains(library, s => s.name == "Imported" && s.guid == guid.ToString() && !s.practice);
+            Assert.Contains(library, s => s.name == "Practice" && s.guid == practice.ToString() && s.practice);
             Assert.Equal(Result.Ok, LannoroManager.CheckLicense(imported));
         }
 
