@@ -71,6 +71,13 @@ namespace FrontEnd.Tests.NetClientLibTests
             Assert.False(client.startClient("net.tcp://127.0.0.1:15029/LanviviaServices/ManikinService/Binary", null, ClientType.InstructorApplication, FormatterType.BINARY));
             Assert.True(client.startClient(SimulatorFixture.Address, null, ClientType.InstructorApplication, FormatterType.BINARY));
             Assert.True(client.IsConnected());
+            // Once more: the earlier connections' proxies, collected now, leave the new connection working.
+            client.stopClient();
+            Assert.True(client.startClient(SimulatorFixture.Address, null, ClientType.InstructorApplication, FormatterType.BINARY));
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.True(client.isServerConnectionOk());
+            Assert.Contains(client.getRegisteredClientInfos(), c => c.ClientId == ClientInfo.GetOwnId());
         }
 
         [Fact]

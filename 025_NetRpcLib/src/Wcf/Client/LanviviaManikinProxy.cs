@@ -178,8 +178,10 @@ namespace NetRpcLib.Wcf.Client
         ~LanviviaManikinProxy()
         {
             // The finalizer runs on the finalizer thread, so this teardown can overlap with any
-            // other use of the proxy.
-            DisconnectAll();
+            // other use of the proxy. A proxy already disconnected (no channel factory left) is not
+            // disconnected again: that would report the client's newer connection lost.
+            if (mChannelFactory != null)
+                DisconnectAll();
         }
 
         /// <summary>
