@@ -111,7 +111,8 @@ namespace ZalrevelSimulatorAPI
             mDiscoveryTimer = new System.Threading.Timer(delegate
             {
                 ClientFacade.sGet().RequestAliveData();
-                string seen = string.Join(",", ClientFacade.sGet().GetServerAliveNamesNoOlderThan(ClientFacade.mServerAliveObsolescence).ToArray());
+                // The names repeat once per alive packet: only the distinct ones are compared.
+                string seen = string.Join(",", new SortedSet<string>(ClientFacade.sGet().GetServerAliveNamesNoOlderThan(ClientFacade.mServerAliveObsolescence)));
                 if (seen != mSeen)
                 {
                     mSeen = seen;
