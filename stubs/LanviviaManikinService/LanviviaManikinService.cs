@@ -107,6 +107,11 @@ namespace NetRpcLib.Wcf.Server
             ILanviviaClientCallback client = OperationContext.Current.GetCallbackChannel<ILanviviaClientCallback>();
             lock (mClients)
             {
+                // A client that connects again replaces its entry: Mono raises no Closed or Faulted
+                // for the session it left.
+                foreach (ILanviviaClientCallback earlier in Clients())
+                    if (earlier != client && mClients[earlier].ClientId == clientInfo.ClientId)
+                        Drop(earlier);
                 mClients[client] = clientInfo;
             }
             ((ICommunicationObject)client).Closed += delegate { Drop(client); };

@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using Common.Controller;
 using Common.Model;
 using Common.View;
+using NetClientLib;
 using NetRpcLib.Wcf.Server;
 using Xunit;
 using ZalrevelSimulatorAPI;
@@ -29,7 +31,7 @@ namespace FrontEnd.Tests.CommonTests
             try
             {
                 // The user picks this machine's server once the dialog lists it, then connects.
-                bool listed = false;
+                string listed = null;
                 DateTime end = DateTime.Now.AddSeconds(20);
                 Timer user = new Timer();
                 user.Interval = 100;
@@ -43,7 +45,7 @@ namespace FrontEnd.Tests.CommonTests
                     {
                         if (item.Item2.ComputerName == Dns.GetHostName().ToLower())
                         {
-                            listed = true;
+                            listed = item.Item2.AddressList.First().Item1.ToString();
                             list.SelectedItem = item;
                             Field<Button>(form, "connectButton").PerformClick();
                             user.Stop();
@@ -58,7 +60,8 @@ namespace FrontEnd.Tests.CommonTests
                 };
                 user.Start();
                 Assert.True(controller.Login());
-                Assert.True(listed);
+                // Connected at the address discovery gave for the chosen server.
+                Assert.Equal(listed, NetClientManager.sGet().getServerAddress());
                 Assert.True(manikin.CheckConnection());
                 // The keep-alive timer keeps checking the connection.
                 Application.DoEvents();
@@ -66,6 +69,8 @@ namespace FrontEnd.Tests.CommonTests
 
                 controller.Disconnect();
                 Assert.False(manikin.CheckConnection());
+                // A name that no server has does not connect.
+                Assert.False(controller.ConnectToServer("nosuchserver"));
             }
             finally
             {
