@@ -153,6 +153,7 @@ namespace Common.View
             {
                 UpdateSelected();
                 connectButton.Enabled = false;
+                controller.Manikin.StopDiscovery();
                 DialogResult = DialogResult.OK;
             }
         }

@@ -8,9 +8,11 @@ using Common.Controller;
 using Common.Model;
 using Common.View;
 using NetClientLib;
+using NetDataLib;
 using NetRpcLib.Wcf.Server;
 using Xunit;
 using ZalrevelSimulatorAPI;
+using Wait = FrontEnd.Tests.NetDataLibTests.NetDataLibTests;
 
 namespace FrontEnd.Tests.CommonTests
 {
@@ -79,6 +81,68 @@ namespace FrontEnd.Tests.CommonTests
             }
             // With the server gone the connect fails.
             Assert.False(controller.ConnectToServer(Dns.GetHostName()));
+        }
+
+        [Fact]
+        public void EnterWithNothingChosenLeavesProgramRunning()
+        {
+            // No server answers until the user has pressed Enter in the empty list; it starts while the
+            // two warnings (no address, no connection) are open, then the user connects to it by name.
+            ServerFacade.sGet().mReadyToSend = false;
+            Assert.True(Wait.WaitFor(() => ClientFacade.sGet().GetServerAliveNamesNoOlderThan(ClientFacade.mServerAliveObsolescence).Count == 0, 10000));
+            Manikin manikin = new Manikin();
+            LoginController controller = new LoginController(manikin, new LoginModel(manikin));
+            // A notification while the dialog is closed makes its Invoke throw on a pool thread, which
+            // ends the program (the test host only swallows it).
+            bool notifiedClosed = false;
+            manikin.DiscoveryNotification += delegate { notifiedClosed |= !Field<LoginForm>(controller, "loginForm").IsHandleCreated; };
+            int shown = 0;
+            bool entered = false;
+            DateTime started = DateTime.MaxValue;
+            Timer user = new Timer();
+            user.Interval = 1000;
+            user.Tick += delegate
+            {
+                Form[] warnings = Application.OpenForms.Cast<Form>().Where(f => !(f is LoginForm) && f.Visible).ToArray();
+                if (entered && started == DateTime.MaxValue && warnings.Length > 0)
+                {
+                    SimulatorServer.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Parameters.xml"), Path.Combine(Path.GetTempPath(), "login"));
+                    started = DateTime.Now;
+                }
+                foreach (Form warning in warnings)
+                    if (DateTime.Now - started > TimeSpan.FromSeconds(4))
+                        warning.Close();
+                LoginForm form = Application.OpenForms.OfType<LoginForm>().FirstOrDefault(f => f.Visible);
+                if (form == null)
+                    return;
+                ListBox list = Field<ListBox>(form, "manikinListBox");
+                if (!entered && ++shown == 2)
+                {
+                    typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Return) });
+                    entered = true;
+                }
+                else if (entered)
+                {
+                    TextBox address = Field<TextBox>(form, "manualAddress");
+                    address.Focus();
+                    address.Text = Dns.GetHostName();
+                    Field<Button>(form, "connectButton").PerformClick();
+                    user.Stop();
+                }
+            };
+            user.Start();
+            try
+            {
+                Assert.True(controller.Login());
+                Assert.False(notifiedClosed);
+                controller.Disconnect();
+            }
+            finally
+            {
+                user.Stop();
+                manikin.StopDiscovery();
+                SimulatorServer.Stop();
+            }
         }
 
         [Fact]
