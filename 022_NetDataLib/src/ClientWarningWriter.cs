@@ -104,7 +104,6 @@ namespace NetDataLib
             // One folder per client name under the temp path, so all clients of one machine share
             // a folder.
             pathName = Path.GetTempPath()+ SIMMAN_3G_FOLDER_NAME + "\\" + clientName + "\\" + "Logs\\";
-            pathName = pathName.Replace("/", "");
             pathName = pathName.Replace('\\', Path.DirectorySeparatorChar);
             DateTime now = DateTime.Now;
             // Minute resolution: two starts of the same series and PID within one minute would
