@@ -96,7 +96,6 @@ namespace FrontEnd.Tests.CommonTests
             // ends the program (the test host only swallows it).
             bool notifiedClosed = false;
             manikin.DiscoveryNotification += delegate { notifiedClosed |= !Field<LoginForm>(controller, "loginForm").IsHandleCreated; };
-            int shown = 0;
             bool entered = false;
             DateTime started = DateTime.MaxValue;
             Timer user = new Timer();
@@ -116,7 +115,7 @@ namespace FrontEnd.Tests.CommonTests
                 if (form == null)
                     return;
                 ListBox list = Field<ListBox>(form, "manikinListBox");
-                if (!entered && ++shown == 2)
+                if (!entered)
                 {
                     typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Return) });
                     entered = true;
