@@ -191,7 +191,7 @@ namespace Apple.DNSSD
             sd.ServiceInstanceDiscovered += found;
             sd.ServiceInstanceShutdown += gone;
             sref.Stop = () => { sd.ServiceInstanceDiscovered -= found; sd.ServiceInstanceShutdown -= gone; };
-            sd.QueryServiceInstances(service);
+            sd.QueryServiceInstances(new DomainName(Labels(regtype)));
             return sref;
         }
 

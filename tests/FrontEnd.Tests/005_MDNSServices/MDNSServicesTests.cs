@@ -21,6 +21,7 @@ namespace FrontEnd.Tests.MDNSServicesTests
             var publisher = new mDNSPublisher("Test server;host;1", "_frontendtest._tcp", new Dictionary<string, string> { { "textvers", "1" }, { "port", "15031" } }, 80);
             bool? replied = null;
             publisher.PublishReply += ok => replied = ok;
+            IMDNSService later = null;
             try
             {
                 publisher.Publish();
@@ -29,6 +30,11 @@ namespace FrontEnd.Tests.MDNSServicesTests
                 MDNSServiceItem item = added.First();
                 Assert.Equal("Test server;host;1._frontendtest._tcp.local.", item.FullName);
                 Assert.Equal("15031", item.TxtDictionary["port"]);
+
+                // a browser started after the publisher's announcements (two, a second apart) finds it by its own query
+                Thread.Sleep(2000);
+                later = MDNSServiceFactory.CreateService(new List<string> { "_frontendtest._tcp" });
+                Assert.True(SpinWait.SpinUntil(() => later.ServiceList.Values.Any(i => i.GetDictionaryValue("port") == "15031" && i.Addresses.Count > 0), 10000), "a browser started later found nothing");
 
                 // a changed TXT record reaches the browser
                 publisher.SetRecord("port", "15032");
@@ -45,6 +51,7 @@ namespace FrontEnd.Tests.MDNSServicesTests
             {
                 publisher.Dispose();
                 browser.Disconnect();
+                if (later != null) later.Disconnect();
             }
         }
     
@@ -54,10 +61,12 @@ namespace FrontEnd.Tests.MDNSServicesTests
         {
             var others = new[] { "15040", "15035" }.Select((port, i) =>
                 new mDNSPublisher("CTG server;other;" + i, "_ctgserver._tcp", new Dictionary<string, string> { { "textvers", "1" }, { "port", port } }, 80)).ToList();
-            var control = new CtgStreaming.CtgServerControl();
             try
             {
+                // the servers run before the control starts browsing, and their announcements are over
                 others.ForEach(p => p.Publish());
+                Thread.Sleep(2000);
+                var control = new CtgStreaming.CtgServerControl();
                 try { control.StartCtgServer(); } catch (System.ComponentModel.Win32Exception) { } // CtgServer.exe is a WPF program
                 Assert.Equal("15041", control.GetStreamPort());
             }
