@@ -219,9 +219,16 @@ namespace Apple.DNSSD
                 callBack(sref, 0, InterfaceIndex(e.RemoteEndPoint), ErrorCode.NoError, escaped, srv.Target + ".", srv.Port, TxtBytes(txt.Strings));
             };
             sd.Mdns.AnswerReceived += answer;
-            sref.Stop = () => sd.Mdns.AnswerReceived -= answer;
-            sd.Mdns.SendQuery(instance, DnsClass.IN, DnsType.SRV);
-            sd.Mdns.SendQuery(instance, DnsClass.IN, DnsType.TXT);
+            Action ask = () =>
+            {
+                sd.Mdns.SendQuery(instance, DnsClass.IN, DnsType.SRV);
+                sd.Mdns.SendQuery(instance, DnsClass.IN, DnsType.TXT);
+            };
+            // asked again each second until answered: a responder multicasts a record at most once a second,
+            // so a query just after another browser's gets no answer of its own
+            var again = new System.Threading.Timer(_ => ask(), null, 1000, 1000);
+            sref.Stop = () => { sd.Mdns.AnswerReceived -= answer; again.Dispose(); };
+            ask();
             return sref;
         }
 
