@@ -120,7 +120,7 @@ namespace FrontEnd.Tests.CommonTests
                     typeof(Control).GetMethod("OnKeyUp", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Return) });
                     entered = true;
                 }
-                else if (entered)
+                else
                 {
                     TextBox address = Field<TextBox>(form, "manualAddress");
                     address.Focus();
