@@ -25,6 +25,11 @@ namespace VoiceConf
         /// this list itself.
         /// </summary>
         private List<SocketReceiver> mClientsList = new List<SocketReceiver>();
+        /// <summary>
+        /// Each client's remote IP as read when it joined, kept with mClientsList: under Mono a
+        /// socket whose peer is gone no longer tells its remote endpoint.
+        /// </summary>
+        private Dictionary<SocketReceiver, String> mClientIPs = new Dictionary<SocketReceiver, String>();
 
         public TcpManager(ByteArrayFromDelegate aByteArrayFromDelegate)
             : base(aByteArrayFromDelegate)
@@ -52,13 +57,14 @@ namespace VoiceConf
         {
             SocketReceiver aSocketReceiver = new SocketReceiver(aSocket, this, true);
             Console.WriteLine("TCP client {0}, joined", aSocketReceiver.GetSocket().RemoteEndPoint);
-            lock (mClientsList)
-            {
-                mClientsList.Add(aSocketReceiver);
-            }
             String remoteIP = aSocket.RemoteEndPoint.ToString();
             if (remoteIP.IndexOf(":") > 0)
                 remoteIP = remoteIP.Substring(0, remoteIP.IndexOf(":"));
+            lock (mClientsList)
+            {
+                mClientsList.Add(aSocketReceiver);
+                mClientIPs[aSocketReceiver] = remoteIP;
+            }
             // Raised after the client is in the list and after the lock is released, so a handler
             // can send to it or lock the list.
             if (ConnectionAdded != null)
@@ -205,7 +211,17 @@ namespace VoiceConf
                 foreach (SocketReceiver aReceiver in mClientsList)
                 {
                     Socket aSocket = aReceiver.GetSocket();
-                    String remoteIP = aSocket.RemoteEndPoint.ToString();
+                    String remoteIP;
+                    try
+                    {
+                        // Under Mono the getter asks the socket and throws once the peer is gone.
+                        remoteIP = aSocket.RemoteEndPoint.ToString();
+                    }
+                    catch (Exception)
+                    {
+                        clientsToClose.Add(aReceiver);
+                        continue;
+                    }
                     if (remoteIP.IndexOf(":") > 0)
                         remoteIP = remoteIP.Substring(0, remoteIP.IndexOf(":"));
                     if (aIP.CompareTo(remoteIP) == 0)
@@ -256,7 +272,17 @@ namespace VoiceConf
                 {
                     SocketReceiver aReceiver = mClientsList[aIndex - 1];
                     Socket aSocket = aReceiver.GetSocket();
-                    String remoteIP = aSocket.RemoteEndPoint.ToString();
+                    String remoteIP;
+                    try
+                    {
+                        // Under Mono the getter asks the socket and throws once the peer is gone.
+                        remoteIP = aSocket.RemoteEndPoint.ToString();
+                    }
+                    catch (Exception)
+                    {
+                        clientsToClose.Add(aReceiver);
+                        continue;
+                    }
                     if (remoteIP.IndexOf(":") > 0)
                         remoteIP = remoteIP.Substring(0, remoteIP.IndexOf(":"));
                     if (!oldAdr.Equals(remoteIP))
@@ -365,8 +391,8 @@ namespace VoiceConf
                     Socket aSocket = aReceiver.GetSocket();
                     try
                     {
-                        // If the endpoint cannot be read, the client is still shut down and
-                        // removed, but no IP is recorded, so ConnectionLost is not raised for it.
+                        // If the endpoint cannot be read, the IP kept when the client joined is
+                        // recorded instead; a client closed before has none, and no event.
                         String remoteIP = aSocket.RemoteEndPoint.ToString();
                         if (remoteIP.IndexOf(":") > 0)
                             remoteIP = remoteIP.Substring(0, remoteIP.IndexOf(":"));
@@ -376,6 +402,9 @@ namespace VoiceConf
                     catch (Exception)
                     {
                         ClientWarningManager.get().reportException("Error closing (no remote endpoint in socket)");
+                        String keptIP;
+                        if (mClientIPs.TryGetValue(aReceiver, out keptIP))
+                            clientsIPs.Add(keptIP);
                     }
                     finally
                     {
@@ -394,6 +423,7 @@ namespace VoiceConf
                             }
                         }
                         mClientsList.Remove(aReceiver);
+                        mClientIPs.Remove(aReceiver);
                     }
                 }
             }

@@ -169,5 +169,29 @@ namespace FrontEnd.Tests.VoiceConf
                 Assert.DoesNotContain("error", a.Output);
             }
         }
+
+        [Fact]
+        public void WhenOnePartyLeavesTheOtherRunsOnAndDropsIt()
+        {
+            string root = MonoRun.TempDir();
+            Peer.WriteSpeechLikeWav(Path.Combine(root, "capture.wav"), 1);
+            using (var a = new Peer(root, "E", 5, false))
+            using (var b = new Peer(root, "F", 6, true))
+            {
+                Peer.Link(a, b);
+                a.Ask("start", "started", 60000);
+                b.Ask("start peerf", "started", 60000);
+                DateTime end = DateTime.Now.AddSeconds(40);
+                while (b.Ask("clients", "clients") == "clients " && DateTime.Now < end)
+                    Thread.Sleep(1000);
+                Assert.Equal("clients peere=127.0.2.5", b.Ask("clients", "clients"));
+                // a's network namespace outlives a for a while, so that b's end of the link stays up.
+                System.Diagnostics.Process.Start("nsenter", $"-t {a.Pid} -n sleep 60").Dispose();
+                a.Ask("stop", "stopped", 20000);
+                Assert.True(a.Exited(15000));
+                Assert.False(b.Exited(5000), b.Output);
+                Assert.Equal("clients ", b.Ask("clients", "clients"));
+            }
+        }
     }
 }
