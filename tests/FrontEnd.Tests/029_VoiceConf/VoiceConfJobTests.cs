@@ -173,24 +173,15 @@ namespace FrontEnd.Tests.VoiceConf
         [Fact]
         public void WhenOnePartyLeavesTheOtherRunsOnAndDropsIt()
         {
-            string root = MonoRun.TempDir();
-            Peer.WriteSpeechLikeWav(Path.Combine(root, "capture.wav"), 1);
-            using (var a = new Peer(root, "E", 5, false))
-            using (var b = new Peer(root, "F", 6, true))
+            using (var pair = new VoiceConfPair())
             {
-                Peer.Link(a, b);
-                a.Ask("start", "started", 60000);
-                b.Ask("start peerf", "started", 60000);
-                DateTime end = DateTime.Now.AddSeconds(40);
-                while (b.Ask("clients", "clients") == "clients " && DateTime.Now < end)
-                    Thread.Sleep(1000);
-                Assert.Equal("clients peere=127.0.2.5", b.Ask("clients", "clients"));
-                // a's network namespace outlives a for a while, so that b's end of the link stays up.
-                System.Diagnostics.Process.Start("nsenter", $"-t {a.Pid} -n sleep 60").Dispose();
-                a.Ask("stop", "stopped", 20000);
-                Assert.True(a.Exited(15000));
-                Assert.False(b.Exited(5000), b.Output);
-                Assert.Equal("clients ", b.Ask("clients", "clients"));
+                Assert.Equal("clients peera=127.0.2.1", pair.ClientsB);
+                // A's network namespace outlives A for a while, so that B's end of the link stays up.
+                System.Diagnostics.Process.Start("nsenter", $"-t {pair.A.Pid} -n sleep 60").Dispose();
+                pair.A.Ask("stop", "stopped", 20000);
+                Assert.True(pair.A.Exited(15000));
+                Assert.False(pair.B.Exited(5000), pair.B.Output);
+                Assert.Equal("clients ", pair.B.Ask("clients", "clients"));
             }
         }
     }
