@@ -28,12 +28,16 @@ namespace NetFileLib.Wcf.Client
         }
         public delegate void FileTransferCompleteDelegate(string file, object data, bool success);
 
+        private static readonly object sInstanceLock = new object();
         /// <summary>
-        /// Lazy shared instance. The null check is not locked, so two threads calling this at once
-        /// can each create an instance.
+        /// Lazy shared instance. The null check is locked, so threads calling this at once share
+        /// one instance.
         /// </summary>
         public static FileTransferClient sGet() {
-            if (sThis == null) { sThis = new FileTransferClient(); }
+            lock (sInstanceLock)
+            {
+                if (sThis == null) { sThis = new FileTransferClient(); }
+            }
             return sThis;
         }
 
