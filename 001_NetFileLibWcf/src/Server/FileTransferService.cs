@@ -52,18 +52,21 @@ ConcurrencyMode = ConcurrencyMode.Multiple)]
             }
             string mainKey = ((RemoteEndpointMessageProperty)prop).Address;
             Wcf.RemoteFileInfo oldRemoteFileInfo = null;
-            if (requestMap.TryGetValue(mainKey, out oldRemoteFileInfo))
+            lock (requestMap)
             {
-                // A second upload announced by the same address within 10 seconds of the pending
-                // one is told to wait; an older pending entry counts as abandoned and is dropped.
-                if ((System.DateTime.Now - oldRemoteFileInfo.RequestTimeStamp).TotalSeconds < 10)
+                if (requestMap.TryGetValue(mainKey, out oldRemoteFileInfo))
                 {
-                    result.WaitAndTryAgain = true;
-                    return result;
-                }
-                else
-                {
-                    requestMap.Remove(mainKey);
+                    // A second upload announced by the same address within 10 seconds of the pending
+                    // one is told to wait; an older pending entry counts as abandoned and is dropped.
+                    if ((System.DateTime.Now - oldRemoteFileInfo.RequestTimeStamp).TotalSeconds < 10)
+                    {
+                        result.WaitAndTryAgain = true;
+                        return result;
+                    }
+                    else
+                    {
+                        requestMap.Remove(mainKey);
+                    }
                 }
             }
             Wcf.RemoteFileInfo newRemoteFileInfo = remoteFileInfo;
@@ -114,11 +117,19 @@ ConcurrencyMode = ConcurrencyMode.Multiple)]
                 File.Delete(file);
             }
 
-            result.GoAhead = true;//We want this file, please send it to us
             newRemoteFileInfo.RequestTimeStamp = System.DateTime.Now;
-            // Add cannot throw for a duplicate here because any entry for this address was either
-            // returned on above or removed.
-            requestMap.Add(mainKey, newRemoteFileInfo);
+            // Another call from the same address may have registered meanwhile; that caller is
+            // served first and this one is told to wait.
+            lock (requestMap)
+            {
+                if (requestMap.ContainsKey(mainKey))
+                {
+                    result.WaitAndTryAgain = true;
+                    return result;
+                }
+                requestMap.Add(mainKey, newRemoteFileInfo);
+            }
+            result.GoAhead = true;//We want this file, please send it to us
             return result;
         }
 
@@ -135,13 +146,16 @@ ConcurrencyMode = ConcurrencyMode.Multiple)]
             }
             string mainKey = ((RemoteEndpointMessageProperty)prop).Address;
 
-            if (!requestMap.TryGetValue(mainKey, out request))
+            lock (requestMap)
             {
-                throw new NotSupportedException("FileTransferService.SetUploadStream error, request was null");
+                if (!requestMap.TryGetValue(mainKey, out request))
+                {
+                    throw new NotSupportedException("FileTransferService.SetUploadStream error, request was null");
+                }
+                // The entry is removed before the transfer, so a failed or retransmitted stream needs
+                // a fresh UploadFile call before sending again.
+                requestMap.Remove(mainKey);
             }
-            // The entry is removed before the transfer, so a failed or retransmitted stream needs
-            // a fresh UploadFile call before sending again.
-            requestMap.Remove(mainKey);
 
             string file = ResolveLocalFile(request.FileName);
             string dir = Path.GetDirectoryName(file);
@@ -296,7 +310,7 @@ ConcurrencyMode = ConcurrencyMode.Multiple)]
                 string newFileName = ResolveLocalFile(newName);
                 // An existing target is overwritten, since File.Move fails when the destination
                 // exists. Any failure yields false, not an exception.
-                if (File.Exists(newFileName))
+                if (File.Exists(newFileName) && !string.Equals(oldFileName, newFileName, StringComparison.OrdinalIgnoreCase))
                 {
                     File.Delete(newFileName);
                 }
