@@ -111,6 +111,7 @@ namespace SetAlternateConfiguration {
                 return false;
             }
             Log("Found key " + nicid);
+            ourKey.Close();
 
             ourKey = localKey.OpenSubKey(REGKEY_DHCP_CONFIG, true);
 
@@ -122,11 +123,12 @@ namespace SetAlternateConfiguration {
                 byte[] options = null;
                 if (key != null) {
                     options = key.GetValue("Options") as byte[];
+                    key.Close();
                 }
 
                 Log("Only use specific IP?");
                 if (!onlyClearIfUsingSpecificIP || (options != null && options.Length >= 23 && options[20] == 192 && options[21] == 168 && options[22] == 169)) {
-                    ourKey.DeleteSubKeyTree(alternateKey);
+                    ourKey?.DeleteSubKeyTree(alternateKey, false);
                     Log("Matched 192.168.169.*, removing the alternate key");
                 }
                 else {
@@ -135,8 +137,13 @@ namespace SetAlternateConfiguration {
                 }
 
             }
-            catch {
+            catch (Exception ex) {
+                Log($"ClearAlternate: {ex}");
+                lastError = ErrorEnum.Exception;
                 return false;
+            }
+            finally {
+                ourKey?.Close();
             }
             localKey.Close();
 
@@ -299,7 +306,9 @@ namespace SetAlternateConfiguration {
                         return (int)ErrorEnum.UnableToFindInterface;
                     }
 
-                    ResetAdapter(nic.Id);
+                    if (ResetAdapter(nic.Id)) {
+                        lastError = ErrorEnum.ResetAdapterFailed;
+                    }
                     Log( $"ResetAdapter for {nic.Name}/{nic.Id}" );
                 }
                 else {
