@@ -133,7 +133,7 @@ public string MonitorLayout
 	set
 	{
 		CheckAttributeRestriction(1, value);
-		value = WhitespaceUtils.Preserve( value );
+		value = WhitespaceUtils.Collapse( value );
 		m_IsValidMonitorLayout = true;
 		m_MonitorLayout = value;
 		NotifyPropertyChanged("MonitorLayout");
