@@ -50,7 +50,7 @@ namespace Zalrevel.ManikinCapabilitiesHelper
             {
                 if (typeof(T) == typeof(Double))
                 {
-                    if (!Double.TryParse(value, out dVal))
+                    if (!Double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dVal))
                     {
                         return false;
                     }
