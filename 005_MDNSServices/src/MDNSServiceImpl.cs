@@ -30,6 +30,7 @@ namespace MDNSServices
 		private Dictionary<int, NetworkInterface> networkIndexMap = new Dictionary<int, NetworkInterface>();
 		private List<string> serviceTypeList = null;
 		private System.Timers.Timer pollingTimer = null;
+		private volatile bool disconnected = false;
 
 		public MDNSServiceImpl(List<string> serviceTypeList)
 		{
@@ -71,7 +72,11 @@ namespace MDNSServices
 			try
 			{
 				Log("MDNS.Disconnect()");
-				pollingTimer.Stop();
+				lock (pollingTimer)
+				{
+					disconnected = true;
+					pollingTimer.Stop();
+				}
 				DisposeServiceRefs();
 			}
 			catch (System.Exception ex)
@@ -239,7 +244,13 @@ namespace MDNSServices
 			{
 				if (pollingTimer != null)
 				{
-					pollingTimer.Enabled = true;
+					lock (pollingTimer)
+					{
+						if (!disconnected)
+						{
+							pollingTimer.Enabled = true;
+						}
+					}
 				}
 			}
 		}
@@ -412,7 +423,7 @@ namespace MDNSServices
 				{
 					Log(String.Format("MDNS.OnResolveReply: Interface index {0} is not valid for service {1} on host {2}",
 						interfaceIndex, fullNameEscaped, hostName));
-					return;
+					checkQueryAgain = false;
 				}
 
 				if (newService)
