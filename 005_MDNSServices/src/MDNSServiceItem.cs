@@ -15,7 +15,11 @@ namespace MDNSServices
 
 		public override string ToString()
 		{
-			var addrsArray = addresses.ToArray();
+			MDNSServiceItemLocation[] addrsArray;
+			lock (addresses)
+			{
+				addrsArray = addresses.ToArray();
+			}
 			return string.Format("{0},{1},{2},{3},{4}",
 				fullName,
 				hostName,
@@ -75,7 +79,7 @@ namespace MDNSServices
 				{
 					if (pair.Contains('='))
 					{
-						var keyValue = pair.Split('=');
+						var keyValue = pair.Split(new[] { '=' }, 2);
 						result[keyValue[0]] = keyValue[1];
 					}
 				}
