@@ -58,7 +58,7 @@ namespace MDNSServices {
     /// mDNSPublisher class that provide functionality to publish a service.
     /// </summary>
     public class mDNSPublisher : IDisposable {
-        static readonly Regex typeRegex = new Regex("^_[a-z]+[0-9a-z-]*._(tcp|udp)$");
+        static readonly Regex typeRegex = new Regex("^_[a-z]+[0-9a-z-]*\\._(tcp|udp)$");
 
         private ServiceRef serviceRef;
         private String name;
@@ -92,7 +92,7 @@ namespace MDNSServices {
                     return null;
                 }
 
-                byte[] value = Encoding.UTF8.GetBytes(entry.Value);
+                byte[] value = Encoding.UTF8.GetBytes(entry.Value ?? "");
 
                 int len = key.Length + (value == null ? 0 : value.Length) + 1;
                 if (len > 254) {
@@ -249,6 +249,7 @@ namespace MDNSServices {
         /// Publish the service. Throws <see cref="DNSSDException"/> if an error occurred (e.g. if mDNSResponder is not installed or not started).
         /// </summary>
         public void Publish() {
+            UnPublish();
             byte[] textData = ToTxtRecord(dataContent);
 
             lock (lockObj) {
@@ -385,23 +386,26 @@ namespace MDNSServices {
                     }
                 } catch {
                     return ServiceStatus_t.NotInstalled;
+                } finally {
+                    tempSc.Dispose();
                 }
                 return ServiceStatus_t.NotInstalled;
             }
         }
 
         public static bool installService() {
-            var p4ss = new Process();
-            p4ss.StartInfo.UseShellExecute = true;
-            p4ss.StartInfo.FileName = m_ServicePath + "mdnsresponder.exe";
-            p4ss.StartInfo.Arguments = "-install";
-            p4ss.StartInfo.CreateNoWindow = false;
-            p4ss.Start();
-            p4ss.WaitForExit();
-            if (p4ss.ExitCode == 0) {
-                return true;
+            using (var p4ss = new Process()) {
+                p4ss.StartInfo.UseShellExecute = true;
+                p4ss.StartInfo.FileName = m_ServicePath + "mdnsresponder.exe";
+                p4ss.StartInfo.Arguments = "-install";
+                p4ss.StartInfo.CreateNoWindow = false;
+                p4ss.Start();
+                p4ss.WaitForExit();
+                if (p4ss.ExitCode == 0) {
+                    return true;
+                }
+                return false;
             }
-            return false;
         }
 
         /// <summary>
@@ -510,11 +514,11 @@ namespace MDNSServices {
         }
 
         public bool Equals(MDNSServiceItemLocation x, MDNSServiceItemLocation y) {
-            return x.IPAddress.ToString() != y.IPAddress.ToString();
+            return x.IPAddress.ToString() == y.IPAddress.ToString();
         }
 
         public int GetHashCode(MDNSServiceItemLocation a) {
-            return a.GetHashCode();
+            return a.IPAddress.ToString().GetHashCode();
         }
 
         private static bool IsWireless(NetworkInterface nif) {
