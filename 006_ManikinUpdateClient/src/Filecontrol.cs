@@ -128,7 +128,13 @@ namespace ManikinUpdateClient
                                 }
                                 else
                                 {
-                                    buildversion = 0;
+                                    if (fileBuildversion >= buildversion)
+                                    {
+                                        m_Filename = File.FullName;
+                                        m_Name = File.Name;
+                                        m_FileSize = File.Length;
+                                        buildversion = fileBuildversion;
+                                    }
                                 }
                             }
                         }
@@ -165,10 +171,12 @@ namespace ManikinUpdateClient
         /// <returns>Byte array with filecontent</returns>
         public byte[] getContent()
         {
-            FileStream sourceFile = new FileStream(m_Filename, FileMode.Open, FileAccess.Read);
-            byte[] buffer = new byte[m_FileSize];
-            sourceFile.Read(buffer, 0, (int)m_FileSize);
-            return buffer;
+            using (FileStream sourceFile = new FileStream(m_Filename, FileMode.Open, FileAccess.Read))
+            {
+                byte[] buffer = new byte[m_FileSize];
+                sourceFile.Read(buffer, 0, (int)m_FileSize);
+                return buffer;
+            }
         }
 
         #endregion
