@@ -119,7 +119,7 @@ namespace ManikinUpdateClient
                         //Evade double BroadCaster Port Allocations
                         if (b.getPort > port)
                         {
-                            ++port;
+                            port = b.getPort;
                         }
                         if (b.getIP.Equals(ha))//If this IP already have a BroadCaster
                         {
