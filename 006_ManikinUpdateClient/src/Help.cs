@@ -66,9 +66,9 @@ namespace ManikinUpdateClient
                 }
 
                 // Main program directory
-                RegistryKey regkey = Registry.LocalMachine.OpenSubKey(@"Software\Zalrevel Medical\Zalrevel DOcumentation Viewer", false);
-
-                string helpExe = Path.Combine(regkey.GetValue("Path").ToString(), "DocumentationViewer.exe");
+                string helpExe;
+                using (RegistryKey regkey = Registry.LocalMachine.OpenSubKey(@"Software\Zalrevel Medical\Zalrevel DOcumentation Viewer", false))
+                    helpExe = Path.Combine(regkey.GetValue("Path").ToString(), "DocumentationViewer.exe");
                 string arguments = "doc=" + helpFile;
                 HelpProcess = Process.Start(new ProcessStartInfo { FileName = helpExe, Arguments = arguments });
             }
