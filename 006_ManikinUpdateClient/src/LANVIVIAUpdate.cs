@@ -906,9 +906,9 @@ namespace ManikinUpdateClient
                 {
                     UpdateDotNet bu = new UpdateDotNet();
                     bu.PropertyChanged += new PropertyChangedEventHandler(update_PropertyChanged);
-                    if(!bu.doUpdate(fc, ref remClient) && !_ShutDown)
+                    if(!bu.doUpdate(fc, ref remClient))
                     {
-                        if (MessageBox.Show(Properties.Resources.ProblemOccurredServerSkip, Properties.Resources.ProgramName, MessageBoxButtons.YesNo) == DialogResult.No)
+                        if (!_ShutDown && MessageBox.Show(Properties.Resources.ProblemOccurredServerSkip, Properties.Resources.ProgramName, MessageBoxButtons.YesNo) == DialogResult.No)
                         {
                             m_EndMessage.Append(bu.getEndMessage);
                             NotifyPropertyChanged("getEndMessage");
@@ -951,9 +951,9 @@ namespace ManikinUpdateClient
                 {
                     UpdateSOM up = new UpdateSOM();
                     up.PropertyChanged += new PropertyChangedEventHandler(update_PropertyChanged);
-                    if (!up.doUpdate(m_FileControlList["SOM"], ref remClient) && !_ShutDown)
+                    if (!up.doUpdate(m_FileControlList["SOM"], ref remClient))
                     {
-                        if (MessageBox.Show(Properties.Resources.ProblemOccurredServerSkip, Properties.Resources.ProgramName, MessageBoxButtons.YesNo) == DialogResult.No)
+                        if (!_ShutDown && MessageBox.Show(Properties.Resources.ProblemOccurredServerSkip, Properties.Resources.ProgramName, MessageBoxButtons.YesNo) == DialogResult.No)
                         {
                             m_EndMessage.Append(up.getEndMessage);
                             NotifyPropertyChanged("getEndMessage");
