@@ -902,6 +902,7 @@ namespace ManikinUpdateClient
                             xr.ReadStartElement(SettingsNameElement);           
                             ReadFromXml(xr);
                             originalXml = xml;
+                            alreadyFoundInetcfgSettings = true;
                         }
                         else if (xr.Name == ComputerNameElement)
                         {
@@ -909,6 +910,7 @@ namespace ManikinUpdateClient
                             // ComputerName.
                             ComputerName = xr.ReadElementString(ComputerNameElement).ToString();
                             originalComputerName = ComputerName;
+                            alreadyFoundComputerName = true;
                         }
                     }
                 }
