@@ -51,15 +51,21 @@ namespace ManikinUpdateClient
             {
                 // Adapters are matched by GUID, the same value the configuration class exposes as
                 // SettingID, so IDs from SetStaticAddress find their adapters here.
-                foreach (ManagementObject ni in adapters.GetInstances())
+                using (ManagementObjectCollection instances = adapters.GetInstances())
                 {
-                    string guid = (string)ni["GUID"];
-                    if (adapterIds.Contains(guid))
+                    foreach (ManagementObject ni in instances)
                     {
-                        Log.Info("Disable/enable network adapter {0}", guid);
-                        // Reset adapter (disable/enable)
-                        ni.InvokeMethod("Disable", null);
-                        ni.InvokeMethod("Enable", null);
+                        using (ni)
+                        {
+                            string guid = (string)ni["GUID"];
+                            if (adapterIds.Contains(guid))
+                            {
+                                Log.Info("Disable/enable network adapter {0}", guid);
+                                // Reset adapter (disable/enable)
+                                ni.InvokeMethod("Disable", null);
+                                ni.InvokeMethod("Enable", null);
+                            }
+                        }
                     }
                 }
             }
@@ -85,8 +91,11 @@ namespace ManikinUpdateClient
                 return null;
             }
             Log.Info("Found alternate configuration in interfaces");
+            nicBoundKey.Close();
 
             nicBoundKey = lmkey.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Dhcp\Configurations", false);
+            if (nicBoundKey != null)
+                nicBoundKey.Close();
             string idKey = "Alternate_" + nicid;
             try
             {
@@ -106,7 +115,7 @@ namespace ManikinUpdateClient
                         Log.Info("Matching IP pattern: {0}.{1}.{2}", ippattern[0], ippattern[1], ippattern[2]);
                     byte[] startIP = null;
                     // The code takes bytes 20 to 23 of the Options value as the alternate address.
-                    if (NicOptionsKey != null && NicOptionsKey.Length > 22)
+                    if (NicOptionsKey != null && NicOptionsKey.Length > 23)
                     {
                         startIP = new byte[] { NicOptionsKey[20], NicOptionsKey[21], NicOptionsKey[22], NicOptionsKey[23] };
                         Log.Info("Alternate IP: {0}.{1}.{2}.{3}", startIP[0], startIP[1], startIP[2], startIP[3]);
@@ -119,10 +128,12 @@ namespace ManikinUpdateClient
                         if (startIP[0] == ippattern[0] && startIP[1] == ippattern[1] && startIP[2] == ippattern[2])
                         {
                             Log.Info("Matched pattern {0}.{1}.{2}.*, removing the alternate key", ippattern[0], ippattern[1], ippattern[2]);
-                            RegistryKey deleteNicHandle = lmkey.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Dhcp\Configurations", true);
-                            // DeleteSubKeyTree with false does not throw when the key is already
-                            // gone.
-                            deleteNicHandle.DeleteSubKeyTree(idKey, false);
+                            using (RegistryKey deleteNicHandle = lmkey.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Dhcp\Configurations", true))
+                            {
+                                // DeleteSubKeyTree with false does not throw when the key is already
+                                // gone.
+                                deleteNicHandle.DeleteSubKeyTree(idKey, false);
+                            }
                         }
                         else
                         {
@@ -133,8 +144,10 @@ namespace ManikinUpdateClient
                     else
                     {
                         Log.Info("Removing alternate key");
-                        RegistryKey deleteNicHandle = lmkey.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Dhcp\Configurations", true);
-                        deleteNicHandle.DeleteSubKeyTree(idKey, false);
+                        using (RegistryKey deleteNicHandle = lmkey.OpenSubKey(@"SYSTEM\CurrentControlSet\Services\Dhcp\Configurations", true))
+                        {
+                            deleteNicHandle.DeleteSubKeyTree(idKey, false);
+                        }
                     }
                 }
             }
