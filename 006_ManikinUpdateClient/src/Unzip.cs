@@ -22,6 +22,8 @@ namespace ManikinUpdateClient
             ZipEntry theEntry;
             string TargetPath = Path.GetDirectoryName(Path.GetTempPath() + Guid.NewGuid() + @"\") + @"\";
             string fullTargetPath = Path.GetFullPath(TargetPath);
+            try
+            {
             while ((theEntry = s.GetNextEntry()) != null)
             {
                 string entryPath = Path.GetFullPath(TargetPath + theEntry.Name);
@@ -43,17 +45,23 @@ namespace ManikinUpdateClient
                 if (fileName != String.Empty)
                 {
                     FileStream streamWriter = File.Create(directoryName + @"\" + fileName);
-
+                    try
+                    {
                     int size = 0;
                     long targetSize = 0;
                     byte[] buffer = new byte[2048];
-                    while (targetSize < theEntry.Size)
+                    bool unknownSize = theEntry.Size < 0;
+                    while (unknownSize || targetSize < theEntry.Size)
                     {
                         size = s.Read(buffer, 0, buffer.Length);
                         if (size > 0)
                         {
                             streamWriter.Write(buffer, 0, size);
                             targetSize += size;
+                        }
+                        else if (unknownSize)
+                        {
+                            break;
                         }
                         else
                         {
@@ -64,10 +72,18 @@ namespace ManikinUpdateClient
                         }
                     }
 
-                    streamWriter.Close();
+                    }
+                    finally
+                    {
+                        streamWriter.Close();
+                    }
                 }
             }
-            s.Close();
+            }
+            finally
+            {
+                s.Close();
+            }
 
             return TargetPath;
         }
