@@ -84,6 +84,7 @@ namespace ManikinUpdateClient
             do
             {
                 progressStatus = remClient.GetProgressStatus();
+                if (m_Shutdown) return false;
                 if (!m_Shutdown)
                 {
                     if (progressStatus.Contains("ABORT -Bad sim format"))
