@@ -156,9 +156,15 @@ namespace ManikinUpdateClient
                 long size = scanFilesInFolder(tempDir);
                 setModuleProgressMax = size;
 
-                bool success = sendFilesInFolder(tempDir, tempDir.FullName);
-
-                m_TransferFile.Disconnect();
+                bool success = false;
+                try
+                {
+                    success = sendFilesInFolder(tempDir, tempDir.FullName);
+                }
+                finally
+                {
+                    m_TransferFile.Disconnect();
+                }
                 
                 if (success)
                 {
