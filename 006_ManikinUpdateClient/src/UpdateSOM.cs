@@ -71,10 +71,21 @@ namespace ManikinUpdateClient
                 {
                     completed = int.Parse(remClient.GetProgressStatus());
                     this.setModuleProgressValue = completed;
-                } while (completed < total);
+                } while (completed < total && !m_Shutdown);
+                if (m_Shutdown)
+                    return false;
                 remClient.EndUpdate();
             }
-            catch(Exception err){ err.ToString(); }
+            catch(Exception err)
+            {
+                Console.WriteLine(err.ToString());
+                if (!m_Shutdown)
+                {
+                    setProgressText = String.Format(Properties.Resources.ProgressUpdateFailed0, FullModuleName);
+                    m_EndMessage = generateEndMessage(ModuleName, Properties.Resources.FailedStart);
+                }
+                return false;
+            }
 
             // 5274: This pause is prior to the IDX command completion "responses" being sent to the client
             //       it is there to avoid the reset that may occur if the SOM reboots, while still in 
