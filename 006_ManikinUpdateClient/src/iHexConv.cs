@@ -126,7 +126,7 @@ namespace ManikinUpdateClient
           for (uint i = index; i < (index + noDataHexline); i++ ) //noDataHexline rows/loop in PIC24
           {  
             //Offset must not be visited again! break.
-            if (RECTYPE_EXTLINADDR == getRecTypeFromHexLine(fileData[index]))
+            if (fileData[i] != null && RECTYPE_EXTLINADDR == getRecTypeFromHexLine(fileData[i]))
             {
               err = true;
               break;
@@ -136,7 +136,7 @@ namespace ManikinUpdateClient
             {
               tempData = getDataFromHexLine(fileData[i]);
               Addr = addH;
-              Addr += getAddrFromHexLine(fileData[index]); 
+              Addr += getAddrFromHexLine(fileData[i]); 
               if (Addr > UserProgEndAddrRow)
               {
                 for (uint j = 0; j < noDataHexline; j++ )
@@ -236,6 +236,7 @@ namespace ManikinUpdateClient
           if (noBytes > tempData.Length)
           {
             err = true;
+            tempData = new byte[noBytes];
           }
         
           indexStart = 9;
@@ -381,7 +382,7 @@ namespace ManikinUpdateClient
                 {
                     case RECTYPE_DATA:  // Data record
                         moreData = getLenFromHexLine(fileData[index]);
-                        if (dataIndex + moreData > data.Length)
+                        if (dataIndex + moreData > data.Length || getAddrFromHexLine(fileData[index]) + addH != Addr + dataIndex - 4)
                         {
                             Array.Resize<byte>(ref data, dataIndex);   // If we only resize to dataIndex, then we should not add CRC. 
                             pArrayList.Add(data);
@@ -417,6 +418,7 @@ namespace ManikinUpdateClient
                         data = new byte[dataLen + 4];
                         data.Initialize();
                         newAddr = true;
+                        index--;   // Revisit the address record to update the upper address
                         break;
                     case RECTYPE_EXTSTARTLINADDR:
                         break;
