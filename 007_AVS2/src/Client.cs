@@ -745,8 +745,8 @@ namespace AVS2
                var requestState = new RequestState(getInitialStatus, runOnce, filter, request);
                IAsyncResult responseResult = request.BeginGetResponse(new AsyncCallback(ResponseCallback), requestState);
                ThreadPool.RegisterWaitForSingleObject(responseResult.AsyncWaitHandle, new WaitOrTimerCallback(TimeoutCallback), request, runOnce ? 50000 : DefaultTimeout, true);
-               StatusUpdatedEvent.WaitOne(1000); // Timeout to avoid lock when called by the main GUI thread
-               if (requestState.response != null)
+               bool statusUpdated = StatusUpdatedEvent.WaitOne(1000); // Timeout to avoid lock when called by the main GUI thread
+               if (statusUpdated && requestState.response != null)
                   requestState.response.Close();
             }
             catch (WebException ex)
@@ -823,7 +823,7 @@ namespace AVS2
             // We are in an asynchronous call back.
             if (read > 0)
             {
-               requestState.requestData.Append(Encoding.ASCII.GetString(requestState.BufferRead, 0, read));
+               requestState.requestData.Append(Encoding.UTF8.GetString(requestState.BufferRead, 0, read));
                responseStream.BeginRead(requestState.BufferRead, 0, BUFFER_SIZE, new AsyncCallback(ReadCallBack), requestState);
                return;
             }
@@ -909,6 +909,8 @@ namespace AVS2
                LastExecutedCommand = cmd;
 
                var files = tryGetFiles(folder);
+               if (files == null)
+                  return false;
                if (files != null)
                {
                   foreach (var fullFileName in files)
@@ -1019,9 +1021,10 @@ namespace AVS2
                                  }
                               }
                            }
-                           catch
+                           catch (Exception ex)
                            {
                               _error = true;
+                              MessageBox.Show(ex.Message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                            }
                            finally
                            {
@@ -1030,6 +1033,12 @@ namespace AVS2
                            }
                            if(_error == false)
                               MessageBox.Show(avs2_lib.Properties.Resources.DialogText_SessionDataNowSaved);
+                           else
+                           {
+                              outputFile.Close();
+                              File.Delete(fileDialog.FileName);
+                              return false;
+                           }
                         }
                      }
                   }
@@ -1046,7 +1055,7 @@ namespace AVS2
 
          try
          {
-            var request = CreateRequest(string.Format("session_add_file?id={0}&file_name={1}", ID, fileName), "PUT");
+            var request = CreateRequest(string.Format("session_add_file?id={0}&file_name={1}", ID, Uri.EscapeDataString(fileName)), "PUT");
             if (request != null)
             {
                using (var stream = request.GetRequestStream())
@@ -1198,12 +1207,15 @@ namespace AVS2
          catch(Exception ex)
          {
             Log("GetCallerId failed: " + ex);
-            callerId = Guid.NewGuid();
+            if (fallbackCallerId == Guid.Empty)
+               fallbackCallerId = Guid.NewGuid();
+            callerId = fallbackCallerId;
          }
 
          return callerId;
 
       }
+      private static Guid fallbackCallerId;
       private static Guid callerID = GetCallerId();
 
       public static bool SetCallerID(string guid)
@@ -1226,13 +1238,18 @@ namespace AVS2
       internal static string GetSystemDefaultBrowser()
       {
          string browser = "http";
-         RegistryKey regKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\Shell\\Associations\\UrlAssociations\\" + browser + "\\UserChoice");
-         if (regKey != null)
+         using (RegistryKey regKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\Shell\\Associations\\UrlAssociations\\" + browser + "\\UserChoice"))
          {
-            browser = regKey.GetValue("Progid").ToString();
+            if (regKey != null)
+            {
+               browser = regKey.GetValue("Progid").ToString();
+            }
          }
-         RegistryKey regSubKey = Registry.ClassesRoot.OpenSubKey(string.Format(@"{0}\shell\open\command\", browser));
-         string exePath = regSubKey.GetValue(null).ToString().ToLower().Replace("\"", "");
+         string exePath;
+         using (RegistryKey regSubKey = Registry.ClassesRoot.OpenSubKey(string.Format(@"{0}\shell\open\command\", browser)))
+         {
+            exePath = regSubKey.GetValue(null).ToString().ToLower().Replace("\"", "");
+         }
          return exePath.Substring(0, exePath.IndexOf(".exe") + 4);
       }
 
