@@ -41,6 +41,7 @@ namespace AVS2
 
 		public static bool tryUpdateSimViewerURL(string sessionId)
 		{
+			errorMessages.Length = 0;
 			string SimViewerExe = getSimViewerPath();
 
 			if (String.IsNullOrEmpty(SimViewerExe))
@@ -85,8 +86,13 @@ namespace AVS2
 			if (Process.GetProcessesByName("simviewer").Count() > 0)
 			{
 				string svServerName = (string)Registry.CurrentUser.CreateSubKey("Software\\TelbeTra\\SimViewer").GetValue("ServerName");
-				string svPort = Registry.CurrentUser.CreateSubKey("Software\\TelbeTra\\SimViewer").GetValue("Port").ToString();
-				simViewerURL = svServerName + ":" + svPort;
+				object svPort = Registry.CurrentUser.CreateSubKey("Software\\TelbeTra\\SimViewer").GetValue("Port");
+				if (svPort == null)
+				{
+					errorMessages.AppendLine("SimViewer port is not available!");
+					return false;
+				}
+				simViewerURL = svServerName + ":" + svPort.ToString();
 				return true;
 			}
 			else
@@ -134,6 +140,7 @@ namespace AVS2
 		public static bool LaunchSessionViewer(string url)
 		{
 			int hr = 0;
+			bool failed = false;
 			int timeout = StartingProcessTimeout;
 
 			try
@@ -199,13 +206,17 @@ namespace AVS2
 							break;
 						}
 					}
-					timeout *= 10;
+					if (retry)
+					{
+						timeout *= 10;
+					}
 
 					retry &= (timeout < 15000);
 				}
 			}
 			catch (Exception)
 			{
+				failed = true;
 			}
 			finally
 			{
@@ -216,7 +227,7 @@ namespace AVS2
 				}
 			}
 
-			if (timeout > 10000)
+			if (failed || timeout > 10000)
 			{
 				return false;
 			}
@@ -294,7 +305,7 @@ namespace AVS2
 
 			if (url != null)
 			{
-				serverName = url.Authority;
+				serverName = url.Host;
 				localPath = url.LocalPath;
 			}
 			else
