@@ -10,12 +10,12 @@ namespace AVS2
 		protected IntPtr _handle;
 
 		// static import of kernel32 functions
-		[DllImport("Kernel32", EntryPoint = "LoadLibrary")]
+		[DllImport("Kernel32", EntryPoint = "LoadLibrary", SetLastError = true)]
 		protected static extern IntPtr LoadLibrary(string lib);
 		[DllImport("Kernel32", EntryPoint = "FreeLibrary")]
 		protected static extern bool FreeLibrary(IntPtr handle);
 
-		[DllImport("Kernel32", EntryPoint = "GetProcAddress")]
+		[DllImport("Kernel32", EntryPoint = "GetProcAddress", SetLastError = true)]
 		protected static extern IntPtr GetProcAddress(IntPtr handle, string name);
 
 
