@@ -191,6 +191,7 @@ namespace ObsaVex
 
 		public double getMaxAmount()
 		{
+			this.init();
 			return 100 * this.defaultAmount.value;
 		}
 
@@ -227,6 +228,10 @@ namespace ObsaVex
 		{
 			var amountUV = new NetCommonLib.UnitValue(amountMicroL, new NetCommonLib.Unit(new NetCommonLib.UnitElement(UnitTypeEnum.Length, UnitPrefix.p, 1)));
 			var volUV = this.getUnitValue().mul(amountUV);
+			if (amountMicroL == 0)
+			{
+				return 0;
+			}
 			return amountMicroL * volUV.value / (this.getValue() * amountMicroL);
 		}
 
@@ -440,6 +445,7 @@ namespace ObsaVex
 		{
 			get
 			{
+				this.init();
 				return this.hasFixedDose;
 			}
 		}
