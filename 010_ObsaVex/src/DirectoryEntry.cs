@@ -117,10 +117,10 @@ namespace ObsaVex
             }
             set
             {
-                if (niceName != selected && path != selected)
+                if (value && niceName != selected && path != selected)
                 {
                     selected = niceName;
-                    this.NotifyPropertyChanged("isSelected");
+                    this.NotifyPropertyChanged("IsSelected");
                 }
             }
         }
