@@ -105,17 +105,20 @@ namespace ObsaVex
 
 		private void infusionChanged(object sender, System.EventArgs args)
 		{
-			this.infusionEvent(this, new System.EventArgs());
+			InfusionEventHandler handler = this.infusionEvent;
+			if (handler != null) handler(this, new System.EventArgs());
 		}
 
 		private void nebulizerChanged(object sender, System.EventArgs args)
 		{
-			this.nebulizerEvent(this, new System.EventArgs());
+			NebulizerEventHandler handler = this.nebulizerEvent;
+			if (handler != null) handler(this, new System.EventArgs());
 		}
 
 		private void dermalChanged(object sender, System.EventArgs args)
 		{
-			this.dermalEvent(this, new System.EventArgs());
+			DermalEventHandler handler = this.dermalEvent;
+			if (handler != null) handler(this, new System.EventArgs());
 		}
 
 		public event InfusionEventHandler InfusionEvent
