@@ -32,7 +32,7 @@ namespace ObsaVex
 			placeIndex = 0;
 			this.linkName = linkName;
 			this.targetPath = targetPath;
-			iconPath = Path.GetTempFileName() + ".ico";
+			iconPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ico");
 			iconIndex = 0;
 			this.icon = icon;
 			linkPath = Environment.GetEnvironmentVariable("USERPROFILE");
@@ -72,18 +72,20 @@ namespace ObsaVex
 				else
 				{
 					// Favorites on older Windows versions are managed through the registry
-					RegistryKey subKey = Registry.CurrentUser.CreateSubKey(ComDlg32RegKey);
-					RegistryKey placesKey = subKey.CreateSubKey(PlacesBarRegKey);
-					// Determine this programs place index on the places bar
-					placeIndex = -1;
-					foreach (string valueName in placesKey.GetValueNames())
+					using (RegistryKey subKey = Registry.CurrentUser.CreateSubKey(ComDlg32RegKey))
+					using (RegistryKey placesKey = subKey.CreateSubKey(PlacesBarRegKey))
 					{
-						int i = -1;
-						int.TryParse(valueName.Substring(PlacesBarValue.Length), out i);
-						if (i > placeIndex) { placeIndex = i; }
+						// Determine this programs place index on the places bar
+						placeIndex = -1;
+						foreach (string valueName in placesKey.GetValueNames())
+						{
+							int i = -1;
+							int.TryParse(valueName.Substring(PlacesBarValue.Length), out i);
+							if (i > placeIndex) { placeIndex = i; }
+						}
+						placeIndex++;
+						placesKey.SetValue(PlacesBarValue + placeIndex.ToString(), targetPath);
 					}
-					placeIndex++;
-					placesKey.SetValue(PlacesBarValue + placeIndex.ToString(), targetPath);
 				}
 			}
 			catch (Exception)
@@ -118,13 +120,17 @@ namespace ObsaVex
 				else
 				{
 					// Favorites on older Windows versions are managed through the registry
-					RegistryKey subKey = Registry.CurrentUser.CreateSubKey(ComDlg32RegKey + '\\' + PlacesBarRegKey);
-					subKey.DeleteValue(PlacesBarValue + placeIndex.ToString(), false);
-					if (subKey.GetValueNames().Length == 0)
+					using (RegistryKey subKey = Registry.CurrentUser.CreateSubKey(ComDlg32RegKey + '\\' + PlacesBarRegKey))
 					{
-						// remove the sub key as well if there are no values here anymore
-						RegistryKey key = Registry.CurrentUser.CreateSubKey(ComDlg32RegKey);
-						key.DeleteSubKey(PlacesBarRegKey, false);
+						subKey.DeleteValue(PlacesBarValue + placeIndex.ToString(), false);
+						if (subKey.GetValueNames().Length == 0)
+						{
+							// remove the sub key as well if there are no values here anymore
+							using (RegistryKey key = Registry.CurrentUser.CreateSubKey(ComDlg32RegKey))
+							{
+								key.DeleteSubKey(PlacesBarRegKey, false);
+							}
+						}
 					}
 				}
 			}
