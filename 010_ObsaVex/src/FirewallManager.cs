@@ -28,6 +28,7 @@ namespace ObsaVex
 					break;
 				}
 			}
+			key.Close();
 			var process = new Process();
 			process.StartInfo.UseShellExecute = false;
 			process.StartInfo.RedirectStandardOutput = true;
@@ -38,6 +39,7 @@ namespace ObsaVex
 			process.Start();
 			var text2 = process.StandardOutput.ReadToEnd();
 			process.WaitForExit();
+			process.Dispose();
 			flag2 = text2.Contains("SimSWIA");
 			if (flag)
 			{
@@ -61,6 +63,7 @@ namespace ObsaVex
 			process.Start();
 			var text = process.StandardOutput.ReadToEnd();
 			process.WaitForExit();
+			process.Dispose();
 			var flag = text.Contains("SimSWIA");
 			if (flag)
 			{
