@@ -186,7 +186,9 @@ namespace ObsaVex
                 }
                 InformationDialog infoDialog = new InformationDialog(Properties.Resources.Warning_ShouldResourcesBeOverwrittenWithUpdatedVersionsTitle, Properties.Resources.Warning_ShouldResourcesBeOverwrittenWithUpdatedVersions, locationList, MessageBoxButtons.OK);
                 infoDialog.TopMost = true;
-                if (infoDialog.ShowDialog() == DialogResult.OK)
+                DialogResult dialogResult = infoDialog.ShowDialog();
+                infoDialog.Dispose();
+                if (dialogResult == DialogResult.OK)
                 {
                     this.unifiedLocations.CopyConflicts(tmpList);
                 }
@@ -663,10 +665,11 @@ namespace ObsaVex
                 {
 
                     //Build mode
-                    if (currLocationFolder.Contains(CLIENT_BUILD_DIRECTORY))
+                    string clientBuildDir = CLIENT_BUILD_DIRECTORY.Replace('/', Path.DirectorySeparatorChar);
+                    if (currLocationFolder.Contains(clientBuildDir))
                     {
-                        currLocationFolder = currLocationFolder.Substring(0, currLocationFolder.IndexOf(CLIENT_BUILD_DIRECTORY));
-                        currLocationFolder += SERVER_BUILD_DIRECTORY;
+                        currLocationFolder = currLocationFolder.Substring(0, currLocationFolder.IndexOf(clientBuildDir));
+                        currLocationFolder += SERVER_BUILD_DIRECTORY.Replace('/', Path.DirectorySeparatorChar);
                         currLocationFolder = Path.Combine(currLocationFolder, "ri");
                     }
                     //Debug and Release mode
@@ -683,7 +686,8 @@ namespace ObsaVex
                         else
                         {
                             //Probably a PatientMonitorApp folder under \SimPlay\
-                            currLocationXcopyFolder = currLocationFolder.Substring(0, currLocationFolder.IndexOf("\\PatientMonitorApplication"));
+                            int monitorIndex = currLocationFolder.IndexOf("\\PatientMonitorApplication");
+                            currLocationXcopyFolder = monitorIndex >= 0 ? currLocationFolder.Substring(0, monitorIndex) : currLocationFolder;
                         }
                         currLocationXcopyFolder = Path.Combine(currLocationXcopyFolder, "SimPlayLibraries");
 
