@@ -181,6 +181,8 @@ namespace ObsaVex
                 catch (Exception e)
                 {
                     ClientWarningManager.get().reportException(e, "An exception occurred when trying to copy currently running profile");
+                    if (!SessionManager.get().isMasterClient())
+                        return false;
                 }
 
                 if (!SessionManager.get().isMasterClient())
@@ -202,8 +204,8 @@ namespace ObsaVex
                 // key-pair profile local profile storage
                 args += " \"copy:" + FolderManager.get().getLocalProfileDirectory() + "\"";
 
-                var proc = new System.Diagnostics.Process { StartInfo = { FileName = profileEditorFilename, Arguments = args } };
-                proc.Start();
+                using (var proc = new System.Diagnostics.Process { StartInfo = { FileName = profileEditorFilename, Arguments = args } })
+                    proc.Start();
 
                 return true;
             }
