@@ -108,7 +108,9 @@ namespace ObsaVex
             if (rk == null)
                 return null;
 
-            return rk.GetValue("DriverDesc") as string;
+            string driverDesc = rk.GetValue("DriverDesc") as string;
+            rk.Close();
+            return driverDesc;
         }
 
         private static RegistryKey FindRegistryKeyWithAPSettings()
@@ -130,11 +132,16 @@ namespace ObsaVex
                     foreach (NetworkInterface adapter in AvailableNetCards)
                     {
                         if (adapter.Id.ToString() == id)
+                        {
+                            NetworkDevices.Close();
                             return DeviceKey;
+                        }
                     }
                 }
+                DeviceKey.Close();
                 DeviceNumber++;
             }
+            NetworkDevices.Close();
             return null;    //*** nothing found
         }
 
@@ -148,6 +155,7 @@ namespace ObsaVex
                 {
                     returnData.Add(key, rk.GetValue(key, 0).ToString());
                 }
+                rk.Close();
             }
             return returnData;
         }
@@ -212,13 +220,14 @@ namespace ObsaVex
                     this.AuthenType = DefaultSettingsRoot.GetValue("AuthenType", 0).ToString();
                     this.NetworkType = DefaultSettingsRoot.GetValue("NetworkType", 1).ToString();
 
-                    this.Channel = DefaultSettingsRoot.GetValue("Channel").ToString();
+                    this.Channel = DefaultSettingsRoot.GetValue("Channel", this.Channel).ToString();
 
                     // HARDCODED SINCE MULTIPLE NETWORK CONFIGURATIONS IN CLIENT MODE IS NOT SUPPORTED
                     if (this.SSID == null || this.SSID.Length == 0)
                     {
                         this.SSID = "Error: DEFAULT Ralink profile missing on server";
                     }
+                    DefaultSettingsRoot.Close();
                 }
                 else
                 {
@@ -231,6 +240,7 @@ namespace ObsaVex
                     this.Channel = "6";
                 }
             }
+            rk.Close();
         }
 
         public void ReadSettingsFromXML(XmlReader xr)
