@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.IO.Compression;
 
 namespace ObsaVex
 {
@@ -49,7 +50,7 @@ namespace ObsaVex
 
         private static string extractFileAsString(string zipArchive, string fileToExtract, System.Text.Encoding encoding) {
 
-            if (Path.GetExtension(zipArchive).CompareTo(".sce") != 0 && Path.GetExtension(zipArchive).CompareTo(".scb") != 0 && Path.GetExtension(zipArchive).CompareTo(".esce") != 0) {
+            if (Path.GetExtension(zipArchive).ToLower().CompareTo(".sce") != 0 && Path.GetExtension(zipArchive).ToLower().CompareTo(".scb") != 0 && Path.GetExtension(zipArchive).ToLower().CompareTo(".esce") != 0) {
                 throw new Exception("Can only handle scenario files");
             }
 
@@ -79,13 +80,15 @@ namespace ObsaVex
             // Zip contains the following: [local file header][file data][central directory]
             // Local header contains the following: [signature(4b)][version(2b)][bit flag(2b)][compression method(2b)][last modification time(2b)][last modification date(2b)][crc-32(4b)][compressed size(4b)][uncompressed size(4b)][file name length(2b)][extra field length(2b)][file name][extra field]
             int fileLength = fileToExtract.Length;
-            while (binaryReader.PeekChar() != -1) {
+            while (binaryReader.BaseStream.Position < binaryReader.BaseStream.Length) {
 
                 // a local header needs 30 bytes before the file name
                 if (binaryReader.BaseStream.Length - binaryReader.BaseStream.Position < 30)
                     break;
 
-                binaryReader.BaseStream.Position += 18;
+                binaryReader.BaseStream.Position += 8;
+                short compressionMethod = binaryReader.ReadInt16();
+                binaryReader.BaseStream.Position += 8;
 
                 // read compressed and uncompressed size, and then filename length
                 int compressedSize = binaryReader.ReadInt32();
@@ -105,11 +108,20 @@ namespace ObsaVex
                     if (foundFile.Equals(fileToExtract)) {
 
                         // move to start of file
-                        long fileDataStart = binaryReader.BaseStream.Position + compressedSize - uncompressedSize;
-                        if (fileDataStart < 0 || uncompressedSize > binaryReader.BaseStream.Length - fileDataStart)
+                        long fileDataStart = binaryReader.BaseStream.Position + sizeOfExtentionField;
+                        if (fileDataStart < 0 || compressedSize > binaryReader.BaseStream.Length - fileDataStart)
                             break;
                         binaryReader.BaseStream.Position = fileDataStart;
-                        string retVal = encoding.GetString(binaryReader.ReadBytes(uncompressedSize));
+                        byte[] data = binaryReader.ReadBytes(compressedSize);
+                        if (compressionMethod == 8) {
+                            using (DeflateStream deflate = new DeflateStream(new MemoryStream(data), CompressionMode.Decompress)) {
+                                data = new byte[uncompressedSize];
+                                int read = 0, n;
+                                while (read < uncompressedSize && (n = deflate.Read(data, read, uncompressedSize - read)) > 0)
+                                    read += n;
+                            }
+                        }
+                        string retVal = encoding.GetString(data);
                         binaryReader.Close();
                         if (f1 != null) { f1.Close(); }
                         return retVal;
