@@ -347,10 +347,10 @@ namespace ObsaVex
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter BVM mask */
             mask_MaskBag = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "BVM mask", ParameterType.DOC, SendBehavior.DefaultBehavior);
-            // The server flag "BVM mask" is stored under MaskBag, so maskChanged reports MaskBag
+            // The server flag "BVM mask" is stored under MaskBVM, so maskChanged reports MaskBVM
             // when that flag is set.
             mask_MaskBag.AddValueListener(new System.ComponentModel.PropertyChangedEventHandler(maskChanged));
-            oxygenTherapies.Add(OxygenTherapy.MaskBag, mask_MaskBag);
+            oxygenTherapies.Add(OxygenTherapy.MaskBVM, mask_MaskBag);
 
             /* Create client mirror and add propertyChanged method to mirroring server's parameter Oxygen mask */
             mask_MaskSimple = (ParameterDocEventBool)pm.createServerMirrorParameter(ParameterListName, "Oxygen mask", ParameterType.DOC, SendBehavior.DefaultBehavior);
