@@ -20,7 +20,7 @@ namespace ObsaVex
                 InterfaceInfo = new WLAN_INTERFACE_INFO[dwNumberOfItems];
                 for (int i = 0; i < dwNumberOfItems; i++)
                 {
-                    IntPtr intPtr = new IntPtr(pList.ToInt32() + i * 284);
+                    IntPtr intPtr = new IntPtr(pList.ToInt64() + i * 532);
                     WLAN_INTERFACE_INFO wLAN_INTERFACE_INFO = default(WLAN_INTERFACE_INFO);
                     byte[] array = new byte[16];
                     for (int j = 0; j < 16; j++)
@@ -28,8 +28,8 @@ namespace ObsaVex
                         array[j] = Marshal.ReadByte(intPtr, 8 + j);
                     }
                     wLAN_INTERFACE_INFO.InterfaceGuid = new Guid(array);
-                    wLAN_INTERFACE_INFO.InterfacePtr = new IntPtr(intPtr.ToInt32() + 8);
-                    wLAN_INTERFACE_INFO.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(intPtr.ToInt32() + 8 + 16), 256).Replace("\0", "");
+                    wLAN_INTERFACE_INFO.InterfacePtr = new IntPtr(intPtr.ToInt64() + 8);
+                    wLAN_INTERFACE_INFO.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(intPtr.ToInt64() + 8 + 16), 256).Replace("\0", "");
                     InterfaceInfo[i] = wLAN_INTERFACE_INFO;
                 }
             }
@@ -62,7 +62,7 @@ namespace ObsaVex
 
             public const int wlan_interface_state_discovering = 6;
 
-            public const int wlan_interface_state_authenticating = 6;
+            public const int wlan_interface_state_authenticating = 7;
         }
 
         public enum WLAN_INTF_OPCODE
@@ -191,7 +191,10 @@ namespace ObsaVex
             uint num = 0u;
             try
             {
-                WlanOpenHandle(dwClientVersion, IntPtr.Zero, out num, out this.clientHandle);
+                if (WlanOpenHandle(dwClientVersion, IntPtr.Zero, out num, out this.clientHandle) != 0)
+                {
+                    return 0;
+                }
             }
             catch (Exception)
             {
@@ -221,6 +224,7 @@ namespace ObsaVex
                 }
 
                 WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                WlanFreeMemory(pList);
                 if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
                 {
                     return -1;
@@ -241,7 +245,7 @@ namespace ObsaVex
                 }
                 finally
                 {
-                    WlanFreeMemory(pData);
+                    Marshal.FreeHGlobal(pData);
                 }
                 if (num3 == 0)
                 {
@@ -270,6 +274,7 @@ namespace ObsaVex
                     return -1;
                 }
                 WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                WlanFreeMemory(pList);
                 if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
                 {
                     return -1;
@@ -289,7 +294,7 @@ namespace ObsaVex
                 }
                 finally
                 {
-                    WlanFreeMemory(intPtr2);
+                    Marshal.FreeHGlobal(intPtr2);
                 }
                 if (num3 == 0)
                 {
@@ -319,6 +324,7 @@ namespace ObsaVex
 
 
                 WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                WlanFreeMemory(pList);
                 if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
                 {
                     return -1;
@@ -361,6 +367,7 @@ namespace ObsaVex
                 }
 
                 WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                WlanFreeMemory(pList);
                 if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
                 {
                     return -1;
