@@ -97,6 +97,7 @@ namespace ObsaVex
             catch (Exception e)
             {
                 Debug.WriteLine(e.Message);
+                zipInputSteam.Close();
                 return false;
             }
             // after the streem is closed, loop over the entries from the previous loop:
@@ -225,8 +226,14 @@ namespace ObsaVex
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
+                if (zipArchive != null)
+                {
+                    zipArchive.Close();
+                }
+                this.latestErrorMessage = "Error when reading zip archive: " + e.Message;
+                return null;
             }
             if (zipArchive != null)
             {
@@ -304,8 +311,12 @@ namespace ObsaVex
                 byte[] buffer = new Byte[size];
                 while (offset < size)
                 {
-
-                    offset += fsIn.Read(buffer, offset, size - offset);
+                    int bytesRead = fsIn.Read(buffer, offset, size - offset);
+                    if (bytesRead <= 0)
+                    {
+                        throw new EndOfStreamException("Unexpected end of entry " + fileToLookFor);
+                    }
+                    offset += bytesRead;
                 }
 
                 outStream.Write(buffer, 0, size);
@@ -351,9 +362,15 @@ namespace ObsaVex
         {
             baseFolder = _folder.FullName;
             ZipOutputStream zs = new ZipOutputStream(File.Create(_targetFileName));
-            writeFolderToZipRecursiveCall(_folder, zs);
-            zs.Finish();
-            zs.Close();
+            try
+            {
+                writeFolderToZipRecursiveCall(_folder, zs);
+                zs.Finish();
+            }
+            finally
+            {
+                zs.Close();
+            }
         }
 
         private void writeFolderToZipRecursiveCall(DirectoryInfo _folder, ZipOutputStream _zipStream)
@@ -389,13 +406,20 @@ namespace ObsaVex
 
             //Read from file
             FileStream streamReader = new FileStream(fileFrom, FileMode.Open, FileAccess.Read);
-            byte[] buffer = new byte[streamReader.Length];
-            long read = 0;
-            while (read < streamReader.Length)
+            byte[] buffer;
+            try
             {
-                read += streamReader.Read(buffer, (int)read, buffer.Length - (int)read);
+                buffer = new byte[streamReader.Length];
+                long read = 0;
+                while (read < streamReader.Length)
+                {
+                    read += streamReader.Read(buffer, (int)read, buffer.Length - (int)read);
+                }
             }
-            streamReader.Close();
+            finally
+            {
+                streamReader.Close();
+            }
 
             //Write to zip
             ZipEntry entry = new ZipEntry(entryName);
