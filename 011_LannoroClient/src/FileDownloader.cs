@@ -86,7 +86,8 @@ namespace Lannoro.Client
                     if (task.sendStream != null)
                     {
                         request.ContentLength = task.sendStream.Length;
-                        request.GetRequestStream().Write(task.sendStream.GetBuffer(), 0, (int)task.sendStream.Length);
+                        using (Stream requestStream = request.GetRequestStream())
+                            requestStream.Write(task.sendStream.GetBuffer(), 0, (int)task.sendStream.Length);
                     }
 
                     IAsyncResult asyncResult = request.BeginGetResponse(new AsyncCallback(ResponseCallback), this);
@@ -203,6 +204,10 @@ namespace Lannoro.Client
                 }
                 catch (Exception e)
                 {
+                    if (responseStream != null)
+                        responseStream.Close();
+                    if (response != null)
+                        response.Close();
                     SendExceptionCallback(e, String.Format("Download of file '{0}' failed", task.url));
                 }
             }
@@ -224,10 +229,21 @@ namespace Lannoro.Client
                     {
                         statusCode = resp.StatusCode;
                         contentType = resp.ContentType;
-                        using (MemoryStream body = new MemoryStream())
+                        try
                         {
-                            resp.GetResponseStream().CopyTo(body);
-                            content = body.ToArray();
+                            using (MemoryStream body = new MemoryStream())
+                            {
+                                resp.GetResponseStream().CopyTo(body);
+                                content = body.ToArray();
+                            }
+                        }
+                        catch (Exception)
+                        {
+                            content = null;
+                        }
+                        finally
+                        {
+                            resp.Close();
                         }
                     }
                 }
