@@ -98,7 +98,7 @@ namespace Lannoro.Client
             FileDownloader fileDownloaderCopy = null;
             // setting the currentTaskIndex before aborting causes the
             // abort callback to not attempt downloading the next file.
-            currentTaskIndex = tasks.Count;
+            lock (results) currentTaskIndex = tasks.Count;
             if(fileDownloader != null)
                 fileDownloaderCopy = fileDownloader;
             
@@ -232,16 +232,21 @@ namespace Lannoro.Client
 
                 traceResult(tr);
 
-                currentTaskIndex++;
-                if (currentTaskIndex == tasks.Count)
+                lock (results)
                 {
-                    // done downloading all files
-                    fileDownloader = null;
-                }
-                else
-                {
-                    // one file is finished downloading continue to next file
-                    Start();
+                    if (stateIndex.index != currentTaskIndex)
+                        return;
+                    currentTaskIndex++;
+                    if (currentTaskIndex == tasks.Count)
+                    {
+                        // done downloading all files
+                        fileDownloader = null;
+                    }
+                    else
+                    {
+                        // one file is finished downloading continue to next file
+                        Start();
+                    }
                 }
             }
         }
@@ -251,7 +256,7 @@ namespace Lannoro.Client
             if (Config.TraceWebRequests)
             {
                 DateTime now = DateTime.Now;
-                string dirName = now.ToUniversalTime().ToString("yyyyMMdd-hhmmss-fff");
+                string dirName = now.ToUniversalTime().ToString("yyyyMMdd-HHmmss-fff");
                 string path = Path.Combine(Path.GetTempPath(), "lannoro");
                 if (!Directory.Exists(path))
                     Directory.CreateDirectory(path);
@@ -267,7 +272,7 @@ namespace Lannoro.Client
                     if (String.IsNullOrEmpty(result.task.fileName))
                         ext = "xml.cy8";
                     else
-                        ext = Path.GetExtension(result.task.fileName);
+                        ext = Path.GetExtension(result.task.fileName).TrimStart('.');
                     using (FileStream f = new FileStream(Path.Combine(path, dirName + "_resopnse." + ext), FileMode.Create))
                         f.Write(result.content, 0, result.content.Length);
                 }
