@@ -64,6 +64,11 @@ namespace Lannoro.Client
             {
                 Log.WriteLine("Error unzipping: " + ex1.Message);
                 throw;
+            }
+            finally
+            {
+                if (zf != null)
+                    zf.Dispose();
             }            
         }
 
