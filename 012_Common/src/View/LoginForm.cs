@@ -220,9 +220,17 @@ namespace Common.View
                 // After starting the process, the UI thread waits until a refresh signals
                 // manikinStarted or 45000 ms (45 seconds) pass.
                 Process myProcess = Process.Start(info);
+                if (myProcess != null)
+                {
+                    myProcess.Dispose();
+                }
 
                 // Wait until the manikin is started or maximum some seconds.
-                manikinStarted.WaitOne(45000);
+                Stopwatch waitTimer = Stopwatch.StartNew();
+                while (!manikinStarted.WaitOne(100) && waitTimer.ElapsedMilliseconds < 45000)
+                {
+                    Application.DoEvents();
+                }
 
                 dlg.Close();
             }
