@@ -91,7 +91,7 @@ namespace GalbeZo
 
         /// <summary>
         /// Reads data from the NetworkStream. The data is received in blocks of
-        /// 4096 bytes, which is written into a message buffer from the position
+        /// up to one full message, which is written into a message buffer from the position
         /// currentPos is pointing at. The currentPos is incremented by the amount of bytes
         /// that is read. The data is parsed as Parameters, which are separated from each other
         /// by a length-byte. The parameter list contains all bytes within the MessageBuffer from
@@ -106,7 +106,7 @@ namespace GalbeZo
             ClientData temp = (ClientData)client;
             TcpClient newClient = temp.tcpClient;
             NetworkStream clientStream = newClient.GetStream();
-            byte[] receivTestBuffer = new byte[4096];
+            byte[] receivTestBuffer = new byte[headerSize + 0xFFFF + tailSize];
             int readBytes = 0; 	// number of bytes read from the stream.
 
             bool readNewMessage = true;
@@ -119,7 +119,7 @@ namespace GalbeZo
                 readBytes = 0;
                 try
                 {
-                    readBytes = clientStream.Read(receivTestBuffer, currentPos, 4096 - currentPos);
+                    readBytes = clientStream.Read(receivTestBuffer, currentPos, receivTestBuffer.Length - currentPos);
                 }
                 catch (Exception exception)
                 {
