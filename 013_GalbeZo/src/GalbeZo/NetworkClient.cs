@@ -266,7 +266,15 @@ namespace GalbeZo
                 IPEndPoint serverEndPoint = new IPEndPoint(hostIp, port);
 
                 client.ReceiveTimeout = 3000;
-                client.Connect(serverEndPoint);
+                try
+                {
+                    client.Connect(serverEndPoint);
+                }
+                catch (SocketException)
+                {
+                    client.Close();
+                    return false;
+                }
                 client.ReceiveTimeout = 0;
                 client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true);
                 SetKeepAliveValues(client.Client, true, 2000, 700); // Set the TCP keep-alive parameters (on Windows know we know how the keepalive is implemented)
@@ -330,7 +338,7 @@ namespace GalbeZo
         {
             if (!_disposed)
             {
-                if (client != null && client.Client != null && client.Connected)
+                if (client != null)
                 {
                     client.Close();
                 }

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Net.Sockets;
 using System.Threading;
 using GalbeZo;
 using Xunit;
@@ -47,15 +46,9 @@ namespace FrontEnd.Tests.GalbeZoTests
             client.ConnectedToServer += (s, e) => connected.Set();
             for (int attempt = 0; ; attempt++)
             {
-                try
-                {
-                    client.ConnectToServer("127.0.0.1", port);
+                if (client.ConnectToServer("127.0.0.1", port) || attempt >= 50)
                     return client;
-                }
-                catch (SocketException) when (attempt < 50)
-                {
-                    Thread.Sleep(50);
-                }
+                Thread.Sleep(50);
             }
         }
 
