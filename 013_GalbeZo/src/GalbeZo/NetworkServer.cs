@@ -62,13 +62,14 @@ namespace GalbeZo
             this.listenThread = new Thread(new ThreadStart(ListenForClients));
             this.listenThread.IsBackground = true;
             this.listenThread.Name = "GarmeLixListen"; // Gives new thread a custom name (usefull for debugging)
-            this.listenThread.Start();
 
             //---Get the parameter controllers to use from the parameter controller list
             valueParamController = parameterControllerlist.getMainValueController(this);
             networkParamController = parameterControllerlist.getMainNetworkController(this);
 
             this.serverNetworkMessages = new ServerNetworkMessages(networkParamController);
+
+            this.listenThread.Start();
 
             _disposed = false;
         }
@@ -322,7 +323,7 @@ namespace GalbeZo
         public override void onClientSwapId(int oldId, int newId)
         {
             Connection conn;
-            if (activeConnectionList.TryGetValue(oldId, out conn))
+            if (activeConnectionList.TryRemove(oldId, out conn))
             {
                 conn.ClientID = newId;
                 activeConnectionList[newId] = conn;
