@@ -95,6 +95,9 @@ namespace GalbeZo
                 this.m_LastModifier = copy.m_LastModifier;
                 this.m_CompositeHasChanged = copy.m_CompositeHasChanged;
                 this.m_Active = copy.m_Active;
+                this.m_HasActive = copy.m_HasActive;
+                this.m_Force = copy.m_Force;
+                this.m_HasForce = copy.m_HasForce;
                 triggerValueChanged();
             }
         }
@@ -118,6 +121,8 @@ namespace GalbeZo
             {
                 m_Value = a_Value;
                 m_DefaultValue = a_DefaultValue;
+                m_HasDefault = (m_DefaultValue.GetType() != typeof(Object));
+                m_Force = a_Force;
                 m_LastModifier = -1;
                 triggerValueChanged();
             }
