@@ -51,6 +51,7 @@ namespace GalbeZo
                 }
 
                 localParameter.Copy(a_Parameter);
+                return localParameter;
             }
             else
             {
@@ -58,7 +59,11 @@ namespace GalbeZo
                 // should take care of the case where a parameter is (falsely) added twice.
                 a_Parameter.ValueChanged += a_Parameter_ValueChanged;
 
-                m_ParameterList[a_Parameter.Name] = a_Parameter;
+                if (!m_ParameterList.TryAdd(a_Parameter.Name, a_Parameter))
+                {
+                    a_Parameter.ValueChanged -= a_Parameter_ValueChanged;
+                    return Add(a_Parameter);
+                }
                 a_Parameter.triggerValueChanged();
             }
             return a_Parameter;
@@ -80,8 +85,11 @@ namespace GalbeZo
         /// <returns></returns>
         public ConcurrentDictionary<string, Parameter> GetChangedParameterListManual()
         {
-            m_NumReadsLeft--;
-            return GetChangedParameterList();
+            lock (m_Lock)
+            {
+                m_NumReadsLeft--;
+                return GetChangedParameterList();
+            }
         }
 
         /// <summary>
@@ -90,7 +98,10 @@ namespace GalbeZo
         /// <returns></returns>
         public ConcurrentDictionary<string, Parameter> GetChangedParameterList()
         {
-            return m_ChangedParameterList;
+            lock (m_Lock)
+            {
+                return new ConcurrentDictionary<string, Parameter>(m_ChangedParameterList);
+            }
         }
         
         /// <summary>
@@ -124,7 +135,11 @@ namespace GalbeZo
                 // should take care of the case where a parameter is (falsely) added twice.
                 parameter.ValueChanged += a_Parameter_ValueChanged;
 
-                m_ParameterList[parameter.Name] = parameter;
+                if (!m_ParameterList.TryAdd(parameter.Name, parameter))
+                {
+                    parameter.ValueChanged -= a_Parameter_ValueChanged;
+                    return ReceivedParameter(parameter);
+                }
                 parameter.triggerValueChanged();
             }
             return parameter;
