@@ -169,6 +169,8 @@ namespace GalbeZo
                     {
                         m_Swapping[oldClientID] = clientid;
                         parameterController.NetworkObject.onDenyclient(oldClientID);
+                        m_ClientType[clientid] = clientType;
+                        client.setCompositeValue("ClientID", clientid);
                         ClientAccepted(parameterController, parameter, client, clientid);
                     }
                     else
