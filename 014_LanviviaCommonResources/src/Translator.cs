@@ -96,7 +96,7 @@ namespace LanviviaCommonResources
 			// Get translation from services framework
 			if ((value == null || value == key) && !ignoreUnified)
 				value = UnifiedTranslation.Translator.Translate(key);
-			else if (culture.TwoLetterISOLanguageName == "zu")
+			else if (culture.TwoLetterISOLanguageName == "zu" && !string.IsNullOrEmpty(value))
 				value = "!" + value;
 
 			if (value == null || value == "")
