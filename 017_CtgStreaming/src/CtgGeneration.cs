@@ -220,12 +220,14 @@ namespace CtgStreaming
                 {
                     dll.StopDll();
                     dll = new FetalSimLive();
+                    dll.Trace += new Action<string>(dll_Trace);
                 }
 
                 if(!value && dll is FetalSimLive)
                 {
                     dll.StopDll();
                     dll = new FetalSimPreview();
+                    dll.Trace += new Action<string>(dll_Trace);
                 }
                 else
                 {
