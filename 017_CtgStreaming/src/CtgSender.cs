@@ -65,9 +65,12 @@ namespace CtgStreaming
                 //stop sender thread
                 _senderThread.Abort();
             }
+            var oldComm = (object)_comm as IDisposable;
             if (ip == null || port == 0)
             {
                 _comm = null;
+                if (oldComm != null)
+                    oldComm.Dispose();
                 return;
             }
             _comm = null; //set to null to stop sender thread
@@ -79,6 +82,8 @@ namespace CtgStreaming
                 }
             }
 
+            if (oldComm != null)
+                oldComm.Dispose();
             _comm = new CtgStreamingBase(ip, port, false);
             // start thread sending queued messages
             _senderThread = new Thread(new ThreadStart(this.ExecuteSend));
@@ -206,9 +211,9 @@ namespace CtgStreaming
 				veil= _sampleBacklog.Peek();
 
             if (FhrUpdated != null)
-                FhrUpdated(FHR);
+                FhrUpdated(veil.Item1);
             if (UaUpdated != null)
-                UaUpdated(UA);
+                UaUpdated(veil.Item2);
         }
 
 
