@@ -49,6 +49,8 @@ namespace CtgStreaming {
 			Thread.Sleep(2000);
 
 			// find the highest stream port already in use
+			if (service == null)
+				service = MDNSServiceFactory.CreateService(new List<string>() { type });
 			servers = service.ServiceList;
 			foreach (KeyValuePair<string, MDNSServiceItem> server in servers) {
 				string port = "";
@@ -78,8 +80,10 @@ namespace CtgStreaming {
 				foreach (KeyValuePair<string, MDNSServiceItem> server in servers) {
 					if (server.Value.Addresses.Count > 0) {
 						IPAddress address = server.Value.Addresses[0].IPAddress;
-						if (IsLocalAddress(address))
+						if (IsLocalAddress(address)) {
+							serverAddress = address.ToString();
 							break;
+							}
 						}
 					}
 				if (serverAddress != "")
