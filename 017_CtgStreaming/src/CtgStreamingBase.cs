@@ -77,6 +77,8 @@ namespace CtgStreaming {
 				}
 			catch (SocketException e) {
 				Console.WriteLine(e.ToString());
+				if (!_udp.Client.IsBound)
+					throw;
 				}
 			catch (ArgumentNullException e) {
 				Console.WriteLine(e.ToString());
