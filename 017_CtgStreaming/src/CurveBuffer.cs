@@ -83,7 +83,7 @@ namespace CtgStreaming
 			}
 
 		public void DropDataBefore(int time) {
-			int index = time / samplePeriod;
+			int index = (time - bufferStartTime) / samplePeriod;
 			sampleData.RemoveRange(0, index);
 			bufferStartTime += (index * samplePeriod);
 			}
