@@ -159,12 +159,21 @@ namespace Inssider
 		public override bool Equals(object obj)
 		{
 			// Two records match when their MAC addresses give the same text.
-			return this.MacAddress.ToString() == (obj as WirelessDetails).MacAddress.ToString();
+			if (ReferenceEquals(this, obj))
+			{
+				return true;
+			}
+			WirelessDetails other = obj as WirelessDetails;
+			if (other == null || this._macAddress == null || other._macAddress == null)
+			{
+				return false;
+			}
+			return this.MacAddress.ToString() == other.MacAddress.ToString();
 		}
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return _macAddress == null ? 0 : _macAddress.ToString().GetHashCode();
 		}
 	}
 }
