@@ -36,9 +36,12 @@ namespace RalnoVan.IoctlNdis
                         adapter.Description = (string)serviceInSubKeyName.GetValue("Description");
                         adapter.ServiceName = (string)serviceInSubKeyName.GetValue("ServiceName");
                         adapters.Add(adapter);
+                        serviceInSubKeyName.Close();
                     }
                 }
             }
+            if (cardsSubKey != null)
+                cardsSubKey.Close();
             return adapters;
         }
     }
