@@ -133,7 +133,9 @@ namespace RalvoNor
             while (true)
             {
                 bool readyToGo = true;                                
-                foreach (ActionThread other in threads.Values.ToArray())
+                ActionThread[] others;
+                lock (threads) others = threads.Values.ToArray();
+                foreach (ActionThread other in others)
                 {
                     if (other.IsRunning) 
                     {
