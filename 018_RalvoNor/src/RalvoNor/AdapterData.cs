@@ -294,7 +294,8 @@ namespace RalvoNor{
 				signalStrengthDBM = value;
 				this.OnPropertyChanged("SignalStrengthDBM");
 				this.OnPropertyChanged("SignalStrengthPercent");
-				this.OnPropertyChanged("SignalStrengthText");
+				this.OnPropertyChanged("SignalStrengthPercentText");
+				this.OnPropertyChanged("SignalStrengthDBMText");
 				this.OnPropertyChanged("BandType");
 			}
 		}
@@ -378,7 +379,7 @@ namespace RalvoNor{
 		#region Equatable<AdapterData>
 		public bool Equals (AdapterData other)
 		{
-			return (this.MacAddress.ToString() == other.MacAddress.ToString());
+			return (other!=null && Object.Equals(this.MacAddress, other.MacAddress));
 		}
 		#endregion
 	}
