@@ -45,7 +45,7 @@ namespace RalvoNor
         }
         public static AliveData Parse(string typeId, string str)
         {
-            if (!str.StartsWith(typeId))
+            if (!str.StartsWith(typeId + Delimiter))
                 return null;
             string[] data = str.Split(Delimiter);
             if (data.Length != 4)
