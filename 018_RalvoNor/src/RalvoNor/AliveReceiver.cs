@@ -35,9 +35,9 @@ namespace RalvoNor
 
         private void Callback(IAsyncResult result)
         {
+            Data data = result.AsyncState as Data;
             try
             {
-                Data data = result.AsyncState as Data;
                 int read = data.Socket.EndReceiveFrom(result, ref endPoint);                
                 if (read > 0)
                 {
@@ -86,15 +86,28 @@ namespace RalvoNor
             {
                 Log.WriteLine("AliveReceiver.Callback failed", exc);
                 IsReceiving = false;
+                if (data != null && data.Socket != null && !(exc is ObjectDisposedException))
+                {
+                    try
+                    {
+                        data.Socket.BeginReceiveFrom(data.Buffer, 0, Data.BufferSize, SocketFlags.None, ref endPoint, new AsyncCallback(Callback), data);
+                        IsReceiving = true;
+                    }
+                    catch (Exception rearmExc)
+                    {
+                        Log.WriteLine("AliveReceiver.Callback failed", rearmExc);
+                        data.Socket.Close();
+                    }
+                }
             }
         }
 
         public void Receive(IPEndPoint remoteEp)
         {
+            Data data = new Data();
             try
             {
                 this.remoteEp = remoteEp;
-                Data data = new Data();
                 data.Socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 data.Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
                 data.Socket.Bind(new IPEndPoint(adapterIp, remoteEp.Port));
@@ -106,6 +119,7 @@ namespace RalvoNor
             {
                 Log.WriteLine("AliveReceiver.Receive failed", exc);
                 IsReceiving = false;
+                if (data.Socket != null) data.Socket.Close();
             }
         }
     } 
