@@ -118,10 +118,13 @@ namespace RalvoNor
             {
                 return GatewayType.Manikin;
             }
-            // The refreshed result is not tested again in this call, so a probe that now finds the
-            // server only changes the answer on the next call; this call still falls through to
-            // the network flags.
+            // The refreshed result is tested again before this call falls through to the network
+            // flags.
             i.CheckManikinServer();
+            if (i.HasManikinServer == true)
+            {
+                return GatewayType.Manikin;
+            }
             if (i.HasVisibleNetworks == true)
             {
                 return GatewayType.AccessPoint;
@@ -149,6 +152,10 @@ namespace RalvoNor
                 return DeviceType.Manikin;
             }
             i.CheckManikinServer();
+            if (i.HasManikinServer == true)
+            {
+                return DeviceType.Manikin;
+            }
             // Set only through SetHasConnectionService: true gives Client, false gives Other, and
             // null gives Unknown.
             if (i.HasConnectionService == true)

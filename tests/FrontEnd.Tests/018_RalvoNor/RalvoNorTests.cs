@@ -168,7 +168,7 @@ namespace FrontEnd.Tests.RalvoNor
                     host.Stop();
                 }
                 Assert.False(closedPortSeenOpen);
-                Assert.Equal("Unknown Manikin 13 True 11 True True True", result);
+                Assert.Equal("Manikin Manikin 13 True 11 True True True", result);
             }
             finally
             {
