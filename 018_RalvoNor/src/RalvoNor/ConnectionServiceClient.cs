@@ -217,7 +217,7 @@ namespace RalvoNor
             try
             {
                 ConnectionState = ConnectionStateType.Connecting;
-                string uriString = string.Format(serviceUriFormat, Address.ToString());
+                string uriString = string.Format(serviceUriFormat, Address.AddressFamily == AddressFamily.InterNetworkV6 ? "[" + Address.ToString() + "]" : Address.ToString());
                 Uri uri = new Uri(uriString);
                 //  Create EndpointAddress from the new Uri. The one you specified in the app.config is ignored.
                 EndpointAddress address = new EndpointAddress(uriString);
