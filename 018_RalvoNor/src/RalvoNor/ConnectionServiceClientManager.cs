@@ -99,6 +99,7 @@ namespace RalvoNor
                 if (oldcon != null)
                 {
                     connections.Remove(oldcon);
+                    oldcon.Disconnect();
                 }
 
                 connections.Add(newcon);
