@@ -45,6 +45,10 @@ namespace RalvoNor
 
         public static bool VerifyBytes(byte[] data, int count)
         {
+            if (data.Length < count)
+            {
+                return false;
+            }
             for (int index = 0; index < data.Length; index++)
             {
                 if (data[index] != index % 255)
@@ -67,14 +71,14 @@ namespace RalvoNor
             // Worked example: 1234.5 with n = 2 gives Log10 of about 3.09, which rounds up to 4,
             // so exp = -(4 - 2) = -2 and the scale is 0.01; 12.345 rounds to 12, and 12 / 0.01
             // gives 1200.
-            double big = Math.Log10(num);
+            double big = Math.Log10(Math.Abs(num));
             if (num > 0)
             {
                 big = Math.Ceiling(big);
             }
             else
             {
-                big = Math.Floor(big);
+                big = Math.Ceiling(big);
             }
             var exp = -((int)big - n);
             double intermediate = Math.Pow(10, exp);
