@@ -140,6 +140,7 @@ namespace TelviFen
                     throw new ApplicationException(Properties.Resources.SimMan3GNotInstalledCannotFindHelpFile);
                 }
                 string installDir = key.GetValue("InstallDir") as string;
+                key.Close();
                 if (installDir == null)
                 {
                     throw new ApplicationException(Properties.Resources.SimMan3GRegistryKeyDoesNotContainAnInstallDirValue);
