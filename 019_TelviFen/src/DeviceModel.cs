@@ -171,13 +171,9 @@ namespace TelviFen {
         /// Unlike AddConnection, the entry is kept even when no connection comes back.
         /// </summary>
         public void AddDeviceManually(AliveData aliveData) {
-            var data = FindDeviceData(aliveData.IPEndPoint.Address);
-            if (data != null) {
+            var data = new DeviceData(aliveData);
+            if (!UniqueAdd(data)) {
                 return; // already added
-            }
-            data = new DeviceData(aliveData);
-            lock (deviceList) {
-                deviceList.Add(data);
             }
             connectionManager.AddAsync(data.IPEndPoint.Address, (connection) => {
                 if (connection != null) {
