@@ -610,8 +610,9 @@ namespace TelviFen
             // First resume if paused
             if(this.IsPaused)
             {
-                // Resuming through the setter already runs RefreshNow before this call goes on.
+                // Resuming through the setter already runs RefreshNow, so nothing more is needed here.
                 IsPaused = false;
+                return;
             }
 
             this.RefreshNowAvailable = false;
