@@ -165,8 +165,11 @@ namespace TelviFen
         {
             // Stamping before the event makes FindNext wait a full Interval, counted from now,
             // before picking this measurement again.
-            m.IsTested = true;
-            m.DateTime = DateTime.Now;
+            lock (measurements)
+            {
+                m.IsTested = true;
+                m.DateTime = DateTime.Now;
+            }
 
             QualityChangedHandler handler = this.QualityChanged;
             if (handler != null)
