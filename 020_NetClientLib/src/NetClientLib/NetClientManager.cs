@@ -407,17 +407,18 @@ public class NetClientManager : INetClient, IDisposable
                                         , string aParameterListName
                                         , DataPacketDelegate aDataPacketDelegate)
   {
+    string lKey = null;
     try
     {
-      string lKey = makeJobName(aParameterListName, mDataEncodingFormatter);
+      lKey = makeJobName(aParameterListName, mDataEncodingFormatter);
       if (null == lKey || 0 >= lKey.Length)
         return -1;
 
       if (mJobNameList.Contains(lKey))
         return 1;
 
-      // The key is recorded before the proxy call, so a failing call still leaves it in
-      // mJobNameList and a retry returns 1.
+      // The key is recorded before the proxy call and removed again if the call fails or
+      // throws, or the component is not registered.
       mJobNameList.Add(lKey);
    
       if (null == aHostName || 0 == aHostName.Length || aHostName.ToLower().Equals("server"))
@@ -431,6 +432,8 @@ public class NetClientManager : INetClient, IDisposable
                       , lKey
                       , aParameterListName
                       , aDataPacketDelegate);
+        if (lResult < 0)
+          mJobNameList.Remove(lKey);
         return lResult;
       }
       else if (0 < aHostName.Length && aHostName.ToLower().Equals("client"))
@@ -443,13 +446,18 @@ public class NetClientManager : INetClient, IDisposable
         IGenericUserControl lIGenericUserControl = null;
 
         if (!mComponentsList.TryGetValue(aHostName, out lIGenericUserControl))
+        {
+          mJobNameList.Remove(lKey);
           return -3; // component not registered
+        }
 
         return lIGenericUserControl.AddSubscription(aParameterListName);
       }
     }
     catch (Exception lException)
     {
+      if (null != lKey)
+        mJobNameList.Remove(lKey);
       RPCWarningManager.get().reportException(lException);
     }
     return -4;
@@ -1855,7 +1863,14 @@ public class NetClientManager : INetClient, IDisposable
       // InvalidOperationException.
       foreach (string lJobName in lCopyOfJobNameList)
       {
-        mClientFacade.ProcessBufferedData(lJobName);
+        try
+        {
+          mClientFacade.ProcessBufferedData(lJobName);
+        }
+        catch (InvalidOperationException lException)
+        {
+          RPCWarningManager.get().reportException(lException);
+        }
       }
     }
     catch (InvalidOperationException)
