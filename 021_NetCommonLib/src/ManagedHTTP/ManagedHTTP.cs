@@ -40,11 +40,15 @@ namespace ManagedHTTP {
 
                 // The old file is removed only after a successful download, so a failed request
                 // leaves it in place.
-                File.Delete(new String(filepath));
-                File.WriteAllBytes(new String(filepath), b1);
+                String target = new String(filepath);
+                String temp = target + ".tmp";
+                File.WriteAllBytes(temp, b1);
+                File.Delete(target);
+                File.Move(temp, target);
                 
 
 
+                client.Dispose();
                 client = null;
 
                 return true;
@@ -53,6 +57,11 @@ namespace ManagedHTTP {
             catch(Exception)
             {
                     return false;   
+            }
+            finally
+            {
+                if (client != null)
+                    client.Dispose();
             }
 
             
