@@ -77,6 +77,14 @@ namespace ManagedXML
             {
                 return false;
             }
+            catch (System.IO.IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
 
             return true;
 
