@@ -439,7 +439,7 @@ namespace NetDataLib
 			{
 				foreach (var aliveInfo in mAliveDataList)
 					if (DateTime.Now.Ticks - aliveInfo.mTime < (long)(maxTime * 10000.0))
-						if (hostName == null || aliveInfo.mSender.Contains(hostName.ToLower()) || aliveInfo.mIP.Contains(hostName.ToLower()))
+						if (hostName == null || aliveInfo.mSender.IndexOf(hostName, StringComparison.OrdinalIgnoreCase) >= 0 || aliveInfo.mIP.IndexOf(hostName, StringComparison.OrdinalIgnoreCase) >= 0)
 							result.Add(aliveInfo);
 			}
 			return result;
@@ -974,7 +974,7 @@ namespace NetDataLib
 				ManagementObjectCollection signalCollection = inforDBM.Get();
 				foreach (ManagementObject obj in signalCollection)
 					return Double.Parse(obj["Ndis80211ReceivedSignalStrength"].ToString());
-				return 0.0;
+				return Double.NaN;
 			}
 			catch (Exception)
 			{
