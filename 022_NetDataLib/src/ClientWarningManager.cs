@@ -281,7 +281,8 @@ namespace NetDataLib
       }
       // The event is raised only when a handler is attached; the field is read without the
       // add/remove lock.
-      if (warningBehaviours.ShowWarning(aData.mPriority.ToString()) && mWarningEventHandler!=null)
+      WarrningEventHandler handler = mWarningEventHandler;
+      if (warningBehaviours.ShowWarning(aData.mPriority.ToString()) && handler!=null)
       {
         WarningEventArgs e = new WarningEventArgs(
           GetWhenString(aData),
@@ -291,7 +292,7 @@ namespace NetDataLib
         e.Source = GetSourceString(aData);
         e.Target = GetTargetString(aData);
         e.Stack = GetStackString(aData);
-        mWarningEventHandler(this, e);
+        handler(this, e);
       }
       return 0L;
     }
