@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using NetDataLib.Serialization;
@@ -10,7 +12,52 @@ namespace NetDataLib
 {    
     public static class DataSerialization
     {
-        private static BinaryFormatter binaryFormatter = new BinaryFormatter();
+        private static BinaryFormatter binaryFormatter = new BinaryFormatter { Binder = new KnownTypesBinder() };
+
+        private sealed class KnownTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type t = Type.GetType(String.Concat(typeName, ", ", assemblyName), false);
+                if (t == null || !IsKnownType(t))
+                {
+                    throw new SerializationException(String.Concat("Type not permitted: ", typeName));
+                }
+                return t;
+            }
+
+            private static bool IsKnownType(Type t)
+            {
+                if (t.IsArray)
+                {
+                    return IsKnownType(t.GetElementType());
+                }
+                if (t.IsGenericType)
+                {
+                    Type def = t.GetGenericTypeDefinition();
+                    if (def != typeof(List<>) && !IsOwnAssembly(def))
+                    {
+                        return false;
+                    }
+                    foreach (Type arg in t.GetGenericArguments())
+                    {
+                        if (!IsKnownType(arg))
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                return IsOwnAssembly(t) || t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(DateTime)
+                    || t == typeof(decimal) || t == typeof(TimeSpan) || t == typeof(Guid);
+            }
+
+            private static bool IsOwnAssembly(Type t)
+            {
+                return t.Assembly == typeof(DataSerialization).Assembly || t.Assembly == typeof(DataPacket).Assembly
+                    || t.Assembly == typeof(NetCommonLib.ExceptionData).Assembly;
+            }
+        }
         private static DataPacketFormatter dataPacketFormatter = new DataPacketFormatter();
         private static XmlSerializer mXmlAliveDataFormatter = new XmlSerializer(typeof(AliveData));
         private static XmlSerializer mXmlDataPacketFormatter = new XmlSerializer(typeof(DataPacket));
