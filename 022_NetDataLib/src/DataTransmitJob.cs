@@ -561,8 +561,8 @@ namespace NetDataLib
             long lResult;
             long CurrentTime = StopwatchMilliseconds();
 
-            // The static total counter is incremented under a lock on this job's own JobData only.
-            // Jobs on other threads do not share that lock.
+            // The static total counter is incremented atomically, since jobs on other threads do
+            // not share this job's JobData lock.
             lock (mJobData)
             {
                 DataPacket lPacket = new DataPacket();
@@ -574,7 +574,7 @@ namespace NetDataLib
                 lPacket.mJobData = new JobData(this.mJobData); //Get a (NEW) copy			
                 // The process-wide send sequence is what PacketComparer orders the receive queue
                 // by.
-                lPacket.mJobData.mJobsTotalCounter = ++mAccumulatedSendCounter;
+                lPacket.mJobData.mJobsTotalCounter = Interlocked.Increment(ref mAccumulatedSendCounter);
 
                 lPacket.mJobData.mTimeOfLastSend = CurrentTime;
 
