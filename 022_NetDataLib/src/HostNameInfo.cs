@@ -5,6 +5,7 @@ using System.Net;
 using System.Xml.Serialization;
 using System.Configuration;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace NetDataLib
 {
@@ -87,7 +88,7 @@ namespace NetDataLib
             // and they will certainly collide with the other application. Don't do it...
             int newPort = 15000 + System.Math.Abs((aUri + Dns.GetHostName().ToLower()).GetHashCode() % 10000);
 
-            return aUri.ToLower().Replace(":autoport", ":" + Convert.ToString(newPort) + "/");
+            return Regex.Replace(aUri, ":autoport", ":" + Convert.ToString(newPort), RegexOptions.IgnoreCase);
         }
 
         /*
