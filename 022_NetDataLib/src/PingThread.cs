@@ -156,6 +156,7 @@ namespace NetDataLib
                     {
                         try
                         {
+                            pingSender = null;
                             pingSender = new Ping();
                             pingSender.PingCompleted += new PingCompletedEventHandler(PingCompletedCallback);
                             // A new Ping per host per round, because one Ping object cannot run
@@ -165,6 +166,11 @@ namespace NetDataLib
                         catch (Exception lE)
                         {
                             ClientWarningManager.get().reportException(lE, "Ping exception");
+
+                            if (pingSender != null)
+                            {
+                                pingSender.Dispose();
+                            }
 
                             lOperation.mPing = mPingTimeout;
                             lOperation.mPingDone = true;
@@ -201,8 +207,11 @@ namespace NetDataLib
                 }
             }
 
-            // Sorted outside the lock.
-            pingOperations.Sort(mPingOperationComparer);
+            // Sorted under the lock.
+            lock (pingOperations)
+            {
+                pingOperations.Sort(mPingOperationComparer);
+            }
 
             mPingDone = true;
         }
