@@ -362,10 +362,13 @@ namespace NetDataLib
 
         public int PrepareServerAliveLink(Uri url)
         {
-            if (null == mUDPAliveRequestReceiver)
+            lock (mTransportationLinkList)
             {
-                mUDPAliveRequestReceiver = new UdpReceiver(ProcessReceivedData);
-                mUDPAliveRequestReceiver.Connect(mRequestAliveLinkUri, IPAddress.Any);
+                if (null == mUDPAliveRequestReceiver)
+                {
+                    mUDPAliveRequestReceiver = new UdpReceiver(ProcessReceivedData);
+                    mUDPAliveRequestReceiver.Connect(mRequestAliveLinkUri, IPAddress.Any);
+                }
             }
             if (null == url || url.ToString().Length == 0)
             {
@@ -535,9 +538,16 @@ namespace NetDataLib
             String aliveLinkStr = mAliveLinkUri.Scheme + "://" + senderIp + ":" + alivePort + "/";
             Uri aliveLink = new Uri(aliveLinkStr);
 
-            PrepareServerAliveLink(aliveLink);
+            lock (mTransportationLinkList)
+            {
+                PrepareServerAliveLink(aliveLink);
 
-            return mServerAliveJob.Send(true);
+                if (mServerAliveJob == null)
+                {
+                    return -1;
+                }
+                return mServerAliveJob.Send(true);
+            }
         }
 
         //---------------------------- Private or Protected members -----------------------
@@ -680,7 +690,7 @@ namespace NetDataLib
                     Boolean discard = false;
                     foreach (String ip in mDoNotUseIpList)
                     {
-                        if (ep.ListenUri.AbsoluteUri.Contains(ip))
+                        if (ep.ListenUri.Host.Equals(ip))
                         {
                             discard = true;
                             break;
@@ -738,6 +748,8 @@ namespace NetDataLib
 			
 			//---------------------------------------------------------
 			bool allIntfUsed = true;
+			lock (mTransportationLinkList)
+			{
 			foreach ( KeyValuePair<string, ITransportation> pair in mTransportationLinkList )
 			{   
 				ITransportation transportation = pair.Value;
@@ -746,6 +758,7 @@ namespace NetDataLib
 					allIntfUsed = false;
 					break;
 				}
+			}
 			}
 			if ( allIntfUsed )
 			{	// only update mInterfaceNames when we are sure we see all the NICS
