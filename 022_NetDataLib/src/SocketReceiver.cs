@@ -76,7 +76,7 @@ namespace NetDataLib
                 mReceiveBufferEnd += receiveBufferLength;
 
                 // Really lame implementation of ring-buffer, just don't allow to wrap, and instead fail if we don't keep up with receiving data
-                if (mReceiveBufferEnd >= mReceiveBufferCapacity)
+                if (mReceiveBufferEnd > mReceiveBufferCapacity)
                 {
                     throw new Exception("Network receive buffer overflow!");
                 }
@@ -106,6 +106,10 @@ namespace NetDataLib
                     // EOT at offset 104 after the header.
                     mReceivePacketSize = BitConverter.ToInt32(mReceiveBuffer, mReceiveBufferStart + 17) + mFooterSize;
                     mReceiveBufferStart += mHeaderSize;
+                    if (mReceivePacketSize > mReceiveBufferCapacity)
+                    {
+                        throw new Exception("Network receive buffer overflow!");
+                    }
                 }
 
                 if (mReceiveBufferStart > mReceiveBufferEnd)
