@@ -114,7 +114,7 @@ namespace NetDataLib
                 ClientWarningManager.get().reportException(lE, "TCP send message to server failed: " + lE.Message);
                 // After any send failure the socket is shut down and closed; later sends report a
                 // failure or throw.
-                mSocket.Shutdown(SocketShutdown.Both);
+                try { mSocket.Shutdown(SocketShutdown.Both); } catch (SocketException) { }
                 mSocket.Close();
             }
             catch (Exception lE)
