@@ -47,10 +47,31 @@ namespace NetDataLib
         public void OnConnectRequestFromClient(IAsyncResult aAsyncResult)
         {
             Socket listener = (Socket)aAsyncResult.AsyncState;
-            CreateNewReceiveConnection(listener.EndAccept(aAsyncResult));
-            // Accepting is re-armed after every accepted client to keep the listener taking
-            // connections. If EndAccept throws, the accept chain stops.
-            listener.BeginAccept(new AsyncCallback(OnConnectRequestFromClient), listener);
+            try
+            {
+                CreateNewReceiveConnection(listener.EndAccept(aAsyncResult));
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            catch (Exception ex)
+            {
+                ClientWarningManager.get().reportException(ex, "TCP accept failed");
+            }
+            // Accepting is re-armed after every accept attempt to keep the listener taking
+            // connections. The accept chain stops once the listener is closed.
+            try
+            {
+                listener.BeginAccept(new AsyncCallback(OnConnectRequestFromClient), listener);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (Exception ex)
+            {
+                ClientWarningManager.get().reportException(ex, "TCP accept failed");
+            }
         }
 
         public override Int32 Connect(Uri aUri, IPAddress aEndPoint)
@@ -147,7 +168,13 @@ namespace NetDataLib
                         {
                             // A failed client is closed and removed under the lock, so later sends
                             // skip it. Its bytes are not counted in the total.
-                            socket.Shutdown(SocketShutdown.Both);
+                            try
+                            {
+                                socket.Shutdown(SocketShutdown.Both);
+                            }
+                            catch (SocketException)
+                            {
+                            }
                             socket.Close();
                         }
                         mClientsList.Remove(receiver);
