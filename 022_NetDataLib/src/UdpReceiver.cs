@@ -90,7 +90,14 @@ namespace NetDataLib
                 else if (mSocket.IsBound)
                 {
                     // Full cleanup, just to be neat and tidy:
-                    mSocket.Shutdown(SocketShutdown.Both);
+                    try
+                    {
+                        mSocket.Shutdown(SocketShutdown.Both);
+                    }
+                    catch (System.Net.Sockets.SocketException)
+                    {
+                        // An unconnected datagram socket may refuse shutdown; close it regardless
+                    }
                     mSocket.Close();
                 }
 
