@@ -83,12 +83,20 @@ namespace NetParamLibCS
         }
         public static string ToString(object o)
         {
-            // Only a boxed double gets the network format. Example: with a de-DE current culture,
-            // 1.5 becomes "1.5" here, while a float or decimal goes through o.ToString() and gets
-            // "1,5". A null argument throws.
+            // A boxed double, float or decimal gets the network format. Example: with a de-DE current
+            // culture, 1.5 becomes "1.5" here, while other types go through o.ToString().
+            // A null argument throws.
             if (o.GetType().Equals(typeof(double)))
             {
                 return ((double)o).ToString(NumberFormat);
+            }
+            if (o.GetType().Equals(typeof(float)))
+            {
+                return ((float)o).ToString(NumberFormat);
+            }
+            if (o.GetType().Equals(typeof(decimal)))
+            {
+                return ((decimal)o).ToString(NumberFormat);
             }
             return o.ToString();
         }
