@@ -391,7 +391,7 @@ namespace NetParamLibCS
             }
 
             // The GUI notification is sent even when a subscriber threw.
-            NotifyPropertyChanged(paramValue);
+            NotifyPropertyChanged("paramValue");
 
             return 0;
         }
