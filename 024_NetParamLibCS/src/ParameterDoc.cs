@@ -83,11 +83,6 @@ namespace NetParamLibCS
                     if (ParameterShowChanged != null)
                     {
                         ParameterShowChanged(this, new PropertyChangedEventArgs("Show"));
-                        // When a listener has been told and no full unpack was asked for, false is
-                        // returned right away, so enabled changes in the same message are not
-                        // announced and subclasses read no further.
-                        if (!unpackEverything)
-                            return false;
                     }
                 }
                 if (oldShow != enabled)
@@ -95,8 +90,6 @@ namespace NetParamLibCS
                     if (ParameterEnabledChanged != null)
                     {
                         ParameterEnabledChanged(this, new PropertyChangedEventArgs("Enabled"));
-                        if (!unpackEverything)
-                            return false;
                     }
                 }
                 return true;
