@@ -258,7 +258,7 @@ namespace NetParamLibCS
         /// <returns>Value as string</returns>
         public override String ToString()
         {
-            return paramValue.ToString();
+            return Convert.ToString(paramValue);
         }
 
         /// <summary>
