@@ -83,6 +83,8 @@ namespace NetParamLibCS
 				case (int)VariantType.VARIANT_BOOL:
 					if (isServerType)
 						p = new ParameterDocValue<Boolean>( aVariantData, aSetParamCall);
+					else
+						p = new Parameter( aVariantData, aSetParamCall);
 
 					break;
 
