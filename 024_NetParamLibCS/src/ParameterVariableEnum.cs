@@ -54,10 +54,12 @@ namespace NetParamLibCS
 
                 int oldEnum = mEnum;
 
-                // An incoming int is written straight into mEnum; if the read fails, the field may
-                // already have been changed.
-                if (!NetDataLib.DataSerialization.GetIntFromStream(data, out mEnum))
+                // An incoming int is read into a local first; mEnum changes only when the read
+                // succeeds.
+                int newEnum;
+                if (!NetDataLib.DataSerialization.GetIntFromStream(data, out newEnum))
                     return false;
+                mEnum = newEnum;
                 mEnumToSend = mEnum;
 
                 // Notify listeners on value changes
