@@ -121,8 +121,11 @@ namespace NetRpcLib.Wcf.Client
 
                     try
                     {
-                        ((IContextChannel)mLanviviaManikinServiceProxy).OperationTimeout = TimeSpan.FromMilliseconds(this._operationTimeout);
-                        isOk = mLanviviaManikinServiceProxy.IsServerConnectionOk();
+                        lock (mLanviviaManikinServiceProxy)
+                        {
+                            ((IContextChannel)mLanviviaManikinServiceProxy).OperationTimeout = TimeSpan.FromMilliseconds(this._operationTimeout);
+                            isOk = mLanviviaManikinServiceProxy.IsServerConnectionOk();
+                        }
                     }
                     catch (Exception) 
                     {
@@ -138,7 +141,7 @@ namespace NetRpcLib.Wcf.Client
 
             // The wait has no limit of its own. It ends only when the WCF call returns or throws,
             // which the operation timeout set above bounds at _operationTimeout milliseconds
-            // (20000 by default).
+            // (20000 by default) once the lock on the channel is free.
             while (!done)
             {
                 Thread.Sleep(1);
