@@ -61,11 +61,16 @@ namespace NetRpcLib.Wcf.Server
          string messageToFile = Encoding.UTF8.GetString(memoryStream.ToArray());
          // Log as string to file.
          SaveRestore.PlaybackManagerRef playbackRef = SaveRestore.PlaybackManagerRef.sGet();
-         // Locking is done around the store call; an exception from storeEvent would skip
-         // doUnlock.
+         // Locking is done around the store call; doUnlock runs even if storeEvent throws.
          playbackRef.doLock();
-         playbackRef.storeEvent(SaveRestore.PlaybackManagerRef.PlaybackSource.ENGINE, aOperationName, messageToFile);
-         playbackRef.doUnlock();
+         try
+         {
+            playbackRef.storeEvent(SaveRestore.PlaybackManagerRef.PlaybackSource.ENGINE, aOperationName, messageToFile);
+         }
+         finally
+         {
+            playbackRef.doUnlock();
+         }
       }
 
       private Dictionary<XmlQualifiedName, OperationDescription> mDispatchDictionary;
