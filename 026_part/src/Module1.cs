@@ -91,8 +91,9 @@ internal partial class Module1
         try
         {
             ObjectQuery query = new ObjectQuery("SELECT * FROM MSNdis_80211_ReceivedSignalStrength Where active = true");
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher(new ManagementScope("root\\wmi"), query);
-            foreach (ManagementObject adapter in searcher.Get())
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher(new ManagementScope("root\\wmi"), query);
+            using ManagementObjectCollection results = searcher.Get();
+            foreach (ManagementObject adapter in results)
             {
                 if ((bool)adapter["Active"])
                 {
