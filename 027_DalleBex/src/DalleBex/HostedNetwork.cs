@@ -140,6 +140,7 @@ namespace DalleBex
                             Marshal.ReadByte(result, 16), Marshal.ReadByte(result, 17),
                             Marshal.ReadByte(result, 18), Marshal.ReadByte(result, 19));
 
+            WlanFreeMemory(result);
             return status;
         }
 
@@ -204,6 +205,7 @@ namespace DalleBex
                 WLAN_HOSTED_NETWORK_OPCODE.wlan_hosted_network_opcode_connection_settings,
                 (UInt32)Marshal.SizeOf(ConnectionSettings), ptr,
                 out reason, IntPtr.Zero);
+            Marshal.FreeHGlobal(ptr);
             checkReturnCode(res, reason, "Could not set hosted network properties.");
 
             // The length passed is one more than the passphrase's character count, so an
