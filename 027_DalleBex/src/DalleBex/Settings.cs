@@ -90,18 +90,26 @@ namespace DalleBex
      
       int i = 0;
       RegistryKey regKey;
-      // Subkeys are opened writable so the caller can store driver values; this needs
-      // administrator rights.
-      while ((regKey = baseKey.OpenSubKey(i.ToString("d4"), true)) != null)
+      try
       {
-        string netcfginstanceid = regKey.GetValue("NetCfgInstanceId") as string;
-        // A NetCfgInstanceId that is not a GUID string makes the Guid constructor throw.
-        if (netcfginstanceid != null && id == new Guid(netcfginstanceid))
+        // Subkeys are opened writable so the caller can store driver values; this needs
+        // administrator rights.
+        while ((regKey = baseKey.OpenSubKey(i.ToString("d4"), true)) != null)
         {
-          return regKey;
-        }
+          string netcfginstanceid = regKey.GetValue("NetCfgInstanceId") as string;
+          // A NetCfgInstanceId that is not a GUID string makes the Guid constructor throw.
+          if (netcfginstanceid != null && id == new Guid(netcfginstanceid))
+          {
+            return regKey;
+          }
 
-        i++;
+          regKey.Close();
+          i++;
+        }
+      }
+      finally
+      {
+        baseKey.Close();
       }
 
       return null;
@@ -148,6 +156,10 @@ namespace DalleBex
               r.ReadEndElement();
               // Clamping needs numeric strings; a non-numeric value throws and ends the read.
               checkValues();
+              break;
+
+            default:
+              r.Skip();
               break;
           }
         }
@@ -223,6 +235,8 @@ namespace DalleBex
           WPAPSK = "";
         else
           WPAPSK = EncryptionUtility.Decrypt(encrWPAPSK, RegistrySubKey);
+
+        key.Close();
       }
     }
 
@@ -231,26 +245,33 @@ namespace DalleBex
     {
       RegistryKey key = Registry.LocalMachine.CreateSubKey(RegistryRoot);
 
-      key.SetValue("OpMode", OpMode.Trim());
-      key.SetValue("SSID", SSID.Trim());
-      key.SetValue("Channel", Channel.Trim());
-      key.SetValue("CountryRegion", CountryRegion.Trim());
-      // CountryRegionABand is stored as a DWORD while the other values are strings; a non-numeric
-      // value throws here after earlier values have already been written.
-      key.SetValue("CountryRegionABand", Convert.ToInt32(CountryRegionABand.Trim()));
-      key.SetValue("WirelessMode", WirelessMode.Trim());
-      key.SetValue("Radio", Radio.Trim());
+      try
+      {
+        key.SetValue("OpMode", OpMode.Trim());
+        key.SetValue("SSID", SSID.Trim());
+        key.SetValue("Channel", Channel.Trim());
+        key.SetValue("CountryRegion", CountryRegion.Trim());
+        // CountryRegionABand is stored as a DWORD while the other values are strings; a non-numeric
+        // value throws here after earlier values have already been written.
+        key.SetValue("CountryRegionABand", Convert.ToInt32(CountryRegionABand.Trim()));
+        key.SetValue("WirelessMode", WirelessMode.Trim());
+        key.SetValue("Radio", Radio.Trim());
 
-      string encrWPAPSK;
+        string encrWPAPSK;
 
-      // An empty passphrase is stored as empty text so that Load can tell it apart from an
-      // encrypted one.
-      if (WPAPSK == "")
-        encrWPAPSK = "";
-      else
-        encrWPAPSK = EncryptionUtility.Encrypt(WPAPSK, RegistrySubKey);
+        // An empty passphrase is stored as empty text so that Load can tell it apart from an
+        // encrypted one.
+        if (WPAPSK == "")
+          encrWPAPSK = "";
+        else
+          encrWPAPSK = EncryptionUtility.Encrypt(WPAPSK, RegistrySubKey);
 
-      key.SetValue("WPAPSK", encrWPAPSK);
+        key.SetValue("WPAPSK", encrWPAPSK);
+      }
+      finally
+      {
+        key.Close();
+      }
     }
 
     /// <summary>
@@ -290,10 +311,17 @@ namespace DalleBex
         throw new Exception("Could not find registry key for interface " + id.ToString());
       }
 
-      adapterKey.SetValue("Channel", Channel.Trim());
-      adapterKey.SetValue("CountryRegionABand", Convert.ToInt32(CountryRegionABand.Trim()));
-      adapterKey.SetValue("CountryRegion", CountryRegion.Trim());
-      adapterKey.SetValue("WirelessMode", WirelessMode.Trim());
+      try
+      {
+        adapterKey.SetValue("Channel", Channel.Trim());
+        adapterKey.SetValue("CountryRegionABand", Convert.ToInt32(CountryRegionABand.Trim()));
+        adapterKey.SetValue("CountryRegion", CountryRegion.Trim());
+        adapterKey.SetValue("WirelessMode", WirelessMode.Trim());
+      }
+      finally
+      {
+        adapterKey.Close();
+      }
     }
   }
 }
