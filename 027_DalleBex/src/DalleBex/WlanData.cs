@@ -166,8 +166,8 @@ namespace DalleBex
               Marshal.ReadByte(interfaceInfoListPtr, memberListPtr + 14),
               Marshal.ReadByte(interfaceInfoListPtr, memberListPtr + 15));
 
-          // The whole fixed buffer is decoded, so the description keeps the trailing NUL
-          // characters after the name.
+          // The whole fixed buffer is decoded, then cut at the first NUL character after
+          // the name.
           byte[] itDescBytes = new byte[512];
           for (int j = 0; j < 512; j++)
           {
@@ -176,7 +176,11 @@ namespace DalleBex
           }
           
           // Add throws if the same GUID appears twice in the list.
-          result.Add(itGUID, Encoding.Unicode.GetString(itDescBytes));         
+          string itDesc = Encoding.Unicode.GetString(itDescBytes);
+          int nulPos = itDesc.IndexOf('\0');
+          if (nulPos >= 0)
+            itDesc = itDesc.Substring(0, nulPos);
+          result.Add(itGUID, itDesc);         
         }
       }
       finally
