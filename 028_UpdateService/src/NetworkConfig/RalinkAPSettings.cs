@@ -117,7 +117,9 @@ namespace NetworkConfig
             RegistryKey apSettingsKey = FindRegistryKeyWithAPSettings();
             if (apSettingsKey != null)
             {
-                return apSettingsKey.GetValue("DriverDesc") as string;
+                string driverDesc = apSettingsKey.GetValue("DriverDesc") as string;
+                apSettingsKey.Close();
+                return driverDesc;
             }
             return null;
         }
@@ -145,13 +147,16 @@ namespace NetworkConfig
                     {
                         if (nic.Id.ToString() == deviceAdapterId)
                         {
+                            networkKey.Close();
                             return adapterKey;
                         }
                     }
                 }
+                adapterKey.Close();
                 i++;
             }
 
+            networkKey.Close();
             return null;
         }
 
@@ -171,6 +176,7 @@ namespace NetworkConfig
                 {
                     ret.Add(subsetKey, key.GetValue(subsetKey, 0).ToString());
                 }
+                key.Close();
             }
             return ret;
         }
@@ -409,6 +415,7 @@ namespace NetworkConfig
                     {
                         SSID = "Error: DEFAULT Ralink profile missing on server";
                     }
+                    defaultProfileKey.Close();
                 }
                 else
                 {
@@ -420,6 +427,7 @@ namespace NetworkConfig
                     Channel = "6";
                 }
             }
+            key.Close();
         }
 
         /// <summary>
@@ -526,6 +534,7 @@ namespace NetworkConfig
                         defaultProfileKey.SetValue("NetworkType", NetworkType.ToString()); // Network type [Adhoc=0 or Infrastructure=1]
                         defaultProfileKey.SetValue("Channel", Channel);
                         SetSecurityKey(defaultProfileKey, SecurityKey);
+                        defaultProfileKey.Close();
                     }
                 }
                 else
@@ -598,7 +607,9 @@ namespace NetworkConfig
                     apDefaultKey.SetValue("Channel", channel.ToString().Trim());
                     apDefaultKey.SetValue("TransmitSetting", transmitSetting, RegistryValueKind.DWord);
                     apDefaultKey.SetValue("AllowBW40Capability", "0");
+                    apDefaultKey.Close();
                 }
+                apKey.Close();
             }
         }
 
@@ -616,7 +627,9 @@ namespace NetworkConfig
                 if (apDefaultKey != null)
                 {
                     SaveSettingsToRegKey(apDefaultKey, true);
+                    apDefaultKey.Close();
                 }
+                key.Close();
             }
         }
 
