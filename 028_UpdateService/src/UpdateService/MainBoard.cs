@@ -41,7 +41,7 @@ namespace UpdateService
 
         public bool InitializeUpdate()
         {
-            bool Result = true;
+            bool Result = false;
             DataPacket cmd;
 
             if (m_ConnectedTo == null)
@@ -126,11 +126,13 @@ namespace UpdateService
                     return false;
                 pathToExe = ConfigurationManager.AppSettings.Get("PathToServerExe");
 
-                Process app = new Process();
-                app.StartInfo.WorkingDirectory = Path.GetDirectoryName(pathToExe);
-                app.StartInfo.FileName = pathToExe;
-                app.StartInfo.UseShellExecute = false;
-                app.Start();
+                using (Process app = new Process())
+                {
+                    app.StartInfo.WorkingDirectory = Path.GetDirectoryName(pathToExe);
+                    app.StartInfo.FileName = pathToExe;
+                    app.StartInfo.UseShellExecute = false;
+                    app.Start();
+                }
             }
             catch (System.Exception)
             {
