@@ -143,8 +143,8 @@ namespace UpdateService {
 				if (pDataPacket != null && pDataPacket.getClassId == 7)
 					break;
 			} while (++i < 5);
-			// When every read returned null this dereference throws rather than returning false.
-			if (pDataPacket.getClassId == 7) { // got a valid responds
+			// When every read returned null the result is false.
+			if (pDataPacket != null && pDataPacket.getClassId == 7) { // got a valid responds
 				switch (m_ActiveModule) {
 				case ActiveModule.DrugEvent:
 					if (pDataPacket.getMsgId != 12)
@@ -298,7 +298,7 @@ namespace UpdateService {
 				if (pDataPacket != null && pDataPacket.getClassId == 7)
 					break;
 			} while (++i < 5);
-			if (pDataPacket.getClassId == 7)  // got a valid responds
+			if (pDataPacket != null && pDataPacket.getClassId == 7)  // got a valid responds
 			{
 				switch (m_ActiveModule) {
 				case ActiveModule.DrugEvent:
