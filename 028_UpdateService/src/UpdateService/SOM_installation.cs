@@ -36,10 +36,12 @@ namespace UpdateService {
 		/// <returns></returns>
 		public string GetVer() {
 			//Brimenia 5.1.1.1136
-			RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall\LANVIVIA SOM install");
-			// Throws when the uninstall key or its DisplayVersion value is absent; the key is
-			// opened from the local machine hive and read as it stands.
-			string[] ver = rk.GetValue("DisplayVersion").ToString().Split('.');
+			string[] ver;
+			using (RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall\LANVIVIA SOM install")) {
+				// Throws when the uninstall key or its DisplayVersion value is absent; the key is
+				// opened from the local machine hive and read as it stands.
+				ver = rk.GetValue("DisplayVersion").ToString().Split('.');
+			}
 			StringBuilder versionSb = new StringBuilder();
 			// Builds the same "name;bootloader;version (Build n)" layout as the boards, with "-"
 			// for the bootloader field, so 5.1.1.1136 becomes "Server;-;5.1.1 (Build 1136)".
@@ -60,9 +62,10 @@ namespace UpdateService {
 		public string[] GetVerRaw()
 		{
 			//Brimenia 5.1.1.1136
-			RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall\LANVIVIA SOM install");
-			string[] ver = rk.GetValue("DisplayVersion").ToString().Split('.');
-			return ver;
+			using (RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Uninstall\LANVIVIA SOM install")) {
+				string[] ver = rk.GetValue("DisplayVersion").ToString().Split('.');
+				return ver;
+			}
 		}
 
 
