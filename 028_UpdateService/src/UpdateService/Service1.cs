@@ -180,7 +180,7 @@ namespace UpdateService
             }
 
             // Optional code
-            if (ConfigurationManager.AppSettings.Get("CloseLANVIVIAServerOnExit").Equals("true"))
+            if (m_SysMon != null && ConfigurationManager.AppSettings.Get("CloseLANVIVIAServerOnExit") == "true")
             {
                 // Companion processes are killed by process name only after the server and the
                 // monitor have been aborted.
@@ -188,7 +188,7 @@ namespace UpdateService
             }
 
             // Optional code
-            if (ConfigurationManager.AppSettings.Get("CloseVoiceConfAppOnExit").Equals("true"))
+            if (m_SysMon != null && ConfigurationManager.AppSettings.Get("CloseVoiceConfAppOnExit") == "true")
             {
                 m_SysMon.killServersRunning("VoiceConferenceApplication");
             }
