@@ -66,8 +66,8 @@ namespace UpdateService {
 		}
 
 		/// <summary>
-		/// Reads up to five packets and stops at the first of class 23; read errors are only
-		/// written to the console, so the caller sees whatever the last read left in pDataPacket.
+		/// Reads up to five packets and stops at the first of class 23; read errors are written
+		/// to the console and passed on to the caller.
 		/// </summary>
 		private void ReadResponse(ref DataPacket pDataPacket) {
 			for (int i = 0; i < 5; i++) {
@@ -75,6 +75,7 @@ namespace UpdateService {
 					BaseboardClient.Instance.ReadFromStream(30000, ref pDataPacket); // Wait 30 seconds for an answer
 				} catch (System.Exception e) {
 					System.Console.WriteLine(e.Message);
+					throw;
 				}
 				if (pDataPacket != null && pDataPacket.getClassId == 23)
 					break;
