@@ -57,6 +57,7 @@ namespace VoiceConf
 
                 fileData = new byte[audioTestFile.Length];
                 bytesRead = audioTestFile.Read(fileData, 0, (int)(audioTestFile.Length));
+                audioTestFile.Close();
             }
 
         }
