@@ -91,10 +91,12 @@ namespace VoiceConf
         /// </summary>
         public void Dispose()
         {
-            if (((GCHandle)myInstance).IsAllocated)
+            if (myInstance != (IntPtr)0 && ((GCHandle)myInstance).IsAllocated)
             {
                 ((GCHandle)myInstance).Free();
+                myInstance = (IntPtr)0;
             }
+            GC.SuppressFinalize(this);
             if (pwf != (IntPtr)0)
             {
                 Marshal.FreeHGlobal(pwf);
@@ -201,6 +203,7 @@ namespace VoiceConf
             // allocated below is big enough for any of its formats, extra bytes included.
             if ((AudioManagerNative.acmMetrics(DriverID, (uint)AudioManagerNative.ACM_METRIC_MAX_SIZE_FORMAT, ref driverCBwfx) != 0))
             {
+                AudioManagerNative.acmDriverClose((IntPtr)(DriverID), 0);
                 throw new System.ApplicationException("Compress::GetDriverFormat : Could not perform acmMetric");
             }
             // Never smaller than the base header, so the two writes below stay inside the block.
@@ -233,12 +236,24 @@ namespace VoiceConf
             // format enumerated for the tag.
             if ((AudioManagerNative.acmFormatEnum(DriverID, ref fd, this.dFormatDel, 0, AudioManagerNative.ACM_FORMATENUMF_WFORMATTAG) != 0))
             {
+                AudioManagerNative.acmDriverClose((IntPtr)(DriverID), 0);
                 throw new System.ApplicationException("Compress::GetDriverFormat : could not perform acmFormatEnum");
             }
             if ((AudioManagerNative.acmDriverClose((IntPtr)(DriverID), 0) != 0))
             {
                 throw new System.ApplicationException("Compress::GetDriverFormat : could not perform acmDriverClose");
             }
+        }
+
+        // Releases the stream, driver and pinned buffers of a failed conversion.
+        private void ReleaseConversion(int stream, int driver, GCHandle wfHandle, GCHandle pinnedHandle, GCHandle pinnedHandleSrc)
+        {
+            AudioManagerNative.acmStreamUnprepareHeader(stream, ref strhdr, 0);
+            AudioManagerNative.acmStreamClose(stream, 0);
+            AudioManagerNative.acmDriverClose((IntPtr)(driver), 0);
+            wfHandle.Free();
+            pinnedHandle.Free();
+            pinnedHandleSrc.Free();
         }
 
         // Callback method to handle the selection
@@ -280,6 +295,13 @@ namespace VoiceConf
 																				System.IntPtr.Zero, 
 																				(uint) AudioManagerNative.ACM_STREAMOPENF_NONREALTIME);
 
+            if (ret != MMResult.MMSYSERR_NOERROR)
+            {
+                AudioManagerNative.acmDriverClose((IntPtr)(driver), 0);
+                wfHandle.Free();
+                throw new ApplicationException("Compress::ConvertSound : Failed to open stream");
+            }
+
             //Pin object in place, and get address (needed for unmanaged code)
             GCHandle pinnedHandle = GCHandle.Alloc(dstAudioData, GCHandleType.Pinned);
             // Both buffers stay pinned until the output has been copied, because the native side
@@ -302,12 +324,14 @@ namespace VoiceConf
             MMResult mre = (MMResult)AudioManagerNative.acmStreamPrepareHeader(stream, ref strhdr, 0);
 			if (mre != MMResult.MMSYSERR_NOERROR)
 			{
+                ReleaseConversion(stream, driver, wfHandle, pinnedHandle, pinnedHandleSrc);
                 throw new ApplicationException("Compress::ConvertSound : Failed to do PrepareHeader");
 			}
 
             //Do conversion
             if ((AudioManagerNative.acmStreamConvert(stream, ref strhdr, 0) != 0))
             {
+                ReleaseConversion(stream, driver, wfHandle, pinnedHandle, pinnedHandleSrc);
                 throw new ApplicationException("Compress::ConvertSound : Failed to do compression");
             }
 
