@@ -283,6 +283,10 @@ namespace VoiceConf
         {
             byte[] serverClientCommInfoData = dataPacket.mContentsData.GetBinary();
             ClientServerCommInfo clientServerCommInfo = DeserializeClentServerCommInfo(serverClientCommInfoData);
+            if (clientServerCommInfo == null)
+            {
+                return;
+            }
 
             if (clientServerCommInfo.infoType == CommInfoType.echoCancellerOp)
             {
@@ -748,8 +752,8 @@ namespace VoiceConf
             try
             {
                 RegistryKey baseRegistryKey = Registry.CurrentUser.OpenSubKey(VCA_REG_KEY);
-                if (baseRegistryKey.GetValue(key, 0) != null)
-                    resultString = baseRegistryKey.GetValue(key, 0).ToString();
+                if (baseRegistryKey.GetValue(key) != null)
+                    resultString = baseRegistryKey.GetValue(key).ToString();
                 baseRegistryKey.Close();
             }
             catch (System.Exception)
