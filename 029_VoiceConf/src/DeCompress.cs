@@ -265,6 +265,9 @@ namespace VoiceConf
 			// Pinned so their addresses stay fixed while native ACM code reads them.
 			GCHandle Inptr= GCHandle.Alloc(wfDstOut,GCHandleType.Pinned);
 			GCHandle srcPtr= GCHandle.Alloc(srcData,GCHandleType.Pinned);
+			GCHandle handle = new GCHandle();
+			try
+			{
 
 			// Find and Get the details of the Driver
 			GetCodec();
@@ -280,7 +283,7 @@ namespace VoiceConf
 
 
 			// Open a stream on the driver, identifying the formats required for decompression.
-			AudioManagerNative.acmStreamOpen(
+			if ((AudioManagerNative.acmStreamOpen(
 				ref hStream,
 				hdrvInst,
 				pwf,
@@ -289,7 +292,10 @@ namespace VoiceConf
 				IntPtr.Zero,
 				IntPtr.Zero,
 				AudioManagerNative.ACM_STREAMOPENF_NONREALTIME
-				);
+				)) != 0)
+			{
+				throw new ApplicationException("DeCompress::ConvertSound : Failed to open stream");
+			}
 
 
 			// Find the destination size for the destination buffer.
@@ -304,7 +310,7 @@ namespace VoiceConf
 
 			// Pinned because the stream header stores this buffer's raw address for the codec to
 			// write into.
-			GCHandle handle = GCHandle.Alloc(destData, GCHandleType.Pinned);
+			handle = GCHandle.Alloc(destData, GCHandleType.Pinned);
 			
 			// Set up the ACMSTREAMHEADER structure, to be used in the various stream conversion commands.
 			strhdr = new AudioManagerNative.ACMSTREAMHEADER();
@@ -350,12 +356,24 @@ namespace VoiceConf
 				// its driver.
 				throw new ApplicationException("DeCompress::ConvertSound : Failed to do close stream");
 			}
+			hStream = 0;
 
 			// Close the driver.
 			if((AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0)) != 0)
 			{
 				throw new ApplicationException("DeCompress::ConvertSound : Failed to do close driver");
 			}
+			hdrvInst = 0;
+			}
+			finally
+			{
+			if (hStream != 0)
+			{
+				AudioManagerNative.acmStreamUnprepareHeader(hStream, ref strhdr, 0);
+				AudioManagerNative.acmStreamClose(hStream, 0);
+			}
+			if (hdrvInst != 0)
+			{ AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0);}
 
 			// Pins are released only after the codec has finished with every buffer.
 			if (Inptr.IsAllocated)
@@ -364,6 +382,7 @@ namespace VoiceConf
 			{ srcPtr.Free();}
 			if (handle.IsAllocated)
 			{ handle.Free();}
+			}
 			return dstData;
 		}
 	}
