@@ -97,16 +97,16 @@ namespace VoiceConf
 
             // load config
             configMngr = ConfigManager.sGet();
-            // The setter runs here, so the saved flag is written back to the registry and, when
-            // true, the monitor thread starts before any device has been chosen.
-            useNewDeviceAutomatically =
-                configMngr.readRegistryBool("UseNewDeviceAutomatically",
-                useNewDeviceAutomatically);
-
             // The getter is bypassed by the setter only when the stored value differs, so the
             // first assignment always notifies handlers and saves the Guid.
             outputDevice = getOutputDeviceByGuid(configMngr.readRegistry("OutputDevice"));
             inputDevice = getInputDeviceByGuid(configMngr.readRegistry("InputDevice"));
+
+            // The setter runs here, so the saved flag is written back to the registry and, when
+            // true, the monitor thread starts after the devices have been chosen.
+            useNewDeviceAutomatically =
+                configMngr.readRegistryBool("UseNewDeviceAutomatically",
+                useNewDeviceAutomatically);
         }
 
         public void addOutputDeviceChangeHandler(DeviceChangedHandler dh)
@@ -217,13 +217,12 @@ namespace VoiceConf
                 // The snapshot is replaced every pass, so a newly connected device triggers a
                 // switch only once.
                 devicesColl = newDevicesColl;
-                // With an empty new collection the loop never runs and this flag stays false, so
-                // this branch is taken.
-                if (!deviceIsInoldDeviceColl) // this means, there is a new device.
+                // With an empty new collection the loop never runs, and no device is chosen.
+                if (newDevicesColl.Count > 0 && !deviceIsInoldDeviceColl) // this means, there is a new device.
                 {
                     outputDevice = new AudioOutputDevice(newDevicesColl[i]);
                 }
-                else if (PresentDeviceInNewDevicesColl || outputDevice == null)
+                else if (newDevicesColl.Count > 0 && (PresentDeviceInNewDevicesColl || outputDevice == null))
                 {
                     // this means, the present device is no more in the device coll.
                     // select the default device
@@ -257,11 +256,11 @@ namespace VoiceConf
                     }
                 }
                 captureDevicesColl = newCaptureDevicesColl;
-                if (!deviceIsInoldDeviceColl) // this means, there is a new device.
+                if (newCaptureDevicesColl.Count > 0 && !deviceIsInoldDeviceColl) // this means, there is a new device.
                 {
                     inputDevice = new AudioInputDevice(newCaptureDevicesColl[i]);
                 }
-                else if (PresentDeviceInNewDevicesColl || inputDevice == null)
+                else if (newCaptureDevicesColl.Count > 0 && (PresentDeviceInNewDevicesColl || inputDevice == null))
                 {
                     // this means, the present device is no more in the device coll.
                     // select the default device
