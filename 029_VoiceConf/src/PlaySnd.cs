@@ -364,8 +364,8 @@ namespace VoiceConf
         /// <summary>
         /// Stops playback if the thread was running, disposes the old buffer and device, rebuilds
         /// formats, opens the new device, creates the buffer and notifications, then restarts
-        /// playback if it was running. Exceptions during the rebuild are caught, and the restart is
-        /// still attempted.
+        /// playback if it was running. Exceptions during the rebuild are caught and logged, and the
+        /// restart is still attempted.
         /// </summary>
         public void SetAudioDevice(AudioDevice newDevice)
         {
@@ -404,8 +404,9 @@ namespace VoiceConf
 	                   		        
 		        this.setNotifications();
 	        }
-	        catch (Exception)
+	        catch (Exception ex)
 	        {
+		        VoiceManager.log.Info("SetAudioDevice failed: " + ex.Message);
 	        }
 	        if(wasPlaying)
 	        {
@@ -421,6 +422,10 @@ namespace VoiceConf
         /// </summary>
         public void setNotifications()
         {
+            if (this.notificationEvent != null)
+            {
+                this.notificationEvent.Close();
+            }
             this.notificationEvent = new AutoResetEvent(false);
             for (int i = 0; i < bufferPositions; i++)
             {
@@ -447,15 +452,21 @@ namespace VoiceConf
 		        {
 			        try
 			        {
-				        // The ThreadAbortException raised by StopPlaying is re-raised by the
-				        // runtime at the end of the catch below, so Abort still ends the thread.
+				        // The ThreadAbortException raised by StopPlaying is rethrown by the
+				        // first catch below, so Abort still ends the thread.
 				        this.notificationEvent.WaitOne(Timeout.Infinite, true);
                         // Counts driver wakeups, whether or not Play finds room to write.
                         playStats.plackbackDriverCount++;
 				        this.Play();
 			        }
-			        catch (Exception)
+			        catch (ThreadAbortException)
 			        {
+				        throw;
+			        }
+			        catch (Exception ex)
+			        {
+				        VoiceManager.log.Info("Playback thread: " + ex.Message);
+				        Thread.Sleep(10);
 			        }
 		        }
 
@@ -593,6 +604,7 @@ namespace VoiceConf
                 do
                 {
                     dataAvailable = false;
+                    Array.Clear(fPlayBufAll, 0, fPlayBufAll.Length);
 
                     foreach (SoundBuffer sb in listOfUsers)
                     {
@@ -688,12 +700,15 @@ namespace VoiceConf
                         // "lastWasReplay" filter is started only if it is not already fading.
                         if (lastBufferWasReplayOrSilent)
                         {
-                            if (!soundFilters.ContainsKey("lastWasReplay"))
-                            {
-                                soundFilters.Add("lastWasReplay", new SoundFilter("lastWasReplay"));
-                            }
                             SoundFilter sf;
-                            soundFilters.TryGetValue("lastWasReplay", out sf);
+                            lock (soundFilters)
+                            {
+                                if (!soundFilters.ContainsKey("lastWasReplay"))
+                                {
+                                    soundFilters.Add("lastWasReplay", new SoundFilter("lastWasReplay"));
+                                }
+                                soundFilters.TryGetValue("lastWasReplay", out sf);
+                            }
                             if (!sf.fadingSound)
                                 {
                                     sf.initFadeSound();
@@ -722,12 +737,15 @@ namespace VoiceConf
 	                    // write silence.
 	                    if (nofReplayLastBuffer++ < 3)
 	                    {
-	                        if (!soundFilters.ContainsKey("underrun"))
-                            {
-                                soundFilters.Add("underrun", new SoundFilter("underrun"));
-                            }
                             SoundFilter sf;
-                            soundFilters.TryGetValue("underrun", out sf);
+                            lock (soundFilters)
+                            {
+                                if (!soundFilters.ContainsKey("underrun"))
+                                {
+                                    soundFilters.Add("underrun", new SoundFilter("underrun"));
+                                }
+                                soundFilters.TryGetValue("underrun", out sf);
+                            }
                             // The result of reverseBuffer replaces lastAudioBuffer, so each
                             // further replay works on the previous replay's output.
                             lastAudioBuffer = sf.reverseBuffer(lastAudioBuffer);
@@ -742,7 +760,7 @@ namespace VoiceConf
 	                    {
                             if (ConfigManager.logRxPlaySilence) VoiceManager.log.Info("RX77 getDataFromBuf PLAY_SILENCE");
 
-                            // On the first pass fPlayBufAll is still all zeros, so this writes a
+                            // fPlayBufAll is cleared at the start of each pass, so this writes a
                             // silent frame that keeps the ring filled.
                             byte[] dataToBuffer3 = ConvertFloatArrayToByteArray(fPlayBufAll);
                             writeDataToPlayBuffer(dataToBuffer3);
@@ -866,9 +884,12 @@ namespace VoiceConf
                 rxNoFramePacketsReceived = false;
 
                 playStats.dataReceived++;
-                if (!soundFilters.ContainsKey(channel + senderId))
+                lock (soundFilters)
                 {
-                    soundFilters.Add(channel + senderId, new SoundFilter(channel+senderId));
+                    if (!soundFilters.ContainsKey(channel + senderId))
+                    {
+                        soundFilters.Add(channel + senderId, new SoundFilter(channel+senderId));
+                    }
                 }
                 // Empty payloads are dropped after being counted as received.
                 if (data.Length>0) AddData(data, senderId, packetCounter, channel, fType, playSilence);
@@ -890,9 +911,12 @@ namespace VoiceConf
                 float[] testFloat = new float[1];
 	
                 playStats.dataReceived++;
-                if (!soundFilters.ContainsKey(channel + senderId))
+                lock (soundFilters)
                 {
-                    soundFilters.Add(channel + senderId, new SoundFilter(channel+senderId));
+                    if (!soundFilters.ContainsKey(channel + senderId))
+                    {
+                        soundFilters.Add(channel + senderId, new SoundFilter(channel+senderId));
+                    }
                 }
                 // Creates the filter on first use; it carries the silent and fading state of this
                 // channel and sender between packets.
@@ -977,13 +1001,16 @@ namespace VoiceConf
 	    /// </summary>
 	    public SoundFilter getSoundFilter(String channel, String senderId)
 	    {
-	        if (!soundFilters.ContainsKey(channel + senderId))
+            lock (soundFilters)
             {
-                soundFilters.Add(channel + senderId, new SoundFilter(channel + senderId));
+                if (!soundFilters.ContainsKey(channel + senderId))
+                {
+                    soundFilters.Add(channel + senderId, new SoundFilter(channel + senderId));
+                }
+                SoundFilter sf;
+                soundFilters.TryGetValue(channel + senderId, out sf);
+                return sf;
             }
-            SoundFilter sf;
-            soundFilters.TryGetValue(channel + senderId, out sf);
-            return sf;
 	    }
 
 	    /// <summary>
