@@ -162,7 +162,7 @@ namespace VoiceConf
             compressWaveFormat.cbSize = 0;
             compressWaveFormat.nBlockAlign =
                (short)(compressWaveFormat.nCHannels * (compressWaveFormat.wBitsPerSample / 8));
-            compressWaveFormat.nAvgBytesPerSec = (uint)(waveFormat.BlockAlign * waveFormat.SamplesPerSecond);
+            compressWaveFormat.nAvgBytesPerSec = (uint)(compressWaveFormat.nBlockAlign * compressWaveFormat.nSamplesPerSec);
 
             if (ConfigManager.Compression == "adpcm")
             {
@@ -230,6 +230,7 @@ namespace VoiceConf
          /// </summary>
          public void Dispose()
         {
+            GC.SuppressFinalize(this);
             StopRecording();
             if (recorderThread != null)
             {
@@ -321,13 +322,19 @@ namespace VoiceConf
                         // timeSetEvent takes the user context by reference; FetchAudioTimerEvent
                         // does not read it.
                         int dummy = 0;
-                        // Created once and held in a static field, so the delegate given to native
-                        // code stays reachable while the timer can call it.
-                        if (TimerDelegate == null)
+                        // Created once per instance and held in a field, so the delegate given to
+                        // native code stays reachable while the timer can call it.
+                        if (ownTimerDelegate == null)
                         {
-                            TimerDelegate = new TimerEventHandler(this.FetchAudioTimerEvent);
+                            ownTimerDelegate = new TimerEventHandler(this.FetchAudioTimerEvent);
                         }
-                        fetchAudioFrameTimer = timeSetEvent(ConfigManager.fetchAudioTimerDelay, ConfigManager.fetchAudioTimerResolution, TimerDelegate, ref dummy, 1);
+                        TimerDelegate = ownTimerDelegate;
+                        if (ownFetchAudioFrameTimer != 0)
+                        {
+                            timeKillEvent(ownFetchAudioFrameTimer);
+                        }
+                        ownFetchAudioFrameTimer = timeSetEvent(ConfigManager.fetchAudioTimerDelay, ConfigManager.fetchAudioTimerResolution, ownTimerDelegate, ref dummy, 1);
+                        fetchAudioFrameTimer = ownFetchAudioFrameTimer;
                     }
                     catch (Exception ex)
                     {
@@ -365,10 +372,11 @@ namespace VoiceConf
         }
 
         /// <summary>
-        /// Static timer id shared by all instances; StopRecording kills whatever id was stored
-        /// last.
+        /// Static timer id shared by all instances; it holds the id stored last, while each
+        /// instance kills only the timer it started.
         /// </summary>
         static uint fetchAudioFrameTimer;
+        uint ownFetchAudioFrameTimer = 0;
         int fetchedAudioFramesLastRecording = 0;
         DateTime startRecordingTime = System.DateTime.Now;
         /// <summary>
@@ -388,7 +396,11 @@ namespace VoiceConf
                 // wait for the filter to finish (200 ms)
                 System.Threading.Thread.Sleep(200);
 
-                timeKillEvent(fetchAudioFrameTimer);
+                if (ownFetchAudioFrameTimer != 0)
+                {
+                    timeKillEvent(ownFetchAudioFrameTimer);
+                    ownFetchAudioFrameTimer = 0;
+                }
 
                 TimeSpan timeSpan = DateTime.Now - startRecordingTime;
                 // Example: 500 frames over 10 s gives 50 frames per second and 0.02 s between
@@ -414,7 +426,7 @@ namespace VoiceConf
                 }
                 // Aborting ends the polling loop even while it sleeps; ThreadProc catches the
                 // ThreadAbortException.
-                if (recorderThread != null)
+                if (recorderThread != null && recorderThread != Thread.CurrentThread)
                 {
                     recorderThread.Abort();
                 }
@@ -482,7 +494,7 @@ namespace VoiceConf
         /// <summary>
         /// Tears down any existing buffer and device, rebuilds both for newDevice, and restarts
         /// capture only if a device existed before and recording was active. Creation errors are
-        /// swallowed, so captureBuffer may be left unset.
+        /// logged, and captureBuffer may be left unset.
         /// </summary>
         public void SetAudioDevice(AudioDevice newDevice)
         {
@@ -515,14 +527,27 @@ namespace VoiceConf
                 {
                 }
             }
+            else if (captureBuffer != null)
+            {
+                try
+                {
+                    captureBuffer.Dispose();
+                }
+                catch (Exception)
+                {
+                }
+            }
+            captureBuffer = null;
+            captureDevice = null;
             try
             {
                 initializeAudio();
                 captureDevice = new Capture(newDevice.Guid());
                 captureBuffer = new CaptureBuffer(captureBufferDescription, captureDevice);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                VoiceManager.log.Info("EXCEPTION RecordSound SetAudioDevice ", ex);
             }
 
             if (wasInitialized)
@@ -535,9 +560,10 @@ namespace VoiceConf
         }
 
         /// <summary>
-        /// Created on the first timer start and never replaced.
+        /// Holds the delegate of the instance that started a timer last.
         /// </summary>
         static TimerEventHandler TimerDelegate = null;
+        TimerEventHandler ownTimerDelegate = null;
         /// <summary>
         /// Byte offset in the ring buffer where the timer path reads its next stereo frame; it
         /// advances by RECBUFFERSIZE * 2 modulo totalBufferSize.
@@ -656,11 +682,17 @@ namespace VoiceConf
                     }
                     catch (ArgumentException)
                     {
-                        // Recreates capture for the same device, then the loop carries on.
+                        // Recreates capture for the same device; the loop carries on only while
+                        // this is still the polling thread.
                         SetAudioDevice(audioDevice);
+                        if (recorderThread != Thread.CurrentThread)
+                        {
+                            break;
+                        }
                     }
                     catch (Exception)
                     {
+                        Thread.Sleep(10);
                     }
                 }
 
@@ -763,6 +795,10 @@ namespace VoiceConf
                                 // 440.
                                 readyBytes = readyBytes - (RECBUFFERSIZE * 2);
                             }
+                        }
+                        else
+                        {
+                            readyBytes = 0;
                         }
                     } while (!ConfigManager.fetchOneAudioFramePerInterval && readyBytes >= (RECBUFFERSIZE * 2));
                 }
