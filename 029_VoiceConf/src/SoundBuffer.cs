@@ -95,12 +95,12 @@ namespace VoiceConf
 			        // Store the jb size as current size                    
 			        buffOwner.setQueueLengthWrite(jBuf.Count);         
 
-			        // Seconds is only the seconds part of the span, not its total length. When it
-			        // exceeds 2, the duplicate history is cleared and the late-packet border is
+			        // When the total span exceeds 2 seconds, the duplicate history is cleared and
+			        // the late-packet border is
 			        // reset to this packet, so a sender that restarts its numbering after a pause
 			        // is not rejected as late.
 			        TimeSpan tsLastPacket = DateTime.Now - lastPacketIntoJbTime;
-			        if ( tsLastPacket.Seconds > 2 )
+			        if ( tsLastPacket.TotalSeconds > 2 )
 				    { 
 					    if (ConfigManager.logRxAddDataToBuf)
 					    {
