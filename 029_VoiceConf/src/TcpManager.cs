@@ -82,8 +82,19 @@ namespace VoiceConf
             // The next BeginAccept is posted only after EndAccept and client setup, so one accept
             // is outstanding at a time. If either throws, for example after the listener is
             // closed, no further accept is posted.
-            CreateNewReceiveConnection(listener.EndAccept(aAsyncResult));
-            listener.BeginAccept(new AsyncCallback(this.OnConnectRequestFromClient), listener);
+            try
+            {
+                CreateNewReceiveConnection(listener.EndAccept(aAsyncResult));
+                listener.BeginAccept(new AsyncCallback(this.OnConnectRequestFromClient), listener);
+            }
+            catch (ObjectDisposedException)
+            {
+                // Listener has been closed
+            }
+            catch (Exception e)
+            {
+                ClientWarningManager.get().reportException(e, "Accept of client connection failed!");
+            }
         }
         /// <summary>
         /// Reguired by ITransportation
@@ -159,6 +170,7 @@ namespace VoiceConf
                 else
                 {
                     this.CloseSocket();
+                    mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 }
                 // The host must be a literal IP address. A host name makes IPAddress.Parse throw,
                 // which is reported and returns -1.
@@ -410,17 +422,24 @@ namespace VoiceConf
                     {
                         // Errors from Shutdown and Close are ignored, so the removal below always
                         // runs.
-                        if (aSocket.Connected)
+                        try
                         {
-                            try
+                            if (aSocket.Connected)
                             {
                                 aSocket.Shutdown(SocketShutdown.Both);
-                                aSocket.Close();
                             }
-                            catch
-                            {
-                                // Ok to ignore
-                            }
+                        }
+                        catch
+                        {
+                            // Ok to ignore
+                        }
+                        try
+                        {
+                            aSocket.Close();
+                        }
+                        catch
+                        {
+                            // Ok to ignore
                         }
                         mClientsList.Remove(aReceiver);
                         mClientIPs.Remove(aReceiver);
