@@ -2,9 +2,9 @@
  * Supplies test audio as a looping byte source and writes received audio out as PCM WAV files.
  * SetWavFile picks a test file by sample rate, parses it through loadWavFile into waveFormat and
  * wavBytes, and resets the read position. GetNextBytes then hands out consecutive slices of
- * wavBytes under threadLock, wrapping to the start. SaveWaveFile reuses the same waveFormat,
- * fileName and wavBytes fields for what its background thread writes, so a save replaces the
- * loaded input data. SetWavFile must succeed before GetNextBytes is called, because wavBytes is
+ * wavBytes under threadLock, wrapping to the start. SaveWaveFile also stores its arguments in the
+ * waveFormat, fileName and wavBytes fields, so a save replaces the loaded input data; its background
+ * thread writes its own copy of them. SetWavFile must succeed before GetNextBytes is called, because wavBytes is
  * null until then.
  */
 using System;
@@ -161,22 +161,29 @@ namespace VoiceConf
         }
 
         /// <summary>
-        /// Stores the arguments in the shared fields and returns at once. The thread reads those
-        /// fields only when it runs, so they must stay unchanged until it finishes.
+        /// Stores the arguments in the shared fields and returns at once. The thread is handed its
+        /// own copy of the arguments, so later calls do not change what it writes.
         /// </summary>
         public void SaveWaveFile(WaveFormat wf, byte[] wavBytes, string fileName)
         {
-            waveFormat = wf;
-            this.fileName = fileName;
-            this.wavBytes = wavBytes;
+            lock (threadLock)
+            {
+                waveFormat = wf;
+                this.fileName = fileName;
+                this.wavBytes = wavBytes;
+            }
 
             Thread wavSaveThread = new Thread(saveWaveFileProc);
             wavSaveThread.Priority = ThreadPriority.BelowNormal;
-            wavSaveThread.Start();
+            wavSaveThread.Start(new object[] { wf, wavBytes, fileName });
         }
 
         private void saveWaveFileProc(object state)
         {
+            object[] args = (object[])state;
+            WaveFormat waveFormat = (WaveFormat)args[0];
+            byte[] wavBytes = (byte[])args[1];
+            string fileName = (string)args[2];
             // The header is always 44 bytes: 12 for RIFF, 8 for the fmt chunk header, 16 for its
             // PCM body and 8 for the data header. This fixed-size MemoryStream writes into
             // wavHeader in place.
