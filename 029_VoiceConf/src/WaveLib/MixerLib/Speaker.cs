@@ -56,7 +56,9 @@ namespace WaveLib.MixerLib
             if (hMixer != IntPtr.Zero)
             {
                 MixerNative.mixerClose(hMixer);
+                hMixer = IntPtr.Zero;
             }
+            GC.SuppressFinalize(this);
         }
 
         #endregion
