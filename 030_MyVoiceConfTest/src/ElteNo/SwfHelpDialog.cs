@@ -91,6 +91,7 @@ namespace ElteNo
             {
 
                 swfPanel.Visible = false;
+                swfPanel.Dispose();
                 this.lblFileError.Visible = true;
                 // Appends only the ..\Documentation location to the label's resource text, though
                 // more paths were tried.
