@@ -421,7 +421,10 @@ namespace MyVoiceConfTest
         /// <param name="enable"></param>
         private void KeyOrMouseSetSpeak(bool enable)
         {
-            skipNextspeakOnOffEvent = true;
+            if (enable ? (!m_IsSpeakMode && m_OnOffChecked) : m_IsSpeakMode)
+            {
+                skipNextspeakOnOffEvent = true;
+            }
             if (enable)
             {
                 speak();
@@ -588,7 +591,7 @@ namespace MyVoiceConfTest
                 foreach (ListViewItem item in channelFormAttendeesListView.Items)
                 {
                     String networkTrivialName = "";
-                    String att = (string)item.SubItems[0].Tag;
+                    String att = item.SubItems[0].Text;
                     
                     if(att != null)
                     {
@@ -692,7 +695,7 @@ namespace MyVoiceConfTest
 
                     foreach (KeyValuePair<String, String> kvp in networkTrivialNameDictionary)
                     {
-                        if (kvp.Value != VoiceManager.sGet().localMachineName.ToLower() && !attendeeList.ContainsKey(kvp.Value.ToLower()))
+                        if (kvp.Value.ToLower() != VoiceManager.sGet().localMachineName.ToLower() && !attendeeList.ContainsKey(kvp.Value.ToLower()))
                         {
                             keysToRemove.Add(kvp.Key);
                         }
@@ -1092,6 +1095,7 @@ namespace MyVoiceConfTest
 				{
 					components.Dispose();
 				}
+				KeyboardListener.s_KeyEventHandler -= new EventHandler(hotKeyEventHandler);
 			}
 			base.Dispose( disposing );
 
