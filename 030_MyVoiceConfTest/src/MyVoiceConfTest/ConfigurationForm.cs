@@ -296,7 +296,12 @@ namespace MyVoiceConfTest
             // per scroll step. If muted, an unmute is sent first: releasing at 30000 while muted
             // sends MIC_UNMUTE with 0, then MIC_CHANGE with 30000.
             if (ManikinMicMuteCheckBox.Checked == true)
+            {
                 CM.sendConfigUpdate(VolumeOperations.MIC_UNMUTE, 0);
+                ManikinMicMuteCheckBox.CheckedChanged -= ManikinMicMuteCheckBox_CheckedChanged;
+                ManikinMicMuteCheckBox.Checked = false;
+                ManikinMicMuteCheckBox.CheckedChanged += ManikinMicMuteCheckBox_CheckedChanged;
+            }
             CM.sendConfigUpdate(VolumeOperations.MIC_CHANGE, (uint)ManikinMicVolumeTB.Value);
             ManikinMicMuteCheckBox.Checked = false;
             
@@ -306,7 +311,12 @@ namespace MyVoiceConfTest
         {
             // Same sequence as the microphone slider, using the speaker operations.
             if(ManikinSpeakerMuteCheckBox.Checked == true)
+            {
                 CM.sendConfigUpdate(VolumeOperations.SPEAKER_UNMUTE, 0);
+                ManikinSpeakerMuteCheckBox.CheckedChanged -= ManikinSpeakerMuteCheckBox_CheckedChanged;
+                ManikinSpeakerMuteCheckBox.Checked = false;
+                ManikinSpeakerMuteCheckBox.CheckedChanged += ManikinSpeakerMuteCheckBox_CheckedChanged;
+            }
             CM.sendConfigUpdate(VolumeOperations.SPEAKER_CHANGE, (uint)ManikinSpeakerVolumeTB.Value);
             ManikinSpeakerMuteCheckBox.Checked = false;
         }
