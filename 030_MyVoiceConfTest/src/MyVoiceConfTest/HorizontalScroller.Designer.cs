@@ -35,6 +35,12 @@ namespace MyVoiceConfTest
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                if (t != null) { t.Stop(); t.Dispose(); }
+                if (g != null) g.Dispose();
+                if (scrollBrush != null) scrollBrush.Dispose();
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();
