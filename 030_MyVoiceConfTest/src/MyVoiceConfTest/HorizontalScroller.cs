@@ -182,6 +182,8 @@ namespace MyVoiceConfTest
 		/// break the text into rows, start scrolling from the bottom again
 		public void reset()
 		{
+			lock (this)
+			{
 			rows.Clear();
 			
 			/*
@@ -264,26 +266,34 @@ namespace MyVoiceConfTest
 			// The brush bitmap covers the whole control and is used in control coordinates, so
 			// text takes the colour of the pixel at its screen position; that is what makes rows
 			// fade as they pass the bands.
-			scrollBrushGraphics.FillRectangle(new SolidBrush(ScrollTextColor),
-			                                  new Rectangle(0, 0, this.Width, this.Height - 1));
+			using (SolidBrush textBrush = new SolidBrush(ScrollTextColor))
+				scrollBrushGraphics.FillRectangle(textBrush,
+				                                  new Rectangle(0, 0, this.Width, this.Height - 1));
 			
 			// The fading bands are added only while scrolling: the top band goes from background
 			// to text colour (angle 90) and the bottom band the reverse (270).
 			if (_scrollingEnabled)
 			{
 				//create upper gradient
-				scrollBrushGraphics.FillRectangle(new LinearGradientBrush(new Rectangle(0, 0, this.Width, gradientHeight),
-				                                                          ScrollBackgroundColor, ScrollTextColor, 90),
-				                                  new Rectangle(0, 0, this.Width, gradientHeight));
+				using (LinearGradientBrush upperBrush = new LinearGradientBrush(new Rectangle(0, 0, this.Width, gradientHeight),
+				                                                          ScrollBackgroundColor, ScrollTextColor, 90))
+					scrollBrushGraphics.FillRectangle(upperBrush,
+					                                  new Rectangle(0, 0, this.Width, gradientHeight));
 				
 				//create lower gradient
-				scrollBrushGraphics.FillRectangle(new LinearGradientBrush(new Rectangle(0, this.Height - gradientHeight - 1, this.Width, gradientHeight + 1),
-				                                                          ScrollBackgroundColor, ScrollTextColor, 270),
-				                                  new Rectangle(0, this.Height - gradientHeight, this.Width, gradientHeight));
+				using (LinearGradientBrush lowerBrush = new LinearGradientBrush(new Rectangle(0, this.Height - gradientHeight - 1, this.Width, gradientHeight + 1),
+				                                                          ScrollBackgroundColor, ScrollTextColor, 270))
+					scrollBrushGraphics.FillRectangle(lowerBrush,
+					                                  new Rectangle(0, this.Height - gradientHeight, this.Width, gradientHeight));
 			}
 
 			//create the brush
+			if (scrollBrush != null)
+				scrollBrush.Dispose();
 			scrollBrush = new TextureBrush(bmp);
+			scrollBrushGraphics.Dispose();
+			bmp.Dispose();
+			}
 		}
 		
 		
@@ -317,9 +327,6 @@ namespace MyVoiceConfTest
 		///draw the text rectangles, update the text position.
 		void updateScroll(object sender, System.Timers.ElapsedEventArgs e)
 		{
-			// yPos walks down through the rows from currentYPos, which changes only after the
-			// frame is drawn.
-			float yPos = currentYPos;
 			bool
 				hasRendered = false;
 
@@ -327,6 +334,10 @@ namespace MyVoiceConfTest
 			// to currentYPos.
 			lock (this)
 			{
+				// yPos walks down through the rows from currentYPos, which changes only after the
+				// frame is drawn.
+				float yPos = currentYPos;
+				
 				Bitmap bmp = new Bitmap(this.Width, this.Height);
 				
 				Graphics scrollGraphics = Graphics.FromImage(bmp);
