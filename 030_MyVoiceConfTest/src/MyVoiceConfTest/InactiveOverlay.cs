@@ -73,8 +73,13 @@ namespace MyVoiceConfTest
             // The circle lies inside the full rectangle, so Xor removes it, leaving a hole through
             // which the button shows and receives clicks.
             finalRegion.Xor(r2);
+            r2.Dispose();
+            gp.Dispose();
 
+            Region oldRegion = this.Region;
             this.Region = finalRegion;
+            if (oldRegion != null)
+                oldRegion.Dispose();
         }
 
         public void ScrollChanged()
@@ -154,6 +159,14 @@ namespace MyVoiceConfTest
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && parent != null)
+            {
+                parent.m_MainForm.Activated -= new EventHandler(AdjustPositionAndSize);
+                parent.m_MainForm.Move -= new EventHandler(AdjustPositionAndSize);
+                parent.Move -= new EventHandler(AdjustPositionAndSize);
+                parent.m_MainForm.ClientSizeChanged -= new EventHandler(AdjustPositionAndSize);
+                parent.m_MainForm.ScrollsEnabledChanged -= new VoiceConferenceForm.ScrollsEnabledChangedHandler(this.ScrollChanged);
             }
             base.Dispose(disposing);
         }
