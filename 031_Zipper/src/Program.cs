@@ -17,15 +17,15 @@ namespace Zipper
             {
                 foreach (string fn in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
                 {
-                    string extension = Path.GetExtension(filename).ToLower();
+                    string extension = Path.GetExtension(fn).ToLower();
 
-                    Uri path = new Uri(fn); Uri root = new Uri(folder);
+                    Uri path = new Uri(Path.GetFullPath(fn)); Uri root = new Uri(Path.GetFullPath(folder));
                     Uri uri = PackUriHelper.CreatePartUri(new Uri(fn.Substring(folder.Length), UriKind.Relative));
 
                     PackagePart packPart = package.CreatePart(uri, "text/xml", CompressionOption.SuperFast);
 
                     byte[] ba = System.IO.File.ReadAllBytes(fn);
-                    packPart.GetStream().Write(ba, 0, ba.Length);
+                    using (Stream partStream = packPart.GetStream()) partStream.Write(ba, 0, ba.Length);
                 }
                 package.Close();
             }
