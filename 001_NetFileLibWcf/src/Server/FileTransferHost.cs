@@ -10,15 +10,19 @@ namespace NetFileLib.Wcf.Server
     /// </summary>
     public sealed class FileTransferHost
     {
+        private static readonly object sInstanceLock = new object();
         /// <summary>
-        /// Lazy creation without locking; two threads calling it for the first time at once can
-        /// each build an instance.
+        /// Lazy creation under a lock, so threads calling it for the first time at once share one
+        /// instance.
         /// </summary>
         public static FileTransferHost sGet()
         {
-            if (sThis == null)
+            lock (sInstanceLock)
             {
-                sThis = new FileTransferHost();
+                if (sThis == null)
+                {
+                    sThis = new FileTransferHost();
+                }
             }
             return sThis;
         }
