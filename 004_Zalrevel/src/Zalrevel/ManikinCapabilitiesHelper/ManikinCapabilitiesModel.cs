@@ -745,7 +745,7 @@ namespace Zalrevel.ManikinCapabilitiesHelper
                 EnumMap<double> numericEnumMap = new EnumMap<double>(true);
                 string enumDefaultValueAsString;
                 List<string> choices = GetChoices(responseId, true, out enumDefaultValueAsString, platform, manikinName, getDependencyValue);
-                double enumDefaultValue = Convert.ToDouble(enumDefaultValueAsString);
+                double enumDefaultValue = Convert.ToDouble(enumDefaultValueAsString, System.Globalization.CultureInfo.InvariantCulture);
                 foreach (MapEnumToNumericType m in response.EnumToNumericMap.MappingCol)
                 {
                     if (choices != null && !choices.Contains(m.Name))
