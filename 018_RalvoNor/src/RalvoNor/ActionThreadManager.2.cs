@@ -153,7 +153,9 @@ namespace RalvoNor
         /// </summary>        
         private void PostAloneAction(ActionThread thread)
         {
-            foreach (ActionThread other in threads.Values.ToArray())
+            ActionThread[] others;
+            lock (threads) others = threads.Values.ToArray();
+            foreach (ActionThread other in others)
             {
                 other.Start();
             }
