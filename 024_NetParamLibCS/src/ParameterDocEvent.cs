@@ -64,10 +64,6 @@ namespace NetParamLibCS
 				if(value && ParameterEventTriggered != null)
 				{
 					ParameterEventTriggered( this, new PropertyChangedEventArgs("Event"));
-					// For a partial unpack, returns false after notifying so the caller stops
-					// here; callers reading further fields see this as a stop.
-					if( unpackEverything == false)
-						return false;
 				}
 			}
 			catch(Exception e)

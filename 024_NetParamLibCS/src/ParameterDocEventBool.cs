@@ -43,8 +43,7 @@ namespace NetParamLibCS
 
 		public override bool DeserializeData(MemoryStream data, ref bool unpackEverything)
 		{
-			// If the base notified event listeners during a partial unpack, it returns false, and
-			// the value that follows is not read.
+			// If the base part fails, the value that follows is not read.
 			if( base.DeserializeData(data, ref unpackEverything) == false)
 				return false;
 			try
