@@ -68,13 +68,16 @@ namespace NetParamLibCS
 
                 // Field order is show, show lock id, enabled, enabled lock id; it must match
                 // SerializeData.
-                if (!DataSerialization.GetBoolFromStream(data, out this.show))
+                bool newShow, newEnabled;
+                if (!DataSerialization.GetBoolFromStream(data, out newShow))
                     return false;
+                show = newShow;
                 showToSend = show;
                 if (!DataSerialization.GetIntFromStream(data, out this.lockId_Show))
                     return false;
-                if (!DataSerialization.GetBoolFromStream(data, out this.enabled))
+                if (!DataSerialization.GetBoolFromStream(data, out newEnabled))
                     return false;
+                enabled = newEnabled;
                 enabledToSend = enabled;
                 if (!DataSerialization.GetIntFromStream(data, out this.lockId_Enabled))
                     return false;

@@ -49,8 +49,10 @@ namespace NetParamLibCS
 			try
 			{
 				bool	oldValue = boolValue;
-				if (DataSerialization.GetBoolFromStream(data, out boolValue) == false)
+				bool	newValue;
+				if (DataSerialization.GetBoolFromStream(data, out newValue) == false)
 					return false;
+				boolValue = newValue;
 
 				boolValueToSend = boolValue;
 
