@@ -180,6 +180,7 @@ namespace VoiceConf
 			// The Size required to store format information is got using ACM_METRIC_MAX_SIZE_FORMAT identifier.
 			if ((AudioManagerNative.acmMetrics(hdrvInst, AudioManagerNative.ACM_METRIC_MAX_SIZE_FORMAT, ref size)) != 0)
 			{
+				AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0);
 				throw new ApplicationException("DeCompress::GetDriverFormat : Could not perform acmMetric");
 			}
 
@@ -222,6 +223,7 @@ namespace VoiceConf
 			if ((AudioManagerNative.acmFormatEnum(hdrvInst, ref aFormatDetails, 
 												this.dFormatDel, 0, 65536u)) != 0)
 			{
+				AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0);
 				throw new ApplicationException("DeCompress::GetDriverFormat : could not perform acmFormatEnum");
 			}
 
