@@ -103,11 +103,13 @@ namespace UpdateService
             try
             {
                 string pathToExe = ConfigurationManager.AppSettings.Get(pathSetting);
-                Process app = new Process();
-                app.StartInfo.WorkingDirectory = Path.GetDirectoryName(pathToExe);
-                app.StartInfo.FileName = pathToExe;
-                app.StartInfo.UseShellExecute = false;
-                app.Start();
+                using (Process app = new Process())
+                {
+                    app.StartInfo.WorkingDirectory = Path.GetDirectoryName(pathToExe);
+                    app.StartInfo.FileName = pathToExe;
+                    app.StartInfo.UseShellExecute = false;
+                    app.Start();
+                }
             }
             catch (Exception e)
             {
