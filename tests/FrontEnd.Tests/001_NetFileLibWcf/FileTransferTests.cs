@@ -55,6 +55,9 @@ namespace FrontEnd.Tests.NetFileLibWcfTests
 
                 Assert.True(client.RenameFile("up.bin", "moved.bin"));
                 Assert.True(File.Exists(Path.Combine(serverDir, "moved.bin")));
+                // Renaming a file to its own name keeps it.
+                Assert.True(client.RenameFile("moved.bin", "moved.bin"));
+                Assert.True(File.Exists(Path.Combine(serverDir, "moved.bin")));
 
                 string back = Path.Combine(clientDir, "down.bin");
                 Assert.True(client.DownloadFileAndWait("moved.bin", back));
