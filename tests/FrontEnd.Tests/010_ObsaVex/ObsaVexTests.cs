@@ -378,6 +378,19 @@ namespace FrontEnd.Tests.ObsaVexTests
             Assert.Equal("", ScenarioExtractor.getComment(encrypted));
         }
 
+        [Fact]
+        public void CommentOfADeflatedScenario()
+        {
+            string scenario = Path.Combine(folder, "cardiac.sce");
+            using (ZipOutputStream stream = new ZipOutputStream(File.Create(scenario)))
+            {
+                byte[] data = Encoding.UTF8.GetBytes("Adult cardiac arrest, adult cardiac arrest\tSecond line");
+                stream.PutNextEntry(new ZipEntry("Comment.txt") { Size = data.Length });
+                stream.Write(data, 0, data.Length);
+            }
+            Assert.Equal("Adult cardiac arrest, adult cardiac arrest\r\nSecond line", ScenarioExtractor.getComment(scenario));
+        }
+
         static int staticCalls;
         static void CountStatic(string message) { staticCalls++; }
 
