@@ -78,6 +78,24 @@ namespace FrontEnd.Tests.RalvoNor
         }
 
         [Fact]
+        public void Alive_ReceivingGoesOnAfterAHandlerThrows()
+        {
+            int calls = 0;
+            ManualResetEvent second = new ManualResetEvent(false);
+            AliveReceiver receiver = new AliveReceiver(IPAddress.Loopback, "TelviFen");
+            receiver.AliveReceived += (s, data) => { if (Interlocked.Increment(ref calls) == 1) throw new InvalidOperationException(); second.Set(); };
+            receiver.Receive(new IPEndPoint(IPAddress.Loopback, 9955));
+
+            AliveData mine = new AliveData { TypeId = "TelviFen", HostName = "station", IPEndPoint = new IPEndPoint(IPAddress.Parse("127.0.1.1"), 9954) };
+            AliveSender sender = new AliveSender(IPAddress.Loopback, new IPEndPoint(IPAddress.Loopback, 9955), mine);
+            Assert.True(sender.Send());
+            Thread.Sleep(500);
+            Assert.True(sender.Send());
+
+            Assert.True(second.WaitOne(5000));
+        }
+
+        [Fact]
         public void AdapterModel_ListsTheAdaptersWithTheirGatewayType()
         {
             ManualResetEvent listed = new ManualResetEvent(false);
