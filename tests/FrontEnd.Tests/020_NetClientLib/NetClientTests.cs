@@ -224,6 +224,25 @@ namespace FrontEnd.Tests.NetClientLibTests
             Assert.True(Received(() => onTheFly.paramValue == 7));
         }
 
+        [Fact]
+        public void ValueArrivesWithShowChange()
+        {
+            ParameterDocValue<int> local = (ParameterDocValue<int>)ParameterManager.sGet().AddParameterListParameter("L5", "Shown count", "ShownCount", ParameterType.DOC, VariantType.VARIANT_INT);
+            local.AddShowListener(delegate { });
+            MemoryStream stream = new MemoryStream();
+            DataSerialization.PushUShortOntoStream(stream, 1);
+            DataSerialization.PushBoolOntoStream(stream, !local.Show);
+            DataSerialization.PushIntOntoStream(stream, 0);
+            DataSerialization.PushBoolOntoStream(stream, local.Enabled);
+            DataSerialization.PushIntOntoStream(stream, 0);
+            DataSerialization.PushStringOntoStream(stream, "Int(9)");
+            bool shown = !local.Show;
+
+            ParameterManager.sGet().GetParameterList("L5").DeserializeRawData(Packet(DataSerialization.DefaultEncoding.GetString(stream.ToArray()), LayoutKind.SEQUENTIAL));
+            Assert.Equal(shown, local.Show);
+            Assert.Equal(9, local.paramValue);
+        }
+
         static string Restamp(string value, ushort version)
         {
             byte[] bytes = DataSerialization.DefaultEncoding.GetBytes(value);
