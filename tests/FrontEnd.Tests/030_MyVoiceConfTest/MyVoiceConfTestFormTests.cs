@@ -80,6 +80,26 @@ namespace FrontEnd.Tests.MyVoiceConfTest
         }
 
         [Fact]
+        public void ManikinMicSliderReleasedWhileMutedKeepsTheVolumeSent()
+        {
+            Run(true, (a, b) =>
+            {
+                Until(a, "get ChannelForm channelFormAttendeesListView", "get", s => s.Contains("peerb"));
+                a.Ask("click VoiceConferenceForm configurationsToolStripMenuItem2", "click");
+                a.Ask("set ConfigurationForm ManikinMicVolumeTB 20000", "set");
+                a.Ask("mouse ConfigurationForm ManikinMicVolumeTB up", "mouse");
+                Until(b, "state", "state", s => s.Contains("mic=20000 "));
+                // Muted, then the slider moved and released: the volume sent stays on the slider.
+                a.Ask("set ConfigurationForm ManikinMicMuteCheckBox true", "set");
+                Until(b, "state", "state", s => s.Contains("micmuted=True"));
+                a.Ask("set ConfigurationForm ManikinMicVolumeTB 30000", "set");
+                a.Ask("mouse ConfigurationForm ManikinMicVolumeTB up", "mouse");
+                Until(b, "state", "state", s => s.Contains("mic=30000 micmuted=False"));
+                Assert.Equal("get 30000", a.Ask("get ConfigurationForm ManikinMicVolumeTB", "get"));
+            });
+        }
+
+        [Fact]
         public void ManualConnectConfigurationAndDevicesThroughTheForms()
         {
             // No broadcast reaches the other instance: A finds B by the address typed in.
