@@ -77,7 +77,9 @@ namespace ManikinUpdateClient
                 {
                     progressvalue = int.Parse(remClient.GetProgressStatus());
                     setModuleProgressValue = progressvalue;
-                } while (progressvalue < max);
+                } while (progressvalue < max && !m_Shutdown);
+                if (m_Shutdown)
+                    return false;
                 remClient.EndUpdate();
             }
             catch { }
