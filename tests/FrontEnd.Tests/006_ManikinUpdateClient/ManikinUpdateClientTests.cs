@@ -211,6 +211,25 @@ namespace FrontEnd.Tests.ManikinUpdateClient
         }
 
         [Fact]
+        public void Stm32Rows_StartANewBlockAtAnAddressGapAndAtANewSegment()
+        {
+            string hex = Path.GetTempFileName();
+            File.WriteAllText(hex, ":020000040800F2\r\n:10000000000102030405060708090A0B0C0D0E0F78\r\n:10010000101112131415161718191A1B1C1D1E1F77\r\n"
+                + ":020000040801F1\r\n:10000000202122232425262728292A2B2C2D2E2F78\r\n:00000001FF\r\n");
+            var rows = new iHexConv(hex).makeSTM32rows(128);
+            File.Delete(hex);
+            Assert.Equal(3, rows.Count);
+            uint[] starts = { 0x08000000, 0x08000100, 0x08010000 };
+            for (int i = 0; i < 3; i++)
+            {
+                byte[] row = (byte[])rows[i];
+                Assert.Equal(20, row.Length);
+                Assert.Equal(starts[i], (uint)(row[0] << 24 | row[1] << 16 | row[2] << 8 | row[3]));
+                Assert.Equal(16 * i, (int)row[4]);
+            }
+        }
+
+        [Fact]
         public void Crc_IsCcittStartingAtFFFF()
         {
             CalculateCRC crc = new CalculateCRC();
@@ -218,6 +237,50 @@ namespace FrontEnd.Tests.ManikinUpdateClient
             Assert.Equal(0xFFFF, crc.CalcCRC(new byte[0]));
             byte[] data = Encoding.ASCII.GetBytes("hello manikin");
             Assert.Equal(BaseboardStandIn.Crc16(data), crc.CalcCRC(data));
+        }
+
+        /// <summary>
+        /// A stream that cannot seek, as when a zip is written out on the fly: the entry sizes then
+        /// follow the data instead of standing in the entry header.
+        /// </summary>
+        private class OneWayStream : Stream
+        {
+            private readonly Stream inner;
+            public OneWayStream(Stream inner) { this.inner = inner; }
+            public override bool CanRead { get { return false; } }
+            public override bool CanSeek { get { return false; } }
+            public override bool CanWrite { get { return true; } }
+            public override long Length { get { throw new NotSupportedException(); } }
+            public override long Position { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
+            public override void Flush() { inner.Flush(); }
+            public override int Read(byte[] buffer, int offset, int count) { throw new NotSupportedException(); }
+            public override long Seek(long offset, SeekOrigin origin) { throw new NotSupportedException(); }
+            public override void SetLength(long value) { throw new NotSupportedException(); }
+            public override void Write(byte[] buffer, int offset, int count) { inner.Write(buffer, offset, count); }
+            protected override void Dispose(bool disposing) { if (disposing) inner.Dispose(); base.Dispose(disposing); }
+        }
+
+        [Fact]
+        public void Unzip_ExtractsEntriesWhoseSizesFollowTheData()
+        {
+            string zip = Path.GetTempFileName();
+            byte[] hello = Encoding.ASCII.GetBytes("hello manikin");
+            using (ZipOutputStream z = new ZipOutputStream(new OneWayStream(File.Create(zip))))
+            {
+                z.PutNextEntry(new ZipEntry("data/hello.txt"));
+                z.Write(hello, 0, hello.Length);
+            }
+            string folder = Unzip.UnzipFile(zip);
+            File.Delete(zip);
+            Assert.NotEqual(String.Empty, folder);
+            try
+            {
+                Assert.Equal("hello manikin", File.ReadAllText(Path.Combine(folder, "data", "hello.txt")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]
