@@ -970,8 +970,8 @@ namespace NetDataLib
 				string escapedInstanceName = (InstanceName ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
 				var wmiConnection = new ManagementScope("root\\wmi");
 				var ReceivedSignalQuery = new ObjectQuery("SELECT * FROM MSNdis_80211_ReceivedSignalStrength Where active=true And InstanceName='" + escapedInstanceName + "'");
-				ManagementObjectSearcher inforDBM = new ManagementObjectSearcher(wmiConnection, ReceivedSignalQuery);
-				ManagementObjectCollection signalCollection = inforDBM.Get();
+				using ManagementObjectSearcher inforDBM = new ManagementObjectSearcher(wmiConnection, ReceivedSignalQuery);
+				using ManagementObjectCollection signalCollection = inforDBM.Get();
 				foreach (ManagementObject obj in signalCollection)
 					return Double.Parse(obj["Ndis80211ReceivedSignalStrength"].ToString());
 				return Double.NaN;
