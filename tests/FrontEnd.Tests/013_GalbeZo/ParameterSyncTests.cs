@@ -131,6 +131,29 @@ namespace FrontEnd.Tests.GalbeZoTests
         }
 
         [Fact]
+        public void AParameterLongerThan4096BytesArrives()
+        {
+            ParameterControllerList serverList = new ParameterControllerList(), clientList = new ParameterControllerList();
+            NetworkServer server = new NetworkServer(serverList, "127.0.0.1", 7560);
+            ManualResetEvent connected = new ManualResetEvent(false);
+            NetworkClient client = Connect(clientList, 7560, null, connected);
+            try
+            {
+                Assert.True(connected.WaitOne(15000));
+                string text = new string('x', 5000);
+                clientList.getMainValueController(client).Add(new Parameter("Text", text));
+                clientList.getMainValueController(client).Add(new Parameter("After", 1));
+                Assert.True(WaitFor(() => server.ValueParamController.testIfParameterExists("After")));
+                Assert.Equal(text, server.ValueParamController.getParameterReference("Text").getValue());
+            }
+            finally
+            {
+                client.Dispose();
+                server.Dispose();
+            }
+        }
+
+        [Fact]
         public void ClientDisconnectsAndReconnects()
         {
             ParameterControllerList serverList = new ParameterControllerList();
