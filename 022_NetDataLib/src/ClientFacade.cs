@@ -439,7 +439,7 @@ namespace NetDataLib
 			{
 				foreach (var aliveInfo in mAliveDataList)
 					if (DateTime.Now.Ticks - aliveInfo.mTime < (long)(maxTime * 10000.0))
-						if (hostName == null || aliveInfo.mSender.Contains(hostName.ToLower()) || aliveInfo.mIP.Contains(hostName.ToLower()))
+						if (hostName == null || aliveInfo.mSender.IndexOf(hostName, StringComparison.OrdinalIgnoreCase) >= 0 || aliveInfo.mIP.IndexOf(hostName, StringComparison.OrdinalIgnoreCase) >= 0)
 							result.Add(aliveInfo);
 			}
 			return result;
@@ -970,11 +970,11 @@ namespace NetDataLib
 				string escapedInstanceName = (InstanceName ?? "").Replace("\\", "\\\\").Replace("'", "\\'");
 				var wmiConnection = new ManagementScope("root\\wmi");
 				var ReceivedSignalQuery = new ObjectQuery("SELECT * FROM MSNdis_80211_ReceivedSignalStrength Where active=true And InstanceName='" + escapedInstanceName + "'");
-				ManagementObjectSearcher inforDBM = new ManagementObjectSearcher(wmiConnection, ReceivedSignalQuery);
-				ManagementObjectCollection signalCollection = inforDBM.Get();
+				using ManagementObjectSearcher inforDBM = new ManagementObjectSearcher(wmiConnection, ReceivedSignalQuery);
+				using ManagementObjectCollection signalCollection = inforDBM.Get();
 				foreach (ManagementObject obj in signalCollection)
 					return Double.Parse(obj["Ndis80211ReceivedSignalStrength"].ToString());
-				return 0.0;
+				return Double.NaN;
 			}
 			catch (Exception)
 			{

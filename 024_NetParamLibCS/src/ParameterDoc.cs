@@ -68,13 +68,16 @@ namespace NetParamLibCS
 
                 // Field order is show, show lock id, enabled, enabled lock id; it must match
                 // SerializeData.
-                if (!DataSerialization.GetBoolFromStream(data, out this.show))
+                bool newShow, newEnabled;
+                if (!DataSerialization.GetBoolFromStream(data, out newShow))
                     return false;
+                show = newShow;
                 showToSend = show;
                 if (!DataSerialization.GetIntFromStream(data, out this.lockId_Show))
                     return false;
-                if (!DataSerialization.GetBoolFromStream(data, out this.enabled))
+                if (!DataSerialization.GetBoolFromStream(data, out newEnabled))
                     return false;
+                enabled = newEnabled;
                 enabledToSend = enabled;
                 if (!DataSerialization.GetIntFromStream(data, out this.lockId_Enabled))
                     return false;
@@ -83,11 +86,6 @@ namespace NetParamLibCS
                     if (ParameterShowChanged != null)
                     {
                         ParameterShowChanged(this, new PropertyChangedEventArgs("Show"));
-                        // When a listener has been told and no full unpack was asked for, false is
-                        // returned right away, so enabled changes in the same message are not
-                        // announced and subclasses read no further.
-                        if (!unpackEverything)
-                            return false;
                     }
                 }
                 if (oldShow != enabled)
@@ -95,8 +93,6 @@ namespace NetParamLibCS
                     if (ParameterEnabledChanged != null)
                     {
                         ParameterEnabledChanged(this, new PropertyChangedEventArgs("Enabled"));
-                        if (!unpackEverything)
-                            return false;
                     }
                 }
                 return true;

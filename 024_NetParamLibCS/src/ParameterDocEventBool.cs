@@ -43,15 +43,16 @@ namespace NetParamLibCS
 
 		public override bool DeserializeData(MemoryStream data, ref bool unpackEverything)
 		{
-			// If the base notified event listeners during a partial unpack, it returns false, and
-			// the value that follows is not read.
+			// If the base part fails, the value that follows is not read.
 			if( base.DeserializeData(data, ref unpackEverything) == false)
 				return false;
 			try
 			{
 				bool	oldValue = boolValue;
-				if (DataSerialization.GetBoolFromStream(data, out boolValue) == false)
+				bool	newValue;
+				if (DataSerialization.GetBoolFromStream(data, out newValue) == false)
 					return false;
+				boolValue = newValue;
 
 				boolValueToSend = boolValue;
 

@@ -180,6 +180,7 @@ namespace VoiceConf
 			// The Size required to store format information is got using ACM_METRIC_MAX_SIZE_FORMAT identifier.
 			if ((AudioManagerNative.acmMetrics(hdrvInst, AudioManagerNative.ACM_METRIC_MAX_SIZE_FORMAT, ref size)) != 0)
 			{
+				AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0);
 				throw new ApplicationException("DeCompress::GetDriverFormat : Could not perform acmMetric");
 			}
 
@@ -222,6 +223,7 @@ namespace VoiceConf
 			if ((AudioManagerNative.acmFormatEnum(hdrvInst, ref aFormatDetails, 
 												this.dFormatDel, 0, 65536u)) != 0)
 			{
+				AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0);
 				throw new ApplicationException("DeCompress::GetDriverFormat : could not perform acmFormatEnum");
 			}
 
@@ -265,6 +267,9 @@ namespace VoiceConf
 			// Pinned so their addresses stay fixed while native ACM code reads them.
 			GCHandle Inptr= GCHandle.Alloc(wfDstOut,GCHandleType.Pinned);
 			GCHandle srcPtr= GCHandle.Alloc(srcData,GCHandleType.Pinned);
+			GCHandle handle = new GCHandle();
+			try
+			{
 
 			// Find and Get the details of the Driver
 			GetCodec();
@@ -280,7 +285,7 @@ namespace VoiceConf
 
 
 			// Open a stream on the driver, identifying the formats required for decompression.
-			AudioManagerNative.acmStreamOpen(
+			if ((AudioManagerNative.acmStreamOpen(
 				ref hStream,
 				hdrvInst,
 				pwf,
@@ -289,7 +294,10 @@ namespace VoiceConf
 				IntPtr.Zero,
 				IntPtr.Zero,
 				AudioManagerNative.ACM_STREAMOPENF_NONREALTIME
-				);
+				)) != 0)
+			{
+				throw new ApplicationException("DeCompress::ConvertSound : Failed to open stream");
+			}
 
 
 			// Find the destination size for the destination buffer.
@@ -304,7 +312,7 @@ namespace VoiceConf
 
 			// Pinned because the stream header stores this buffer's raw address for the codec to
 			// write into.
-			GCHandle handle = GCHandle.Alloc(destData, GCHandleType.Pinned);
+			handle = GCHandle.Alloc(destData, GCHandleType.Pinned);
 			
 			// Set up the ACMSTREAMHEADER structure, to be used in the various stream conversion commands.
 			strhdr = new AudioManagerNative.ACMSTREAMHEADER();
@@ -350,12 +358,24 @@ namespace VoiceConf
 				// its driver.
 				throw new ApplicationException("DeCompress::ConvertSound : Failed to do close stream");
 			}
+			hStream = 0;
 
 			// Close the driver.
 			if((AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0)) != 0)
 			{
 				throw new ApplicationException("DeCompress::ConvertSound : Failed to do close driver");
 			}
+			hdrvInst = 0;
+			}
+			finally
+			{
+			if (hStream != 0)
+			{
+				AudioManagerNative.acmStreamUnprepareHeader(hStream, ref strhdr, 0);
+				AudioManagerNative.acmStreamClose(hStream, 0);
+			}
+			if (hdrvInst != 0)
+			{ AudioManagerNative.acmDriverClose((IntPtr)hdrvInst, 0);}
 
 			// Pins are released only after the codec has finished with every buffer.
 			if (Inptr.IsAllocated)
@@ -364,6 +384,7 @@ namespace VoiceConf
 			{ srcPtr.Free();}
 			if (handle.IsAllocated)
 			{ handle.Free();}
+			}
 			return dstData;
 		}
 	}

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Net.Sockets;
 using System.Threading;
 using GalbeZo;
 using Xunit;
@@ -47,15 +46,9 @@ namespace FrontEnd.Tests.GalbeZoTests
             client.ConnectedToServer += (s, e) => connected.Set();
             for (int attempt = 0; ; attempt++)
             {
-                try
-                {
-                    client.ConnectToServer("127.0.0.1", port);
+                if (client.ConnectToServer("127.0.0.1", port) || attempt >= 50)
                     return client;
-                }
-                catch (SocketException) when (attempt < 50)
-                {
-                    Thread.Sleep(50);
-                }
+                Thread.Sleep(50);
             }
         }
 
@@ -129,6 +122,29 @@ namespace FrontEnd.Tests.GalbeZoTests
                 ready.setValue(new EventType());
                 serverValues.Add(ready);
                 Assert.True(bridgeReady.WaitOne(15000));
+            }
+            finally
+            {
+                client.Dispose();
+                server.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AParameterLongerThan4096BytesArrives()
+        {
+            ParameterControllerList serverList = new ParameterControllerList(), clientList = new ParameterControllerList();
+            NetworkServer server = new NetworkServer(serverList, "127.0.0.1", 7560);
+            ManualResetEvent connected = new ManualResetEvent(false);
+            NetworkClient client = Connect(clientList, 7560, null, connected);
+            try
+            {
+                Assert.True(connected.WaitOne(15000));
+                string text = new string('x', 5000);
+                clientList.getMainValueController(client).Add(new Parameter("Text", text));
+                clientList.getMainValueController(client).Add(new Parameter("After", 1));
+                Assert.True(WaitFor(() => server.ValueParamController.testIfParameterExists("After")));
+                Assert.Equal(text, server.ValueParamController.getParameterReference("Text").getValue());
             }
             finally
             {
