@@ -20,17 +20,17 @@ namespace ObsaVex
                 InterfaceInfo = new WLAN_INTERFACE_INFO[dwNumberOfItems];
                 for (int i = 0; i < dwNumberOfItems; i++)
                 {
-                    IntPtr intPtr = new IntPtr(pList.ToInt64() + i * 532);
-                    WLAN_INTERFACE_INFO wLAN_INTERFACE_INFO = default(WLAN_INTERFACE_INFO);
-                    byte[] array = new byte[16];
+                    IntPtr entryPtr = new IntPtr(pList.ToInt64() + i * 532);
+                    WLAN_INTERFACE_INFO info = default(WLAN_INTERFACE_INFO);
+                    byte[] guidBytes = new byte[16];
                     for (int j = 0; j < 16; j++)
                     {
-                        array[j] = Marshal.ReadByte(intPtr, 8 + j);
+                        guidBytes[j] = Marshal.ReadByte(entryPtr, 8 + j);
                     }
-                    wLAN_INTERFACE_INFO.InterfaceGuid = new Guid(array);
-                    wLAN_INTERFACE_INFO.InterfacePtr = new IntPtr(intPtr.ToInt64() + 8);
-                    wLAN_INTERFACE_INFO.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(intPtr.ToInt64() + 8 + 16), 256).Replace("\0", "");
-                    InterfaceInfo[i] = wLAN_INTERFACE_INFO;
+                    info.InterfaceGuid = new Guid(guidBytes);
+                    info.InterfacePtr = new IntPtr(entryPtr.ToInt64() + 8);
+                    info.strInterfaceDescription = Marshal.PtrToStringUni(new IntPtr(entryPtr.ToInt64() + 8 + 16), 256).Replace("\0", "");
+                    InterfaceInfo[i] = info;
                 }
             }
         }
@@ -149,15 +149,15 @@ namespace ObsaVex
 
         public static void configureWLAN()
         {
-            WLan wLan = new WLan();
-            if (wLan.initWLan() == 1)
+            WLan wlan = new WLan();
+            if (wlan.initWLan() == 1)
             {
                 string setting = System.Configuration.ConfigurationManager.AppSettings["WLAN_DisableBackgroundScan"];
                 if (setting != null)
                 {
                     if (Boolean.Parse(setting))
                     {
-                        wLan.setBackgroundScanEnabled(false);
+                        wlan.setBackgroundScanEnabled(false);
                     }
                 }
                 string setting2 = System.Configuration.ConfigurationManager.AppSettings["WLAN_EnableMultimediaStreaming"];
@@ -165,18 +165,18 @@ namespace ObsaVex
                 {
                     if (Boolean.Parse(setting2))
                     {
-                        wLan.setStreamingMediaModeEnabled(true);
+                        wlan.setStreamingMediaModeEnabled(true);
                     }
                 }
-                if (wLan.GetBackgroundScanEnabled() == 1)
+                if (wlan.GetBackgroundScanEnabled() == 1)
                 {
                     NetDataLib.ClientWarningManager.get().addDataToLocalLog("WLan.configureWLAN(): GetBackgroundScanEnabled returned true");//track the unlikely issue
                 }
-                if (wLan.GetStreamingModeEnabled() == 0)
+                if (wlan.GetStreamingModeEnabled() == 0)
                 {
                     NetDataLib.ClientWarningManager.get().addDataToLocalLog("WLan.configureWLAN(): GetStreamingModeEnabled returned false");//track the unlikely issue
                 }
-                wLan.closeWLan();
+                wlan.closeWLan();
             }
             else
             {
@@ -188,10 +188,10 @@ namespace ObsaVex
         {
 
             uint dwClientVersion = 1u;
-            uint num = 0u;
+            uint negotiatedVersion = 0u;
             try
             {
-                if (WlanOpenHandle(dwClientVersion, IntPtr.Zero, out num, out this.clientHandle) != 0)
+                if (WlanOpenHandle(dwClientVersion, IntPtr.Zero, out negotiatedVersion, out this.clientHandle) != 0)
                 {
                     return 0;
                 }
@@ -210,44 +210,42 @@ namespace ObsaVex
 
         public int setBackgroundScanEnabled(bool scanEnabled)
         {
-            IntPtr intPtr = IntPtr.Zero;
             Guid pInterfaceGuid;
-            IntPtr pData = default(IntPtr);
+            IntPtr pData = IntPtr.Zero;
             try
             {
                 IntPtr pList;
-                int num = WlanEnumInterfaces(this.clientHandle, (IntPtr)0, out pList);
-                intPtr = IntPtr.Zero;
-                if (num != 0)
+                int enumResult = WlanEnumInterfaces(this.clientHandle, IntPtr.Zero, out pList);
+                if (enumResult != 0)
                 {
                     return -1;
                 }
 
-                WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                WLAN_INTERFACE_INFO_LIST interfaceList = new WLAN_INTERFACE_INFO_LIST(pList);
                 WlanFreeMemory(pList);
-                if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
+                if (interfaceList.dwNumberOfItems <= 0)
                 {
                     return -1;
                 }
 
-                pInterfaceGuid = wLAN_INTERFACE_INFO_LIST.InterfaceInfo[0].InterfaceGuid;
-                int num2 = 0;
+                pInterfaceGuid = interfaceList.InterfaceInfo[0].InterfaceGuid;
+                int enabledValue = 0;
                 if (scanEnabled)
                 {
-                    num2 = 1;
+                    enabledValue = 1;
                 }
-                int num3 = 1;
+                int setResult = 1;
                 try
                 {
                     pData = Marshal.AllocHGlobal(4);
-                    Marshal.WriteInt32(pData, num2);
-                    num3 = WlanSetInterface(this.clientHandle, ref pInterfaceGuid, WLAN_INTF_OPCODE.wlan_intf_opcode_background_scan_enabled, 4u, pData, IntPtr.Zero);
+                    Marshal.WriteInt32(pData, enabledValue);
+                    setResult = WlanSetInterface(this.clientHandle, ref pInterfaceGuid, WLAN_INTF_OPCODE.wlan_intf_opcode_background_scan_enabled, 4u, pData, IntPtr.Zero);
                 }
                 finally
                 {
                     Marshal.FreeHGlobal(pData);
                 }
-                if (num3 == 0)
+                if (setResult == 0)
                 {
                     return 1;
                 }
@@ -259,44 +257,42 @@ namespace ObsaVex
             }
         }
 
-        public int setStreamingMediaModeEnabled(bool scanEnabled)
+        public int setStreamingMediaModeEnabled(bool enabled)
         {
-            IntPtr intPtr = IntPtr.Zero;
             Guid pInterfaceGuid;
-            IntPtr intPtr2 = IntPtr.Zero;
+            IntPtr pData = IntPtr.Zero;
             try
             {
                 IntPtr pList;
-                int num = WlanEnumInterfaces(this.clientHandle, (IntPtr)0, out pList);
-                intPtr = IntPtr.Zero;
-                if (num != 0)
+                int enumResult = WlanEnumInterfaces(this.clientHandle, IntPtr.Zero, out pList);
+                if (enumResult != 0)
                 {
                     return -1;
                 }
-                WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                WLAN_INTERFACE_INFO_LIST interfaceList = new WLAN_INTERFACE_INFO_LIST(pList);
                 WlanFreeMemory(pList);
-                if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
+                if (interfaceList.dwNumberOfItems <= 0)
                 {
                     return -1;
                 }
-                pInterfaceGuid = wLAN_INTERFACE_INFO_LIST.InterfaceInfo[0].InterfaceGuid;
-                int num2 = 0;
-                if (scanEnabled)
+                pInterfaceGuid = interfaceList.InterfaceInfo[0].InterfaceGuid;
+                int enabledValue = 0;
+                if (enabled)
                 {
-                    num2 = 1;
+                    enabledValue = 1;
                 }
-                int num3 = 1;
+                int setResult = 1;
                 try
                 {
-                    intPtr2 = Marshal.AllocHGlobal(4);
-                    Marshal.WriteInt32(intPtr2, num2);
-                    num3 = WlanSetInterface(this.clientHandle, ref pInterfaceGuid, WLan.WLAN_INTF_OPCODE.wlan_intf_opcode_media_streaming_mode, 4u, intPtr2, IntPtr.Zero);
+                    pData = Marshal.AllocHGlobal(4);
+                    Marshal.WriteInt32(pData, enabledValue);
+                    setResult = WlanSetInterface(this.clientHandle, ref pInterfaceGuid, WLan.WLAN_INTF_OPCODE.wlan_intf_opcode_media_streaming_mode, 4u, pData, IntPtr.Zero);
                 }
                 finally
                 {
-                    Marshal.FreeHGlobal(intPtr2);
+                    Marshal.FreeHGlobal(pData);
                 }
-                if (num3 == 0)
+                if (setResult == 0)
                 {
                     return 1;
                 }
@@ -311,29 +307,27 @@ namespace ObsaVex
         public int GetBackgroundScanEnabled()
         {
             IntPtr pData = IntPtr.Zero;
-            IntPtr intPtr = IntPtr.Zero;
             try
             {
                 IntPtr pList;
-                int num = WlanEnumInterfaces(this.clientHandle, (IntPtr)0, out pList);
-                intPtr = IntPtr.Zero;
-                if (num != 0)
+                int enumResult = WlanEnumInterfaces(this.clientHandle, IntPtr.Zero, out pList);
+                if (enumResult != 0)
                 {
                     return -1;
                 }
 
 
-                WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                WLAN_INTERFACE_INFO_LIST interfaceList = new WLAN_INTERFACE_INFO_LIST(pList);
                 WlanFreeMemory(pList);
-                if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
+                if (interfaceList.dwNumberOfItems <= 0)
                 {
                     return -1;
                 }
-                Guid pInterfaceGuid = wLAN_INTERFACE_INFO_LIST.InterfaceInfo[0].InterfaceGuid;
-                uint num2;
+                Guid pInterfaceGuid = interfaceList.InterfaceInfo[0].InterfaceGuid;
+                uint dataSize;
                 WLan.WLAN_OPCODE_VALUE_TYPE pWlanOpcodeValueType;
-                int num3 = WlanQueryInterface(this.clientHandle, ref pInterfaceGuid, WLAN_INTF_OPCODE.wlan_intf_opcode_background_scan_enabled, IntPtr.Zero, out num2, out pData, out pWlanOpcodeValueType);
-                if (num3 != 0)
+                int queryResult = WlanQueryInterface(this.clientHandle, ref pInterfaceGuid, WLAN_INTF_OPCODE.wlan_intf_opcode_background_scan_enabled, IntPtr.Zero, out dataSize, out pData, out pWlanOpcodeValueType);
+                if (queryResult != 0)
                 {
                     return -1;
                 }
@@ -355,28 +349,26 @@ namespace ObsaVex
         public int GetStreamingModeEnabled()
         {
             IntPtr pData = IntPtr.Zero;
-            IntPtr intPtr = IntPtr.Zero;
             try
             {
                 IntPtr pList;
-                int num = WlanEnumInterfaces(this.clientHandle, (IntPtr)0, out pList);
-                intPtr = IntPtr.Zero;
-                if (num != 0)
+                int enumResult = WlanEnumInterfaces(this.clientHandle, IntPtr.Zero, out pList);
+                if (enumResult != 0)
                 {
                     return -1;
                 }
 
-                WLAN_INTERFACE_INFO_LIST wLAN_INTERFACE_INFO_LIST = new WLAN_INTERFACE_INFO_LIST(pList);
+                WLAN_INTERFACE_INFO_LIST interfaceList = new WLAN_INTERFACE_INFO_LIST(pList);
                 WlanFreeMemory(pList);
-                if (wLAN_INTERFACE_INFO_LIST.dwNumberOfItems <= 0)
+                if (interfaceList.dwNumberOfItems <= 0)
                 {
                     return -1;
                 }
-                Guid pInterfaceGuid = wLAN_INTERFACE_INFO_LIST.InterfaceInfo[0].InterfaceGuid;
-                uint num2;
+                Guid pInterfaceGuid = interfaceList.InterfaceInfo[0].InterfaceGuid;
+                uint dataSize;
                 WLan.WLAN_OPCODE_VALUE_TYPE pWlanOpcodeValueType;
-                int num3 = WlanQueryInterface(this.clientHandle, ref pInterfaceGuid, WLan.WLAN_INTF_OPCODE.wlan_intf_opcode_media_streaming_mode, IntPtr.Zero, out num2, out pData, out pWlanOpcodeValueType);
-                if (num3 != 0)
+                int queryResult = WlanQueryInterface(this.clientHandle, ref pInterfaceGuid, WLan.WLAN_INTF_OPCODE.wlan_intf_opcode_media_streaming_mode, IntPtr.Zero, out dataSize, out pData, out pWlanOpcodeValueType);
+                if (queryResult != 0)
                 {
                     return -1;
                 }
