@@ -103,8 +103,8 @@ namespace GalbeZo
         /// <param name="client"></param>
         protected void HandleReceiveComm(object client)
         {
-            ClientData temp = (ClientData)client;
-            TcpClient newClient = temp.tcpClient;
+            ClientData clientData = (ClientData)client;
+            TcpClient newClient = clientData.tcpClient;
             NetworkStream clientStream = newClient.GetStream();
             byte[] receivTestBuffer = new byte[headerSize + 0xFFFF + tailSize];
             int readBytes = 0; 	// number of bytes read from the stream.
@@ -158,15 +158,15 @@ namespace GalbeZo
                             int lengthVerify = receivTestBuffer[headerSize + msgLength] * 256 + receivTestBuffer[headerSize + msgLength + 1];
                             if (msgLength == lengthVerify)
                             {
-                                Parameter abc = new Parameter();
+                                Parameter parameter = new Parameter();
                                 byte[] parameterBin = new byte[msgLength];
                                 Array.Copy(receivTestBuffer, headerSize, parameterBin, 0, msgLength);
 
-                                abc.parseFromByteArray(parameterBin);
+                                parameter.parseFromByteArray(parameterBin);
 
-                                handleClientInformationChange(temp.clientId, abc);
+                                handleClientInformationChange(clientData.clientId, parameter);
 
-                                ParameterReceived(abc, (NetworkMessageType_t)msgType, temp.clientId);
+                                ParameterReceived(parameter, (NetworkMessageType_t)msgType, clientData.clientId);
                             }
                             else
                             {
@@ -174,9 +174,9 @@ namespace GalbeZo
                             }
 
                             int i;
-                            for (i = 0; i < currentPos + readBytes - (3 + msgLength + 2); i++) // assume some left overs
+                            for (i = 0; i < currentPos + readBytes - (headerSize + msgLength + tailSize); i++) // assume some left overs
                             {
-                                receivTestBuffer[i] = receivTestBuffer[3 + msgLength + 2 + i];
+                                receivTestBuffer[i] = receivTestBuffer[headerSize + msgLength + tailSize + i];
                             }
                             currentPos = i;
                             byteReadContinue = true;
@@ -230,7 +230,7 @@ namespace GalbeZo
             parambuffer[parambuffer.Length - 1] = parambuffer[2];			// even if headers get corrupt.
             for (int v = 0; v < sendBytes.Length; v++)
             {
-                parambuffer[v + 3] = sendBytes[v];
+                parambuffer[v + headerSize] = sendBytes[v];
             }
             try
             {
