@@ -149,12 +149,12 @@ namespace Common.Model
                 foreach (ManikinInfo info in discoveryList)
                 {
                     Version version = new Version(info.Version);
-                    String id = version.Major + "." + version.Minor;
-                    String id2 = info.ComputerName;
+                    String versionString = version.Major + "." + version.Minor;
+                    String label = info.ComputerName;
 
-                    if (wantedVersionString != id)
+                    if (wantedVersionString != versionString)
                     {
-                        id2 += " (Incompatible version: " + id + ". Ours is " + wantedVersionString + ")";
+                        label += " (Incompatible version: " + versionString + ". Ours is " + wantedVersionString + ")";
                     }
                     else
                     {
@@ -172,11 +172,11 @@ namespace Common.Model
                             // most one status suffix is added.
                             if (info.PhysicalCheck != "")
                             {
-                                id2 += " (Pulse checked)";
+                                label += " (Pulse checked)";
                             }
                             else if (info.SessionMaster != "")
                             {
-                                id2 += " (Simulation running, started by ";
+                                label += " (Simulation running, started by ";
 
                                 String sessionMaster = info.SessionMaster;
                                 // Keeps the text before the first space. Example: "PC7 extra"
@@ -210,7 +210,7 @@ namespace Common.Model
 
                                 // Example label: "HOST (Simulation running, started by
                                 // MASTER/SERVER)".
-                                id2 += sessionMaster + "/" + info.SessionServer + ")";
+                                label += sessionMaster + "/" + info.SessionServer + ")";
                             }
                         }
                         catch (Exception ex)
@@ -221,7 +221,7 @@ namespace Common.Model
                         }
                     }
 
-                    serverList.Add(new Tuple<String, ManikinInfo>(id2, info));
+                    serverList.Add(new Tuple<String, ManikinInfo>(label, info));
                 }
 
                 return serverList;
