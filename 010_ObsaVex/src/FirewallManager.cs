@@ -17,14 +17,14 @@ namespace ObsaVex
 			{
 				return true;
 			}
-			var flag = false;
-			var flag2 = false;
+			var hasUrlReservation = false;
+			var hasBonjourRule = false;
 			var valueNames = key.GetValueNames();
 			foreach (var text in valueNames)
 			{
 				if (text.Contains("http://+:15020/LanviviaServices"))
 				{
-					flag = true;
+					hasUrlReservation = true;
 					break;
 				}
 			}
@@ -37,13 +37,13 @@ namespace ObsaVex
 			process.StartInfo.FileName = "cmd.exe";
 			process.StartInfo.Arguments = " /C netsh advfirewall firewall show rule name=\"SimSWIAx64Bonjour\"";
 			process.Start();
-			var text2 = process.StandardOutput.ReadToEnd();
+			var ruleOutput = process.StandardOutput.ReadToEnd();
 			process.WaitForExit();
 			process.Dispose();
-			flag2 = text2.Contains("SimSWIA");
-			if (flag)
+			hasBonjourRule = ruleOutput.Contains("SimSWIA");
+			if (hasUrlReservation)
 			{
-				if (flag2)
+				if (hasBonjourRule)
 				{
 					return true;
 				}
@@ -64,8 +64,7 @@ namespace ObsaVex
 			var text = process.StandardOutput.ReadToEnd();
 			process.WaitForExit();
 			process.Dispose();
-			var flag = text.Contains("SimSWIA");
-			if (flag)
+			if (text.Contains("SimSWIA"))
 			{
 				return true;
 			}
