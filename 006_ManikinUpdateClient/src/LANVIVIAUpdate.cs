@@ -1421,8 +1421,7 @@ namespace ManikinUpdateClient
         }
         public bool UninstallLegacyVersion()
         {
-            bool ret = remClient.UninstallLegacyVersion();
-            return ret;
+            return remClient.UninstallLegacyVersion();
         }
 
         /// <summary>

@@ -303,19 +303,18 @@ namespace ObsaVex
         protected string getLocalUserDirectory()
         {
 
-            string scenarioDir = Path.Combine(unifiedLocations.GetPath(FileLocationEnum.UserConfiguration), PUBLIC_SIMSW_FOLDER_NAME);
-            if (!Directory.Exists(scenarioDir))
+            string userDir = Path.Combine(unifiedLocations.GetPath(FileLocationEnum.UserConfiguration), PUBLIC_SIMSW_FOLDER_NAME);
+            if (!Directory.Exists(userDir))
             {
-                Directory.CreateDirectory(scenarioDir);
+                Directory.CreateDirectory(userDir);
             }
-            return scenarioDir;
+            return userDir;
         }
         //handler directory based on  type of manikin
         public string getLocalUserHandlerDirectory()
         {
             Path.Combine(getLocalUserdataDirectory(), mSimManHandlers);
-            string scenarioDir = unifiedLocations.GetPath(FileLocationEnum.Handler);
-            return scenarioDir;
+            return unifiedLocations.GetPath(FileLocationEnum.Handler);
         }
 
         /// <summary>
@@ -1032,8 +1031,7 @@ namespace ObsaVex
         public string GetUnpackedScenarioFolder()
         {
             //Temp,server_session
-            string folder = Path.Combine(GetTempFolder(), UNPACKED_SCENARIO_DIRECTORY);
-            return folder;
+            return Path.Combine(GetTempFolder(), UNPACKED_SCENARIO_DIRECTORY);
         }
 
         /// <summary>

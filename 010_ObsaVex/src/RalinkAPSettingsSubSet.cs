@@ -162,8 +162,7 @@ namespace ObsaVex
 
         private RegistryKey GetOrCreateDefaultProfileRegistryKey(RegistryKey rootKey, bool writeable, bool adhoc)
         {
-            RegistryKey DeviceDefaultSettingsRoot = rootKey.OpenSubKey(DefaultProfileRegistryPath, writeable);
-            return DeviceDefaultSettingsRoot;
+            return rootKey.OpenSubKey(DefaultProfileRegistryPath, writeable);
         }
 
         private string AsciiString2Hex(string str)

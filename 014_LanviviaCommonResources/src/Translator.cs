@@ -192,8 +192,7 @@ namespace LanviviaCommonResources
 			if (image == null && guiToImage.ContainsKey(key))
 			{
 				value = guiToImage[key];
-				object obj = guiImages.GetObject(value);
-				image = (Image)obj;
+				image = (Image) guiImages.GetObject(value);
 			}
 			if (image == null)
 				storeMissingTranslation(key);

@@ -288,8 +288,7 @@ ConcurrencyMode = ConcurrencyMode.Multiple)]
                 throw new FileNotFoundException("File not found", filename);
 
             // The returned stream stays open until the transport disposes it after sending.
-            FileStream result = new FileStream(file, FileMode.Open, FileAccess.Read);
-            return result;
+            return new FileStream(file, FileMode.Open, FileAccess.Read);
         }
 
         public bool RenameFile(String name, String newName)

@@ -660,8 +660,7 @@ namespace Zalrevel.ManikinCapabilitiesHelper
             if (response != null && response.ResponseType_Choice != null && response.ResponseType_Choice.DependentSettingsGroup != null)
             {
                 string dependsOnString = response.ResponseType_Choice.DependentSettingsGroup.DependsOn;
-                AllResponsesEnum dependsOn = AllResponsesEnumFromString(dependsOnString);
-                return dependsOn;
+                return AllResponsesEnumFromString(dependsOnString);
             }
             return (AllResponsesEnum)(-1);
         }
