@@ -1445,8 +1445,8 @@ namespace ManikinUpdateClient
             // 2nd method  - query wmi msi install/uninstall installed product - If any changes, this will typically fail...
             try
             {
-                bool pf64 = false;
-                bool pf = false;
+                bool extendedFound = false;
+                bool clientProfileFound = false;
 
                 // The WMI namespace path uses the manikin name as host, so it only works when that
                 // name resolves on the network.
@@ -1461,15 +1461,15 @@ namespace ManikinUpdateClient
                     {
                         if (obj.Properties["Name"].Value.ToString() == "Microsoft .NET Framework 4 Client Profile")
                         {
-                            pf = true;
+                            clientProfileFound = true;
                         }
                         if (obj.Properties["Name"].Value.ToString() == "Microsoft .NET Framework 4 Extended")
                         {
-                            pf64 = true;
+                            extendedFound = true;
                         }
                     }
-                // True only when both products are listed; this is the same as pf && pf64.
-                return pf ? pf64 : false;
+                // True only when both products are listed; this is the same as clientProfileFound && extendedFound.
+                return clientProfileFound ? extendedFound : false;
             }
             catch (Exception e)
             {
