@@ -449,7 +449,7 @@ namespace MDNSServices {
                     p1.Close();
                 }
             } catch (Exception e) {
-                errStr = e.Message.ToString();
+                errStr = e.Message;
             } finally {
                 if (p != null) {
                     p.Close();

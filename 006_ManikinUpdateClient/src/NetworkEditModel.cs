@@ -706,7 +706,7 @@ namespace ManikinUpdateClient
                 {
                     foreach (NameValue wirelessMode in WirelessModeListFull)
                     {
-                        if ((int) wirelessMode.Value == (int) WirelessMode)
+                        if ((int) wirelessMode.Value == WirelessMode)
                         {
                             availableWirelessMode.Add(wirelessMode);
                         }
