@@ -26,8 +26,7 @@ namespace CtgStreaming {
 
 		public string CtgServerLocation {
 			get {
-				string location = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "CtgServer.exe");
-				return location;
+				return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "CtgServer.exe");
 				}
 			}
 

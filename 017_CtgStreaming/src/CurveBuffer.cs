@@ -103,7 +103,7 @@ namespace CtgStreaming
 				return 0.0;
 			// Calculate sample floor/ceiling indices
 			int rest = (time % samplePeriod);
-			int index = (int)(time / samplePeriod);
+			int index = time / samplePeriod;
 
 			int mod;
 			if (rest == 0) {
@@ -111,7 +111,7 @@ namespace CtgStreaming
 					if (!squareWaveActive)
 						squareWaveStart = time;
 					squareWaveActive = true;
-					mod = ((int)time - squareWaveStart) % (2 * squareHalfPeriod * samplePeriod);
+					mod = (time - squareWaveStart) % (2 * squareHalfPeriod * samplePeriod);
 					if (mod < squareHalfPeriod * samplePeriod)
 						return squareLow;
 					else
@@ -125,7 +125,7 @@ namespace CtgStreaming
 					if (!squareWaveActive)
 						squareWaveStart = time;
 					squareWaveActive = true;
-					mod = ((int)time - squareWaveStart) % (2 * squareHalfPeriod * samplePeriod);
+					mod = (time - squareWaveStart) % (2 * squareHalfPeriod * samplePeriod);
 					if (mod < squareHalfPeriod * samplePeriod)
 						return squareLow;
 					else
@@ -135,8 +135,7 @@ namespace CtgStreaming
 				// Use floor/ceiling to interpolate
 				var floorSample = sampleData[index];
 				var ceilSample = sampleData[index + 1];
-				var value = floorSample + ((ceilSample - floorSample) * rest / samplePeriod);
-				return value;
+				return floorSample + ((ceilSample - floorSample) * rest / samplePeriod);
 				}
 			}
 

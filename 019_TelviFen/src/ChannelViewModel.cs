@@ -536,8 +536,7 @@ namespace TelviFen
                 // Bytes per second are converted to megabits, then doubled because the echoed
                 // payload crosses the link twice. With a best time of 50 ms: 65500 / 0.05 /
                 // 1048576 × 8 × 2 ≈ 20 Mbps. If every ping fails, the result is 0.
-                double time = (double)packagesize / ((double)mintime / 1000) / (1024 * 1024) * 8 * 2;
-                return time;
+                return (double)packagesize / ((double)mintime / 1000) / (1024 * 1024) * 8 * 2;
             }
             else
                 return 0;

@@ -237,7 +237,7 @@ namespace TelviFen
                 else
                 {
                     quality = mbpsStr;
-                    perf = (double)mbps;
+                    perf = mbps;
                 }
             }
             catch (Exception exception)

@@ -122,8 +122,7 @@ namespace NetParamLibCS {
 		}
 
 		public override string ToString() {
-      string temp = paramValue.ToString();
-      return temp;
+      return paramValue.ToString();
     }		
 		
 		/**

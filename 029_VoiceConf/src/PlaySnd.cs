@@ -724,8 +724,7 @@ namespace VoiceConf
 	            
 	                    // Keeps this mix for replay if the next pass finds no data.
 	                    fPlayBufAll.CopyTo(lastAudioBuffer, 0);
-	                    byte[] dataToBuffer0 = ConvertFloatArrayToByteArray(fPlayBufAll);
-	                    writeDataToPlayBuffer(dataToBuffer0);
+	                    writeDataToPlayBuffer(ConvertFloatArrayToByteArray(fPlayBufAll));
 	                    playStats.playedFrames++;
 	                    nofReplayLastBuffer = 0;
 	                    lastBufferWasReplayOrSilent=false;
@@ -751,8 +750,7 @@ namespace VoiceConf
                             lastAudioBuffer = sf.reverseBuffer(lastAudioBuffer);
 
                             if (ConfigManager.logRxGetDataFromBuff) VoiceManager.log.Info("RX76 getDataFromBuf REPLAY_LAST");
-	                        byte[] dataToBuffer2 = ConvertFloatArrayToByteArray(this.lastAudioBuffer);
-	                        writeDataToPlayBuffer(dataToBuffer2);
+	                        writeDataToPlayBuffer(ConvertFloatArrayToByteArray(this.lastAudioBuffer));
 	                        playStats.underruns++;
 	                        lastBufferWasReplayOrSilent=true;
 	                    }
@@ -762,8 +760,7 @@ namespace VoiceConf
 
                             // fPlayBufAll is cleared at the start of each pass, so this writes a
                             // silent frame that keeps the ring filled.
-                            byte[] dataToBuffer3 = ConvertFloatArrayToByteArray(fPlayBufAll);
-                            writeDataToPlayBuffer(dataToBuffer3);
+                            writeDataToPlayBuffer(ConvertFloatArrayToByteArray(fPlayBufAll));
                             playStats.silenceFrames++;
                             lastBufferWasReplayOrSilent = true;
     

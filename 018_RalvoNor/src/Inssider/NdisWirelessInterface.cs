@@ -120,7 +120,7 @@ namespace Inssider
                 ManagementObject mObj = mcWMI.CreateInstance();
                 mObj["Active"] = true;
                 mObj["InstanceName"] = _interface.Description;
-                mObj["UnusedParameter"] = (int)1;
+                mObj["UnusedParameter"] = 1;
                 mObj.Put();
             }
             catch

@@ -189,9 +189,7 @@ namespace RalvoNor
                     {
                         if (wlanInterface.NetworkInterface.Id.Equals(networkInterface.Id) == true)
                         {
-                            var attributes = wlanInterface.CurrentConnection.wlanAssociationAttributes;
-                            var bssid = attributes.Dot11Bssid;
-                            return bssid;
+                            return wlanInterface.CurrentConnection.wlanAssociationAttributes.Dot11Bssid;
                         }
                     }
                 }

@@ -24,8 +24,7 @@ namespace RalvoNor
 
         public bool Equals(AliveData other)
         {
-            bool equals = (other.HostName == HostName && other.IPEndPoint.ToString() == IPEndPoint.ToString());
-            return equals;
+            return other.HostName == HostName && other.IPEndPoint.ToString() == IPEndPoint.ToString();
         }
 
         public string TypeId{get;set;}

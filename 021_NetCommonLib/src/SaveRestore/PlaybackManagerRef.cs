@@ -209,8 +209,7 @@ namespace SaveRestore
             // Event operations are kept only if listed exactly; no prefix matching.
             if (aOperation.StartsWith("Event-"))
             {
-                string[] replayableOperations;
-                foreach (string operation in replayableOperations = new string[] { "Event-2-2", "Event-2-24", "Event-2-25", "Event-4-5", "Event-4-6", "Event-4-7", "Event-5-10", 
+                foreach (string operation in new string[] { "Event-2-2", "Event-2-24", "Event-2-25", "Event-4-5", "Event-4-6", "Event-4-7", "Event-5-10", 
                     "Event-9-2-103", "Event-9-2-104", "Event-9-2-105", "Event-9-2-106", "Event-10-2", "Event-15-3", "Event-16-3",
                     "Event-16-22", "Event-16-34", "Event-17-12", "Event-19-1", "Event-19-6", "Event-20-3", "Event-21-5", "Event-131-1", "Event-131-2", "Event-131-3", "Event-131-4", "Event-131-5", "Event-131-6",
                     "Event-131-12", "Event-131-13", "Event-131-14","Event-131-15","Event-131-16", "Event-131-17", "Event-131-18"})
