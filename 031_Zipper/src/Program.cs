@@ -6,10 +6,10 @@ namespace Zipper
 {
     class Program
     {
-        static void Main(string[] ls)
+        static void Main(string[] args)
         {
-            if (ls.Length != 2) { System.Console.WriteLine("Usage: {0} {1}", "Zipper", "PathToFolderToZip PathToZipFileToCreate"); return; }
-            Save(ls[0], ls[1]);
+            if (args.Length != 2) { System.Console.WriteLine("Usage: {0} {1}", "Zipper", "PathToFolderToZip PathToZipFileToCreate"); return; }
+            Save(args[0], args[1]);
         }
         public static void Save(string folder, string filename)
         {

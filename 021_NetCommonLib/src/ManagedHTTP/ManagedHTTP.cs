@@ -20,7 +20,7 @@ namespace ManagedHTTP {
         { 
             
             WebClient client = null;
-            Byte[] b1 = null;
+            Byte[] data = null;
 
             try
             {
@@ -36,13 +36,13 @@ namespace ManagedHTTP {
 
 
                 // The whole body is read into memory before anything touches the target file.
-                b1 = client.DownloadData(new String(url));
+                data = client.DownloadData(new String(url));
 
                 // The old file is removed only after a successful download, so a failed request
                 // leaves it in place.
                 String target = new String(filepath);
                 String temp = target + ".tmp";
-                File.WriteAllBytes(temp, b1);
+                File.WriteAllBytes(temp, data);
                 File.Delete(target);
                 File.Move(temp, target);
                 

@@ -222,7 +222,7 @@ namespace SaveRestore
                 return false;
             }
             // Supports all things that the client sends.
-            bool flag = (aOperation == "SetException") || (aOperation == "RPC") || (aOperation == "AddSubscription") ||
+            bool isClientOperation = (aOperation == "SetException") || (aOperation == "RPC") || (aOperation == "AddSubscription") ||
                 (aOperation == "IsServerConnectionOk") || (aOperation == "AddParameterToSubscription") || (aOperation == "RemoveSubscription") || 
                 (aOperation == "GetParameterValue") ||
                 (aOperation == "GetNewLockId") || (aOperation == "GetServerAliveData") || (aOperation == "ResendJob") || (aOperation == "ConvertTemperature") || (aOperation == "ResendParameterValue") ||
@@ -248,7 +248,7 @@ namespace SaveRestore
                 (aOperation == "isBleedingSession") || (aOperation == "registerClientInfo") || (aOperation == "GetParameterListEntries") || (aOperation == "syncECGDataStructs");
             // Other SetParameterValue calls are kept only when the data names one of the listed
             // parameters; all other operations are dropped.
-            if (!flag)
+            if (!isClientOperation)
             {
                 if (((aOperation != "SetParameterValue") || !aData.Contains("LANVIVIA_dialogMonitorPulseValue")) && ((aOperation != "SetParameterValue") || !aData.Contains("PMM HeartRate")))
                 {
