@@ -700,15 +700,7 @@ namespace VoiceConf
                         // "lastWasReplay" filter is started only if it is not already fading.
                         if (lastBufferWasReplayOrSilent)
                         {
-                            SoundFilter sf;
-                            lock (soundFilters)
-                            {
-                                if (!soundFilters.ContainsKey("lastWasReplay"))
-                                {
-                                    soundFilters.Add("lastWasReplay", new SoundFilter("lastWasReplay"));
-                                }
-                                soundFilters.TryGetValue("lastWasReplay", out sf);
-                            }
+                            SoundFilter sf = getSoundFilter("lastWasReplay", "");
                             if (!sf.fadingSound)
                                 {
                                     sf.initFadeSound();
@@ -736,15 +728,7 @@ namespace VoiceConf
 	                    // write silence.
 	                    if (nofReplayLastBuffer++ < 3)
 	                    {
-                            SoundFilter sf;
-                            lock (soundFilters)
-                            {
-                                if (!soundFilters.ContainsKey("underrun"))
-                                {
-                                    soundFilters.Add("underrun", new SoundFilter("underrun"));
-                                }
-                                soundFilters.TryGetValue("underrun", out sf);
-                            }
+                            SoundFilter sf = getSoundFilter("underrun", "");
                             // The result of reverseBuffer replaces lastAudioBuffer, so each
                             // further replay works on the previous replay's output.
                             lastAudioBuffer = sf.reverseBuffer(lastAudioBuffer);
@@ -881,13 +865,7 @@ namespace VoiceConf
                 rxNoFramePacketsReceived = false;
 
                 playStats.dataReceived++;
-                lock (soundFilters)
-                {
-                    if (!soundFilters.ContainsKey(channel + senderId))
-                    {
-                        soundFilters.Add(channel + senderId, new SoundFilter(channel+senderId));
-                    }
-                }
+                getSoundFilter(channel, senderId);
                 // Empty payloads are dropped after being counted as received.
                 if (data.Length>0) AddData(data, senderId, packetCounter, channel, fType, playSilence);
 	    	}
@@ -908,13 +886,6 @@ namespace VoiceConf
                 float[] testFloat = new float[1];
 	
                 playStats.dataReceived++;
-                lock (soundFilters)
-                {
-                    if (!soundFilters.ContainsKey(channel + senderId))
-                    {
-                        soundFilters.Add(channel + senderId, new SoundFilter(channel+senderId));
-                    }
-                }
                 // Creates the filter on first use; it carries the silent and fading state of this
                 // channel and sender between packets.
                 SoundFilter sf = getSoundFilter(channel, senderId);
