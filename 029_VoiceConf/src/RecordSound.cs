@@ -324,17 +324,15 @@ namespace VoiceConf
                         int dummy = 0;
                         // Created once per instance and held in a field, so the delegate given to
                         // native code stays reachable while the timer can call it.
-                        if (ownTimerDelegate == null)
+                        if (TimerDelegate == null)
                         {
-                            ownTimerDelegate = new TimerEventHandler(this.FetchAudioTimerEvent);
+                            TimerDelegate = new TimerEventHandler(this.FetchAudioTimerEvent);
                         }
-                        TimerDelegate = ownTimerDelegate;
-                        if (ownFetchAudioFrameTimer != 0)
+                        if (fetchAudioFrameTimer != 0)
                         {
-                            timeKillEvent(ownFetchAudioFrameTimer);
+                            timeKillEvent(fetchAudioFrameTimer);
                         }
-                        ownFetchAudioFrameTimer = timeSetEvent(ConfigManager.fetchAudioTimerDelay, ConfigManager.fetchAudioTimerResolution, ownTimerDelegate, ref dummy, 1);
-                        fetchAudioFrameTimer = ownFetchAudioFrameTimer;
+                        fetchAudioFrameTimer = timeSetEvent(ConfigManager.fetchAudioTimerDelay, ConfigManager.fetchAudioTimerResolution, TimerDelegate, ref dummy, 1);
                     }
                     catch (Exception ex)
                     {
@@ -372,11 +370,9 @@ namespace VoiceConf
         }
 
         /// <summary>
-        /// Static timer id shared by all instances; it holds the id stored last, while each
-        /// instance kills only the timer it started.
+        /// Id of the timer this instance started; 0 when none runs.
         /// </summary>
-        static uint fetchAudioFrameTimer;
-        uint ownFetchAudioFrameTimer = 0;
+        uint fetchAudioFrameTimer = 0;
         int fetchedAudioFramesLastRecording = 0;
         DateTime startRecordingTime = System.DateTime.Now;
         /// <summary>
@@ -396,10 +392,10 @@ namespace VoiceConf
                 // wait for the filter to finish (200 ms)
                 System.Threading.Thread.Sleep(200);
 
-                if (ownFetchAudioFrameTimer != 0)
+                if (fetchAudioFrameTimer != 0)
                 {
-                    timeKillEvent(ownFetchAudioFrameTimer);
-                    ownFetchAudioFrameTimer = 0;
+                    timeKillEvent(fetchAudioFrameTimer);
+                    fetchAudioFrameTimer = 0;
                 }
 
                 TimeSpan timeSpan = DateTime.Now - startRecordingTime;
@@ -560,10 +556,9 @@ namespace VoiceConf
         }
 
         /// <summary>
-        /// Holds the delegate of the instance that started a timer last.
+        /// Created on this instance's first timer start and never replaced.
         /// </summary>
-        static TimerEventHandler TimerDelegate = null;
-        TimerEventHandler ownTimerDelegate = null;
+        TimerEventHandler TimerDelegate = null;
         /// <summary>
         /// Byte offset in the ring buffer where the timer path reads its next stereo frame; it
         /// advances by RECBUFFERSIZE * 2 modulo totalBufferSize.
