@@ -65,7 +65,7 @@ namespace CtgStreaming
                 //stop sender thread
                 _senderThread.Abort();
             }
-            var oldComm = (object)_comm as IDisposable;
+            CtgStreamingBase oldComm = _comm;
             if (ip == null || port == 0)
             {
                 _comm = null;
