@@ -48,9 +48,6 @@ namespace ManagedHTTP {
                 
 
 
-                client.Dispose();
-                client = null;
-
                 return true;
             }
 
