@@ -84,7 +84,6 @@ namespace ManikinUpdateClient
             do
             {
                 progressStatus = remClient.GetProgressStatus();
-                if (m_Shutdown) return false;
                 if (!m_Shutdown)
                 {
                     if (progressStatus.Contains("ABORT -Bad sim format"))
@@ -111,6 +110,10 @@ namespace ManikinUpdateClient
                             }
                         }
                     }
+                }
+                else
+                {
+                    return false;
                 }
             }
             while (progressStatus != "DONE");

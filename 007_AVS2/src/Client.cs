@@ -909,8 +909,6 @@ namespace AVS2
                LastExecutedCommand = cmd;
 
                var files = tryGetFiles(folder);
-               if (files == null)
-                  return false;
                if (files != null)
                {
                   foreach (var fullFileName in files)
@@ -923,6 +921,8 @@ namespace AVS2
                      }
                   }
                }
+               else
+                  return false;
                LastExecutedCommand = null;
             }
          }
