@@ -79,6 +79,8 @@ namespace FrontEnd.Tests.ManikinCapabilitiesHelper
             Assert.True(model.IsEventSensorCompatible("Event.Defibrillation.Shock", PlatformNameEnum.None, ManikinNameEnum.ALS));
             Assert.False(model.IsEventSensorCompatible("Event.Defibrillation.Shock", PlatformNameEnum.None, ManikinNameEnum.SimBaby));
             Assert.False(model.IsEventSensorCompatible("Event.Airway.Intubation", PlatformNameEnum.None, ManikinNameEnum.ALS));
+            // a sensor the capabilities don't list has no restriction, as an unlisted response
+            Assert.True(model.IsSensorCompatible("Sensor.Unlisted", PlatformNameEnum.None, ManikinNameEnum.ALS));
         }
 
         [Fact]

@@ -522,7 +522,7 @@ namespace Zalrevel.ManikinCapabilitiesHelper
         public bool IsSensorCompatible(string sensorId, PlatformNameEnum platform, ManikinNameEnum manikinName)
         {
             SensorType sensor = safeGetSensor(sensorId);
-            if (sensor.NotSupportedOn != null && sensor.NotSupportedOn.ManikinCol != null)
+            if (sensor != null && sensor.NotSupportedOn != null && sensor.NotSupportedOn.ManikinCol != null)
             {
                 // Check for platform specific manikins/features
                 if (platform != PlatformNameEnum.None)
