@@ -56,7 +56,7 @@ namespace ObsaVex
 
                 List<IMessageAction> rems = null;
 
-                foreach (var ac in acList)
+                foreach (var ac in acList.ToArray())
                 {
                     if (!ac.Invoke(data))
                     {

@@ -107,7 +107,11 @@ namespace ObsaVex
             {
                 foreach (string entryName in zipEntryList)
                 {
-                    getFileFromZipArchive(_sourceFileName, entryName, _targetFolderPath, "");
+                    // A folder entry can't be written as a file; its folder is made all the same.
+                    if (!getFileFromZipArchive(_sourceFileName, entryName, _targetFolderPath, "") && !entryName.EndsWith("/"))
+                    {
+                        return false;
+                    }
                 }
             }
             catch (Exception e)

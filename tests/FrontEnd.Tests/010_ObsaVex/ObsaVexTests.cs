@@ -368,6 +368,11 @@ namespace FrontEnd.Tests.ObsaVexTests
             Assert.True(zipManager.get().zipFolder(source, zip));
             Assert.True(zipManager.get().unZipFile(zip, Path.Combine(folder, "out")));
             Assert.Equal("alpha", File.ReadAllText(Path.Combine(folder, "out", "sub", "a.txt")));
+            // an entry that can't be written: where its folder should be, there is a file
+            string blocked = Path.Combine(folder, "blocked");
+            Directory.CreateDirectory(blocked);
+            File.WriteAllText(Path.Combine(blocked, "sub"), "");
+            Assert.False(zipManager.get().unZipFile(zip, blocked));
 
             string scenario = Path.Combine(folder, "cardiac.sce");
             WriteStored(scenario, "Comment.txt", "Adult\tcardiac arrest\r\n");
@@ -404,6 +409,9 @@ namespace FrontEnd.Tests.ObsaVexTests
             Assert.True(Messenger.Publish("two"));
             Assert.Equal(new[] { "one", "two" }, received);
             Assert.Equal(2, staticCalls);
+            // a handler that subscribes another one while the message is published
+            Messenger.Subscribe<int>(n => Messenger.Subscribe<int>(m => { }));
+            Assert.True(Messenger.Publish(1));
         }
     }
 }
