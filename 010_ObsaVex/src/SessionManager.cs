@@ -264,7 +264,8 @@ namespace ObsaVex
             copyScenarioToServer(scenario);
             copyScenarioToTemp(scenario);
             copyProfileToServer("");
-            this.sessionLanguage.paramValue = SessionResources.Get().GetSessionLanguage().Name;
+            if (sessionLanguage != null)
+                this.sessionLanguage.paramValue = SessionResources.Get().GetSessionLanguage().Name;
             this.isOnTheFly.paramValue = isOnTheFly ? 101 : 0;
             ScenarioStartResult res = (ScenarioStartResult)NetClientManager.sGet().startScenario(serverScenarioName2, UserManager.get().localUserId, 
                 ProfileManager.get().RunningProfile, MasterManager.getOwnMasterId());
@@ -396,7 +397,8 @@ namespace ObsaVex
             copyProfileToServer(mergeProfileFileNames);
             copyUseractionFileAndPictureToServer(useractionFileName);
 
-            sessionLanguage.paramValue = new CultureInfo(LanviviaCommonResources.Translator.SpecificLocale).Name;
+            if (sessionLanguage != null)
+                sessionLanguage.paramValue = new CultureInfo(LanviviaCommonResources.Translator.SpecificLocale).Name;
 
             NetClientManager.sGet().startPatient(patientId, ProfileManager.get().RunningProfile, MasterManager.getOwnMasterId());
 
@@ -466,7 +468,8 @@ namespace ObsaVex
             NetClientManager.sGet().uploadFileAndWait(debriefFile, remoteRestartedFile);
             copyProfileToServer("");
 
-            this.sessionLanguage.paramValue = SessionResources.Get().GetSessionLanguage().Name;
+            if (sessionLanguage != null)
+                this.sessionLanguage.paramValue = SessionResources.Get().GetSessionLanguage().Name;
 
             //Time to to memory update, before we call server gc the simualtion 
             Thread.Sleep(0);
