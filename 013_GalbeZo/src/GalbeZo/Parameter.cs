@@ -317,7 +317,7 @@ namespace GalbeZo
                 {
                     var eventMessage = baseMessage.GetExtension(Proto.EventMessage.EventMessageExt);
 
-                    m_Value = eventMessage.Data;
+                    m_Value = new EventType(); // an event holds no value: the message's arrival is the event
                 }
                 else if (baseMessage.HasExtension(Proto.Int32Message.Int32MessageExt))
                 {

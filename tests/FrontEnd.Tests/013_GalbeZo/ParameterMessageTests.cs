@@ -42,7 +42,7 @@ namespace FrontEnd.Tests.GalbeZoTests
             Parameter evt = new Parameter("E", false);
             evt.setValue(new EventType());
             Assert.Equal(ParameterType_t.EVENT_TYPE, evt.getType());
-            Assert.Equal(true, RoundTrip(evt).getValue());
+            Assert.Equal(ParameterType_t.EVENT_TYPE, RoundTrip(evt).getType());
         }
     }
 }
