@@ -297,6 +297,7 @@ namespace LanviviaCommonResources
                     {
                         MemoryStream stream = new MemoryStream();
                         entry.Extract(stream);
+                        stream.Position = 0;
 
                         BitmapImage bi = new BitmapImage();
                         bi.BeginInit();
