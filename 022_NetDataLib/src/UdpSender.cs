@@ -59,9 +59,8 @@ namespace NetDataLib
                 CreateMultiSockets(aUri);
                 Console.WriteLine("UDP send socket bound: " + aUri.ToString());
 
-                mIsReadyToSend = true;
-
-                return 0;
+                // CreateMultiSockets leaves the sender not ready when no interface socket could be set up.
+                return mIsReadyToSend ? 0 : -1;
             }
             catch (Exception e)
             {
