@@ -1098,7 +1098,6 @@ namespace VoiceConf
                                 AddTcpConnection(client.ipAddress, clientKey);
                             }
 
-                            client.clientSoundInfo.mChannelStatus = aliveData.mSoundStatus;
                             client.timeForLastAlivePacket = System.DateTime.Now.Ticks;
                             needToConnect = client.connectionStatus == ConnectionStatus.CONNECTED ? false : true;
                         }
@@ -1107,6 +1106,14 @@ namespace VoiceConf
                     
                 }
                 checkChannelInformation(clientKey, aliveData.mIP, aliveData.mRev, aliveData.mSoundStatus);
+                // The channels are stored once they have been compared with the ones sent before.
+                using (TimedLock.Lock(mConnectedClients))
+                {
+                    if (mConnectedClients.ContainsKey(sender))
+                    {
+                        mConnectedClients[sender].clientSoundInfo.mChannelStatus = aliveData.mSoundStatus;
+                    }
+                }
                 if (updatedInstructor)
                 {
                     if (displayInstructorConnections != null)
@@ -1197,9 +1204,10 @@ namespace VoiceConf
             {
                 using (TimedLock.Lock(mConnectedClients))
                 {
-                    if (mConnectedClients.ContainsKey(soundClient) && mConnectedClients[soundClient] != null && mConnectedClients[soundClient].clientSoundInfo.mChannelStatus != null)
+                    string clientKey = soundClient.ToLower(); // the clients are held under the lower-case name
+                    if (mConnectedClients.ContainsKey(clientKey) && mConnectedClients[clientKey] != null && mConnectedClients[clientKey].clientSoundInfo.mChannelStatus != null)
                     {
-                        NetDataLib.ChannelStatus[] oldSoundDataList = mConnectedClients[soundClient].clientSoundInfo.mChannelStatus;
+                        NetDataLib.ChannelStatus[] oldSoundDataList = mConnectedClients[clientKey].clientSoundInfo.mChannelStatus;
                         foreach (NetDataLib.ChannelStatus chinfo in oldSoundDataList)
                         {
                             string channel = chinfo.mName;
