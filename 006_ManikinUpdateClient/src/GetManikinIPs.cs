@@ -28,6 +28,7 @@ namespace ManikinUpdateClient
         private object listLock;//multithreading lock
 
         UdpClient udpClient;
+        MulticastReceiver multicastReceiver;
 
         int m_StartDelay;
         #endregion
@@ -139,7 +140,7 @@ namespace ManikinUpdateClient
         {
             IPAddress[] localHosts = Dns.GetHostAddresses(Dns.GetHostName().ToString());//Get all of localhosts IPs
 
-            MulticastReceiver receiver = new MulticastReceiver();
+            MulticastReceiver receiver = multicastReceiver = new MulticastReceiver();
             // join each adapter that is supporting multicast receiving
             foreach (IPAddress ha in localHosts)
             {
@@ -153,7 +154,15 @@ namespace ManikinUpdateClient
 
             while (!_ShouldStop)
             {
-                byte[] receiveBytes = receiver.Receive();
+                byte[] receiveBytes;
+                try
+                {
+                    receiveBytes = receiver.Receive();
+                }
+                catch (Exception) when (_ShouldStop)
+                {
+                    return; // EndListener closed the receiver, which left the group
+                }
                 string receiveString = Encoding.ASCII.GetString(receiveBytes);
 
                 lock (listLock)
@@ -180,7 +189,14 @@ namespace ManikinUpdateClient
                 }
                 Thread.Sleep(100);
             }
-            receiver.DropMulticastGroup();
+            try
+            {
+                receiver.DropMulticastGroup();
+            }
+            catch (ObjectDisposedException)
+            {
+                // EndListener closed the receiver first, which left the group
+            }
         }
 
         private void BroadCastResponseListener()
@@ -256,6 +272,10 @@ namespace ManikinUpdateClient
         {
             _ShouldStop = true;
             udpClient.Close();
+            if (multicastReceiver != null)
+            {
+                multicastReceiver.Close();
+            }
         }
     }
 }

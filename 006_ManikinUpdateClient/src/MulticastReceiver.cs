@@ -28,6 +28,11 @@ namespace ManikinUpdateClient
             m_UdpClient.DropMulticastGroup(m_GroupAddress);
         }
 
+        public void Close()
+        {
+            m_UdpClient.Close();
+        }
+
         public byte[] Receive()
         {
             return m_UdpClient.Receive(ref m_RemoteEndPoint);

@@ -94,6 +94,26 @@ namespace FrontEnd.Tests.ManikinUpdateClient
         }
 
         [Fact]
+        public void SelectManikin_InMulticastMode_FreesItsListenerWhenClosed()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "updateclient-" + Guid.NewGuid().ToString("N") + ".config");
+            File.WriteAllText(config, File.ReadAllText(ClientConfig).Replace("\"MulticastCompatibilityMode\" value=\"false\"", "\"MulticastCompatibilityMode\" value=\"true\""));
+            try
+            {
+                string listener = (string)ConfigDomain.Run(config, args =>
+                {
+                    Func<bool> listening = () => File.ReadAllText("/proc/net/udp").Contains(":08B0 "); // AlivePort 2224
+                    return RunForm(() => new SelectManikin(), form => listening() ? "listening" : null, 5000) + ", after closing: " + listening();
+                });
+                Assert.Equal("listening, after closing: False", listener);
+            }
+            finally
+            {
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
         public void StatusForm_ShowsVersions_AndUpdatesHeadboardAndFileSystem()
         {
             string work = Path.Combine(Path.GetTempPath(), "updateclient-" + Guid.NewGuid().ToString("N"));
