@@ -1157,12 +1157,15 @@ public class LannoroManager
                     // It is okay to use different encoding, but be also consistent with using different encoding when scripts are saved
                     byte[] bytes = new byte[256];
                     int count;
+                    // The decoder keeps a character that is split between two reads.
+                    Decoder decoder = encoding.GetDecoder();
+                    char[] chars = new char[encoding.GetMaxCharCount(bytes.Length)];
 
                     do
                     {
                         count = crypt.Read(bytes, 0, bytes.Length);
                         if (count > 0)
-                            scripts.Append(encoding.GetString(bytes, 0, count));
+                            scripts.Append(chars, 0, decoder.GetChars(bytes, 0, count, chars, 0));
 
                     } while (count > 0);
 
