@@ -184,8 +184,10 @@ namespace TelviFen {
                 else {
                     // With no live connection, a bare ConnectionServiceClient for the address is
                     // built so ping and type-check measurements are still registered; transfer
-                    // measurements are not added in this branch.
+                    // measurements are not added in this branch. The manager holds it, so that
+                    // RemoveConnection finds it.
                     connection = new ConnectionServiceClient(data.IPEndPoint.Address);
+                    connectionManager.Add(connection);
                     AddPingMeasurements(connection);
                     AddTypeCheckMeasurements(connection);
                 }

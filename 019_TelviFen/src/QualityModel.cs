@@ -88,28 +88,20 @@ namespace TelviFen
         }
 
         /// <summary>
-        /// Only the first measurement for this connection is removed and its task stopped, so a
-        /// connection with several measurements needs repeated calls.
+        /// Every measurement for this connection (ping, large ping, type check, transfer) is
+        /// removed and its task stopped.
         /// </summary>
         public void RemoveMeasurement(ConnectionServiceClient connection)
         {
             lock (measurements)
             {
-                Measurement remove = null;
-
-                foreach (Measurement m in measurements)
+                foreach (Measurement remove in measurements.ToArray())
                 {                
-                    if (m.Connection == connection)
+                    if (remove.Connection == connection)
                     {
-                        remove = m;
-                        break;
+                        Tools.ActionThreadManager.StopPeriodicAction(remove.TaskId);
+                        measurements.Remove(remove);
                     }
-                }
-
-                if (remove != null)
-                {
-                    Tools.ActionThreadManager.StopPeriodicAction(remove.TaskId);
-                    measurements.Remove(remove);
                 }
             }
         }

@@ -82,7 +82,7 @@ namespace RalvoNor
         /// <summary>
         /// An entry with the same address is replaced, which keeps the one-client-per-address rule.
         /// </summary>
-        private void Add(ConnectionServiceClient newcon)
+        public void Add(ConnectionServiceClient newcon)
         {
             lock (connections)
             {

@@ -106,6 +106,28 @@ namespace FrontEnd.Tests.TelviFenTests
         }
 
         [Fact]
+        public void ADeviceAddedByHandThatCantBeReachedIsRemovedWithItsTests()
+        {
+            string result = (string)ConfigDomain.Run(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TelviFen.exe.config"), new[] { "RalvoNor" }, args =>
+            {
+                QualityModel quality = new QualityModel();
+                HashSet<string> results = new HashSet<string>();
+                quality.QualityChanged += (client, q, performance, type, name) => { lock (results) results.Add(name); };
+                DeviceModel devices = new DeviceModel(quality);
+                IPAddress nobody = IPAddress.Parse("127.0.0.2");
+                devices.AddDeviceManually(new AliveModel("ZalrevelConnectionService", false, true).CreateManualAliveData(nobody));
+                WaitFor(() => { lock (results) return results.Contains("Ping"); });
+                devices.RemoveConnection(nobody);
+                Thread.Sleep(1500);
+                lock (results) results.Clear();
+                Thread.Sleep(5500);
+                lock (results)
+                    return devices.DeviceList.Count + " devices, tests after removal: " + string.Join(" ", results);
+            });
+            Assert.Equal("0 devices, tests after removal: ", result);
+        }
+
+        [Fact]
         public void TheNetworksWindowKeepsTheLatestScanOfItsOwnAdapter()
         {
             NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
