@@ -140,14 +140,17 @@ namespace ManikinUpdateClient
                         }
                     }
 
-                    // not valid filename, but since file was found add this
+                    // not valid filename, but since file was found add this, unless a valid file was chosen already
                 }
                 catch
                 {
-                    m_Filename = File.FullName;
-                    m_Name = File.Name;
-                    m_FileSize = File.Length;
-                    buildversion = 0;
+                    if (majVersion == 0 && minVersion == 0 && pivVersion == 0)
+                    {
+                        m_Filename = File.FullName;
+                        m_Name = File.Name;
+                        m_FileSize = File.Length;
+                        buildversion = 0;
+                    }
                 }
             }
 
