@@ -35,7 +35,7 @@ public sealed class BaseboardClient
     private IAsyncResult m_AsyncResult;
     /// <summary>
     /// Bytes received but not yet parsed; both read methods append to it and clear it on parse
-    /// errors and after parsing.
+    /// errors. What follows the parsed frames stays for the next call.
     /// </summary>
     private List<byte> inputList;
     
@@ -154,6 +154,7 @@ public sealed class BaseboardClient
         {
             // A new TcpClient is created for each attempt and passed as the callback state.
             m_TcpClient = new TcpClient();
+            inputList.Clear(); // bytes kept from an earlier connection belong to none of this one's frames
             m_Connecting = true;
             m_AsyncResult = m_TcpClient.BeginConnect(ipadress, port, new AsyncCallback(this.tcpConnectionCallBack), m_TcpClient);
             // The 1-second wait gives the connect time to finish before MakeConnection checks
@@ -300,13 +301,13 @@ public sealed class BaseboardClient
             int lastend; // IF more than one packet is found this will contain
             //information about the last packet
 
-            for (index = 0, lastend = 0; index < numbytes; )
+            for (index = 0, lastend = 0; index < inputList.Count; )
             {       // Loops trough to see if there are more than
                 // one packet read from the stream.
 
                 if (index + 2 > inputList.Count) // not enough data left for a length field
                 {
-                    inputList.Clear();
+                    inputList.RemoveRange(0, index); // the start of the next frame waits for the rest
                     return;
                 }
 
@@ -322,10 +323,10 @@ public sealed class BaseboardClient
                     return;
                 }
 
-                // A frame that runs past the received bytes is dropped, not kept for a later call.
+                // A frame that runs past the received bytes is kept for the next call, which reads the rest.
                 if (index + packetLength > inputList.Count) // packet exceeds the received data
                 {
-                    inputList.Clear();
+                    inputList.RemoveRange(0, index);
                     return;
                 }
 
@@ -389,7 +390,7 @@ public sealed class BaseboardClient
                 }
 
             }
-            // Leftover bytes are not carried into the next call.
+            // Every frame in the buffer has been read out by now.
             inputList.Clear();
 
 
@@ -413,7 +414,9 @@ public sealed class BaseboardClient
         int numbytes = 0;
         pDataPacket = null;
         m_NetworkStream.ReadTimeout = timeout;
-        numbytes = m_NetworkStream.Read(readBuffer, 0, readBuffer.Length);
+        // A whole frame left from the last read is taken without waiting for more data.
+        if (inputList.Count < 2 || (inputList[0] << 8) + inputList[1] > inputList.Count)
+            numbytes = m_NetworkStream.Read(readBuffer, 0, readBuffer.Length);
 
         for (int i = 0; i < numbytes; i++) // Read data from stream to buffer.
         {
@@ -481,8 +484,7 @@ public sealed class BaseboardClient
                     inputList.Clear();
                 }
 
-                // Any bytes after a complete frame are discarded as well.
-                inputList.Clear();
+                // Any bytes after a complete frame stay for the next call.
 
 
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -209,6 +210,68 @@ namespace FrontEnd.Tests.UpdateService
                 Assert.True(accepted);
                 Assert.Equal("/r /t 0", File.ReadAllText(shutdown + ".txt").Trim());
             }
+        }
+
+        /// <summary>
+        /// The board's frames as the client reads them: two in one read, and one split over two reads.
+        /// </summary>
+        [Fact]
+        public void BaseboardClient_ReadsFramesThatShareOrSplitAStreamRead()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            BaseboardClient.Instance.Disconnect();
+            try
+            {
+                Assert.True(BaseboardClient.Instance.MakeConnection(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port));
+                using (TcpClient board = listener.AcceptTcpClient())
+                {
+                    NetworkStream stream = board.GetStream();
+                    byte[] first = Frame(new DataPacket(1, 0, 1, 2, new byte[] { 1 })), second = Frame(new DataPacket(1, 0, 7, 47, new byte[] { 2 }));
+                    byte[] both = new byte[first.Length + second.Length];
+                    first.CopyTo(both, 0);
+                    second.CopyTo(both, first.Length);
+                    stream.Write(both, 0, both.Length);
+                    DataPacket packet = null;
+                    BaseboardClient.Instance.ReadFromStream(2000, ref packet);
+                    Assert.Equal(2, packet.getMsgId);
+                    BaseboardClient.Instance.ReadFromStream(2000, ref packet);
+                    Assert.Equal(47, packet.getMsgId);
+
+                    byte[] multiple = Frame(new DataPacket(1, 0, 18, 39, new byte[] { 3 }), new DataPacket(1, 0, 1, 2, new byte[] { 4 }));
+                    List<DataPacket> packets = new List<DataPacket>();
+                    stream.Write(multiple, 0, 5);
+                    BaseboardClient.Instance.ReadMultipleFromStream(2000, ref packets);
+                    Assert.Empty(packets);
+                    stream.Write(multiple, 5, multiple.Length - 5);
+                    BaseboardClient.Instance.ReadMultipleFromStream(2000, ref packets);
+                    Assert.Equal(new byte[] { 39, 2 }, packets.ConvertAll(p => p.getMsgId));
+                }
+            }
+            finally
+            {
+                BaseboardClient.Instance.Disconnect();
+                listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// An outer frame: its length, the serialized packets, its length again.
+        /// </summary>
+        private static byte[] Frame(params DataPacket[] packets)
+        {
+            MemoryStream frame = new MemoryStream();
+            frame.Write(new byte[2], 0, 2);
+            foreach (DataPacket packet in packets)
+            {
+                byte[] serialized = packet.SerializePacket();
+                frame.Write(serialized, 0, serialized.Length);
+            }
+            frame.Write(new byte[2], 0, 2);
+            byte[] bytes = frame.ToArray();
+            bytes[0] = bytes[bytes.Length - 2] = (byte)(bytes.Length >> 8);
+            bytes[1] = bytes[bytes.Length - 1] = (byte)bytes.Length;
+            return bytes;
         }
     }
 }
