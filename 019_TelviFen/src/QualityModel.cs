@@ -95,12 +95,12 @@ namespace TelviFen
         {
             lock (measurements)
             {
-                foreach (Measurement remove in measurements.ToArray())
+                foreach (Measurement m in measurements.ToArray())
                 {                
-                    if (remove.Connection == connection)
+                    if (m.Connection == connection)
                     {
-                        Tools.ActionThreadManager.StopPeriodicAction(remove.TaskId);
-                        measurements.Remove(remove);
+                        Tools.ActionThreadManager.StopPeriodicAction(m.TaskId);
+                        measurements.Remove(m);
                     }
                 }
             }
